@@ -213,7 +213,7 @@ namespace dranevan
 
                 dranevan.zentelix.mfc s = new dranevan.zentelix.mfc();
 
-                return s.V55(ForSetting.EncodeString("YOUR_ENCODE_KEY",
+                return s.V55(ForSetting.EncodeString("p@7w",
                     System.Guid.NewGuid().ToString("N").Substring(0, rd.Next(5, 10))
                     + ForSetting.col_seprater + "demo_user" + ForSetting.col_seprater
                     + "YOUR_SERVICE_PASSWORD"

@@ -354,7 +354,7 @@ namespace dranevan
                     Random rd = new Random();
                     // Nothing is deleted unless this call returns true. Next(6, 12) takes a prefix
                     // of 6 to 11 of the guid's 32 hex digits, so the encoded text varies per call.
-                    if (mf.V20(ForSetting.EncodeString("ENCODE_KEY_PLACEHOLDER", (Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + cardno)
+                    if (mf.V20(ForSetting.EncodeString("Zq!5", (Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + cardno)
                         )))
                     {
                         // 执行消除    

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 
-using KIS.DB;
 using dranevan.zentelix;
 
 namespace dranevan
@@ -342,7 +341,7 @@ namespace dranevan
                                 // login name, joined by col_seprater, and then the records. Each
                                 // record holds seven fields joined by upload_express_col_seprater
                                 // and ends with upload_express_rd_seprater.
-                                if (!mf.V30(ForSetting.EncodeString("ENCODE_KEY_PLACEHOLDER", Guid.NewGuid().ToString("N").Substring(0, rnd.Next(6, 12)) + ForSetting.col_seprater
+                                if (!mf.V30(ForSetting.EncodeString("m&8R", Guid.NewGuid().ToString("N").Substring(0, rnd.Next(6, 12)) + ForSetting.col_seprater
                                                      + "alex" + ForSetting.col_seprater
                                                      + "lin" + ForSetting.col_seprater
                                                      + config_login.admin_login_name + ForSetting.col_seprater

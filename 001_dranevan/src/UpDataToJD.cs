@@ -1,3 +1,4 @@
+using dranevan.Model;
 namespace dranevan
 {
     using System;

@@ -171,7 +171,7 @@ namespace dranevan
 
                     Random rd = new Random();
                     
-                    bool result = ws_zentelix.V50(ForSetting.EncodeString("<ENCODE_KEY>", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
+                    bool result = ws_zentelix.V50(ForSetting.EncodeString("e$2T", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
                         "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name +
                         ForSetting.col_seprater + expressnumber));
 
@@ -257,7 +257,7 @@ namespace dranevan
                     // upper bound of Next is exclusive. This makes every encoded payload differ.
                     // The fields are joined by col_seprater: prefix, two fixed strings, login
                     // name, then the batch records.
-                    bool result = ws_zentelix.V50(ForSetting.EncodeString("<ENCODE_KEY>", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
+                    bool result = ws_zentelix.V50(ForSetting.EncodeString("e$2T", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
                         "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name +
                         ForSetting.col_seprater + expressnumber));
 

@@ -84,6 +84,13 @@ namespace dranevan
 		public ResultInfo resultInfo { get; set; }
 	}
 
+	public class ResultInfo
+	{
+		public string message { get; set; }
+
+		public int code { get; set; }
+	}
+
 	public class etms_range_check_responce
 	{
 		public Jingdong_etms_range_check_responce jingdong_etms_range_check_responce { get; set; }

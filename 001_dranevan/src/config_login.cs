@@ -1,5 +1,4 @@
 using System;
-using dranevan.Coder;
 using System.Windows.Forms;
 namespace dranevan
 {
@@ -29,7 +28,7 @@ namespace dranevan
                 // removing one shifts every field after it. The first field is 5 to 9 hex
                 // characters cut from a new GUID, which gives each call a different prefix. The
                 // ninth field is always "1".
-                bool flag = m_zentelix.V84(ForSetting.EncodeString("ENCODE_KEY", "" +
+                bool flag = m_zentelix.V84(ForSetting.EncodeString("a#3K", "" +
                     System.Guid.NewGuid().ToString("N").Substring(0, rd.Next(5, 10))
                     + ForSetting.col_seprater + "" + "alex" + ForSetting.col_seprater + ""
                     + "lin" + ForSetting.col_seprater + "" + jxs_id + ForSetting.col_seprater + ""

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using webapi.com.sf_express.ws.service;
 using System.Drawing;
 
 namespace dranevan

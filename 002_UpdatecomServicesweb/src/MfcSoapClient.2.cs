@@ -1,5 +1,6 @@
 namespace Update.com.Services.web {
     using System.Web.Services;
+    using dranevan.zentelix;
     using System.ComponentModel;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;

@@ -1,5 +1,6 @@
 namespace Update.com.Services.web {
     using System.Web.Services;
+    using dranevan.zentelix;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
 
@@ -75,5 +76,43 @@ namespace Update.com.Services.web {
         public event V87CompletedEventHandler V87Completed;
 
         public event V88CompletedEventHandler V88Completed;
+
+        private System.Threading.SendOrPostCallback V54OperationCompleted;
+
+        private System.Threading.SendOrPostCallback V55OperationCompleted;
+
+        private V98CompletedEventHandler operationNinetyEightHandler;
+        private V89CompletedEventHandler operationEightyNineHandler;
+        private V90CompletedEventHandler operationNinetyHandler;
+        private V91CompletedEventHandler operationNinetyOneHandler;
+        private V68CompletedEventHandler operationSixtyEightHandler;
+        private V65CompletedEventHandler operationSixtyFiveHandler;
+        private V99CompletedEventHandler operationNinetyNineHandler;
+        private V76CompletedEventHandler operationSeventySixHandler;
+        private V67CompletedEventHandler operationSixtySevenHandler;
+        private V64CompletedEventHandler operationSixtyFourHandler;
+        private XJ64CompletedEventHandler operationXJSixtyFourHandler;
+        private J64CompletedEventHandler operationJSixtyFourHandler;
+        private V69CompletedEventHandler operationSixtyNineHandler;
+        private V71CompletedEventHandler operationSeventyOneHandler;
+        private V73CompletedEventHandler operationSeventyThreeHandler;
+        private J101CompletedEventHandler operationJOneHundredOneHandler;
+        private XV74CompletedEventHandler operationXVSeventyFourHandler;
+        private A2CompletedEventHandler operationATwoHandler;
+        private V74CompletedEventHandler operationSeventyFourHandler;
+        private V75CompletedEventHandler operationSeventyFiveHandler;
+        private V78CompletedEventHandler operationSeventyEightHandler;
+        private V77CompletedEventHandler operationSeventySevenHandler;
+        private V79CompletedEventHandler operationSeventyNineHandler;
+        private V80CompletedEventHandler operationEightyHandler;
+        private V92CompletedEventHandler operationNinetyTwoHandler;
+        private V94CompletedEventHandler operationNinetyFourHandler;
+        private V95CompletedEventHandler operationNinetyFiveHandler;
+        private V50CompletedEventHandler operationFiftyHandler;
+        private V51CompletedEventHandler operationFiftyOneHandler;
+        private V52CompletedEventHandler operationFiftyTwoHandler;
+        private V53CompletedEventHandler operationFiftyThreeHandler;
+        private V54CompletedEventHandler operationFiftyFourHandler;
+        private V55CompletedEventHandler operationFiftyFiveHandler;
     }
 }

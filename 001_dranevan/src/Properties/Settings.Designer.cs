@@ -17,9 +17,9 @@ namespace dranevan.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://bsp-oisp.sf-express.com/bsp-oisp/ws/expressService")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        public string 瑞信礼券自动提货系统_sfwb_CommonServiceService {
+        public string dranevan_sfwb_CommonServiceService {
             get {
-                return ((string)(this["瑞信礼券自动提货系统_sfwb_CommonServiceService"]));
+                return ((string)(this["dranevan_sfwb_CommonServiceService"]));
             }
         }
         
@@ -27,9 +27,9 @@ namespace dranevan.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://web.service.example/mfc.asmx")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        public string 瑞信卡券信息化管理软件_zentelix_mfc {
+        public string dranevan_zentelix_mfc {
             get {
-                return ((string)(this["瑞信卡券信息化管理软件_zentelix_mfc"]));
+                return ((string)(this["dranevan_zentelix_mfc"]));
             }
         }
     }

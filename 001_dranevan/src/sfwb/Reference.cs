@@ -18,7 +18,7 @@ namespace dranevan.sfwb {
         private bool useDefaultCredentialsSetExplicitly;
         
         public CommonServiceService() {
-            this.Url = global::dranevan.Properties.Settings.Default.瑞信礼券自动提货系统_sfwb_CommonServiceService;
+            this.Url = global::dranevan.Properties.Settings.Default.dranevan_sfwb_CommonServiceService;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

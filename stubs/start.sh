@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# 启动本机的替身服务（幂等）：X 显示（Xvfb :99，已有 DISPLAY 时不动）、SQL Server 替身、平台 Web 服务替身。
+set -euo pipefail
+HERE="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
+    export DISPLAY=:99
+    if [ ! -e /tmp/.X11-unix/X99 ]; then
+        setsid nohup Xvfb :99 -screen 0 1280x1024x24 >/tmp/xvfb.log 2>&1 </dev/null &
+        echo $! >/tmp/xvfb.pid
+        for _ in $(seq 1 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.2; done
+    fi
+fi
+bash "$HERE/sqlserver.sh"
+bash "$HERE/platform.sh"
