@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace dranevan
@@ -9,6 +10,7 @@ namespace dranevan
     public class MainForm : Form
     {
         private FlowLayoutPanel pnlButtons;
+        private ComboBox cbQuanType;
 
         public MainForm()
         {
@@ -26,6 +28,38 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { return new getExpressFromSf(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+            AddButton("财务统计", delegate { return new caiwu(); });
+            AddButton("修改订单", delegate { return new ModifyForm(); });
+
+            // 产品重量：先选产品类型
+            this.cbQuanType = new ComboBox();
+            this.cbQuanType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbQuanType.Size = new System.Drawing.Size(160, 20);
+            this.pnlButtons.Controls.Add(this.cbQuanType);
+            AddButton("产品重量", delegate
+            {
+                if (this.cbQuanType.Text == "")
+                {
+                    MessageBox.Show("请先选择产品类型！");
+                    return null;
+                }
+                product_weight f = new product_weight();
+                f.lq_type = this.cbQuanType.Text;
+                return f;
+            });
+            this.Load += new EventHandler(this.MainForm_Load);
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            DataSet ds = ForDbHelper.getParamDataSet("select distinct quan_type from zentelix_quan where recin_companyid=@p0", config_login.admin_login_name);
+            if (ds != null)
+            {
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    this.cbQuanType.Items.Add(row["quan_type"].ToString());
+                }
+            }
         }
 
         private void AddButton(string text, Func<Form> create)
@@ -33,7 +67,14 @@ namespace dranevan
             Button btn = new Button();
             btn.Text = text;
             btn.Size = new System.Drawing.Size(160, 40);
-            btn.Click += delegate { create().Show(this); };
+            btn.Click += delegate
+            {
+                Form f = create();
+                if (f != null)
+                {
+                    f.Show(this);
+                }
+            };
             this.pnlButtons.Controls.Add(btn);
         }
     }

@@ -24,25 +24,34 @@ namespace dranevan.Tests
 
         public static void Init() { }
 
-        /// <summary>Runs act; each message box is read and answered with answer (default: its first button).</summary>
+        /// <summary>Runs act; each message box is read and answered with the button of answer (else its first button); each other modal form is handed once to onDialog.</summary>
         public static List<string> Run(Action act, DialogResult? answer = null, Func<Form, bool> onDialog = null)
         {
             var texts = new List<string>();
+            // A handler may open further modal forms whose loops run this timer again: each form is answered once.
+            var handled = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    if (handled.Contains(f))
+                    {
+                        continue;
+                    }
                     if (f.GetType().Name == "MessageBoxForm" && f.Visible)
                     {
+                        handled.Add(f);
                         var t = f.GetType();
                         texts.Add((string)t.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         var buttons = (Button[])t.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        buttons.First(b => b != null && (answer == null || b.DialogResult == answer)).PerformClick();
+                        (buttons.FirstOrDefault(b => b != null && b.DialogResult == answer) ?? buttons.First(b => b != null)).PerformClick();
                     }
-                    else if (onDialog != null && f.Modal && f.Visible && onDialog(f))
+                    else if (onDialog != null && f.Modal && f.Visible)
                     {
-                        return;
+                        // Posted, so that message boxes the dialog opens are answered by later ticks.
+                        handled.Add(f);
+                        f.BeginInvoke(new Action(() => onDialog(f)));
                     }
                 }
             };
@@ -73,7 +82,31 @@ namespace dranevan.Tests
 
         public static T Field<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (fi != null)
+                {
+                    return (T)fi.GetValue(o);
+                }
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>Answers Mono's open/save file dialog with path.</summary>
+        public static Func<Form, bool> FileDialog(string path)
+        {
+            return f =>
+            {
+                if (f.GetType().Name != "DialogForm")
+                {
+                    return false;
+                }
+                object dlg = Field<object>(f, "owner");
+                Field<ComboBox>(dlg, "fileNameComboBox").Text = path;
+                Field<Button>(dlg, "openSaveButton").PerformClick();
+                return true;
+            };
         }
 
         public static void Click(object o, string handler)
