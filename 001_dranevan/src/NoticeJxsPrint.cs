@@ -292,7 +292,6 @@ namespace dranevan
                             
                             total_count = ds.Tables[0].Rows.Count;                            
                             int flag_for_sent_success_count=0;
-                            upload_str = "";
                             // The progress bar is reset for each distributor, so it shows progress
                             // within the current distributor only.
                             this.pbStatus.Maximum = total_count;                    
@@ -300,6 +299,7 @@ namespace dranevan
                             {
 
                                 uploadlist.Clear();
+                                upload_str = "";
                                 if(total_count-flag_for_sent_success_count>RecordCountForOnceUpload)
                                 for (int j = 0; j < RecordCountForOnceUpload; j++)
                                 {
