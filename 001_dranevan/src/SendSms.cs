@@ -794,12 +794,12 @@ namespace dranevan
         {
             index = 0;
             lvLq.Items.Clear();
-            ThreadSMS = new System.Threading.Thread(new System.Threading.ThreadStart(Thread_Send_SMS));
-            ThreadSMS.Start();
             pbSendSms.Maximum = 100;
             pbSendSms.Value = 56;
 
             btnStatusQuery.Enabled = false;
+            ThreadSMS = new System.Threading.Thread(new System.Threading.ThreadStart(Thread_Send_SMS));
+            ThreadSMS.Start();
 
         }
 
