@@ -206,6 +206,8 @@ namespace dranevan
         //发送短信按钮事件
         private void btnSendSms_Click(object sender, EventArgs e)
         {
+            SendSms f = new SendSms();
+            f.ShowDialog();
         }
 
         //快递待发货今日数据统计
