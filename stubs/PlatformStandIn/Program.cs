@@ -39,8 +39,8 @@ static class Program
         // SendSms.cs RunSubmitSms: ..., company, batch of records "phone_()_express_()_company_()_card_()_text_&#_"
         ["J72X_NEW"] = new("kL)6", H("company", "records"), SmsRd, SmsCol,
             new[] { "phone", "express_number", "express_company", "card", "text" }),
-        // UploadExpressNumberForm.cs: ..., company, batch of records "guid_*(_number_&$_"
-        ["V50"] = new("e$2T", H("company", "records"), UpRd, UpCol, new[] { "guid", "express_number" }),
+        // UploadExpressNumberForm.cs: ..., company, batch of records "guid_*(_number_*(_company_&$_"
+        ["V50"] = new("e$2T", H("company", "records"), UpRd, UpCol, new[] { "guid", "express_number", "express_company" }),
         // NoticeJxsPrint.cs: ..., company, batch of 7-field records joined by _*(_ and ended by _&$_
         ["V30"] = new("m&8R", H("company", "records"), UpRd, UpCol,
             new[] { "guid", "express_number", "express_company", "jxs_id", "yjd_code", "weight", "sf_mdd_code" }),
