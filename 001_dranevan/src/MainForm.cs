@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace dranevan
@@ -9,6 +11,10 @@ namespace dranevan
     public class MainForm : Form
     {
         private FlowLayoutPanel pnlButtons;
+        // 礼券批次：本公司的批次，激活时的有效期选项（截止日期、提货月份范围）
+        private ComboBox cbPici;
+        private CheckBox cbYxq, cbDateZone;
+        private DateTimePicker dtpEndDate, dtpFromMonth, dtpToMonth;
 
         public MainForm()
         {
@@ -26,6 +32,140 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { return new getExpressFromSf(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+
+            GroupBox gbPici = new GroupBox();
+            gbPici.Text = "礼券批次";
+            gbPici.Dock = DockStyle.Bottom;
+            gbPici.Height = 110;
+            this.Controls.Add(gbPici);
+            this.cbPici = new ComboBox();
+            this.cbPici.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbPici.DropDown += delegate { FillPici(); };
+            this.cbYxq = new CheckBox();
+            this.cbYxq.Text = "有效期至";
+            this.dtpEndDate = new DateTimePicker();
+            this.cbDateZone = new CheckBox();
+            this.cbDateZone.Text = "提货月份";
+            this.dtpFromMonth = new DateTimePicker();
+            this.dtpToMonth = new DateTimePicker();
+            this.dtpEndDate.Format = this.dtpFromMonth.Format = this.dtpToMonth.Format = DateTimePickerFormat.Custom;
+            this.dtpEndDate.CustomFormat = ForSetting.datefmt;
+            this.dtpFromMonth.CustomFormat = this.dtpToMonth.CustomFormat = "yyyy-MM";
+            AddTo(gbPici, this.cbPici, 10, 20, 160);
+            AddTo(gbPici, this.cbYxq, 180, 20, 80);
+            AddTo(gbPici, this.dtpEndDate, 260, 20, 100);
+            AddTo(gbPici, this.cbDateZone, 370, 20, 80);
+            AddTo(gbPici, this.dtpFromMonth, 450, 20, 80);
+            AddTo(gbPici, this.dtpToMonth, 450, 48, 80);
+            AddPiciButton(gbPici, "批量激活", 10, delegate(string pici)
+            {
+                actionForm f = new actionForm();
+                f.pici_name = pici;
+                f.cbYxqChecked = cbYxq.Checked;
+                f.EndDate = dtpEndDate.Value.Date;
+                f.cbDateZoneChecked = cbDateZone.Checked;
+                f.FromMonth = dtpFromMonth.Value.ToString("yyyy-MM");
+                f.ToMonth = dtpToMonth.Value.ToString("yyyy-MM");
+                return f;
+            });
+            AddPiciButton(gbPici, "批量关闭提货", 140, delegate(string pici)
+            {
+                ReAction f = new ReAction();
+                f.pici_name = pici;
+                f.cbYxqChecked = cbYxq.Checked;
+                f.EndDate = dtpEndDate.Value.Date;
+                f.cbDateZoneChecked = cbDateZone.Checked;
+                f.FromMonth = dtpFromMonth.Value.ToString("yyyy-MM");
+                f.ToMonth = dtpToMonth.Value.ToString("yyyy-MM");
+                return f;
+            });
+            AddPiciButton(gbPici, "批次详情", 270, delegate(string pici)
+            {
+                ShowDetails f = new ShowDetails();
+                f.pici = pici;
+                f.DetailSet = ForDbHelper.VERIFY_verify_DS;
+                return f;
+            });
+            FillPici();
+        }
+
+        private static void AddTo(Control parent, Control c, int x, int y, int width)
+        {
+            c.Location = new System.Drawing.Point(x, y);
+            c.Width = width;
+            parent.Controls.Add(c);
+        }
+
+        /// <summary>
+        /// 批次按钮：先把所选批次的礼券读入 ForDbHelper.VERIFY_verify_*（激活和关闭提货通过它保存），再打开窗口
+        /// </summary>
+        private void AddPiciButton(GroupBox gb, string text, int x, Func<string, Form> create)
+        {
+            Button btn = new Button();
+            btn.Text = text;
+            btn.Size = new System.Drawing.Size(120, 30);
+            btn.Click += delegate
+            {
+                if (cbPici.SelectedItem == null)
+                {
+                    MessageBox.Show("请先选择批次！");
+                    return;
+                }
+                if (FillVerify(cbPici.SelectedItem.ToString()))
+                {
+                    create(cbPici.SelectedItem.ToString()).Show(this);
+                }
+            };
+            AddTo(gb, btn, x, 70, 120);
+        }
+
+        /// <summary>
+        /// 本公司 verify 表中的批次
+        /// </summary>
+        private void FillPici()
+        {
+            object sel = cbPici.SelectedItem;
+            cbPici.Items.Clear();
+            try
+            {
+                SqlDataAdapter da = new SqlDataAdapter("select distinct verify_pici from verify where recin_companyid=@p0 order by verify_pici", ForSetting.db_constr);
+                da.SelectCommand.Parameters.AddWithValue("@p0", config_login.admin_login_name);
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                foreach (DataRow r in dt.Rows)
+                {
+                    cbPici.Items.Add(r["verify_pici"].ToString());
+                }
+            }
+            catch (Exception es)
+            {
+                ForDbHelper.DB_ERROR = es.Message;
+            }
+            cbPici.SelectedItem = sel;
+        }
+
+        /// <summary>
+        /// 与 SendSms 填充 SMS_NeedSend_Sales_* 相同：select * 读取该批次的礼券到表 verify，SqlCommandBuilder 据此生成更新语句
+        /// </summary>
+        private bool FillVerify(string pici)
+        {
+            ForDbHelper.VERIFY_verify_DS = new DataSet();
+            ForDbHelper.VERIFY_verify_Conn = new SqlConnection(ForSetting.db_constr);
+            try
+            {
+                ForDbHelper.VERIFY_verify_DA = new SqlDataAdapter();
+                ForDbHelper.VERIFY_verify_DA.SelectCommand = new SqlCommand("select * from verify where recin_companyid=@p0 and verify_pici=@p1", ForDbHelper.VERIFY_verify_Conn);
+                ForDbHelper.VERIFY_verify_DA.SelectCommand.Parameters.AddWithValue("@p0", config_login.admin_login_name);
+                ForDbHelper.VERIFY_verify_DA.SelectCommand.Parameters.AddWithValue("@p1", pici);
+                ForDbHelper.VERIFY_verify_Builder = new SqlCommandBuilder(ForDbHelper.VERIFY_verify_DA);
+                ForDbHelper.VERIFY_verify_DA.Fill(ForDbHelper.VERIFY_verify_DS, "verify");
+            }
+            catch (Exception es)
+            {
+                MessageBox.Show("读取批次数据失败：" + es.Message);
+                return false;
+            }
+            return true;
         }
 
         private void AddButton(string text, Func<Form> create)

@@ -224,7 +224,7 @@ namespace dranevan
                         // The flags are stored as 0 or 1 from the checkboxes. The month range is
                         // stored as given, even when the date-zone flag is 0.
                         foundRows[k]["verify_is_define_end_date"] = cbYxqChecked == false ? 0 : 1;
-                        foundRows[k]["verify_define_end_date"] = foundRows[k]["verify_action_date"];
+                        foundRows[k]["verify_define_end_date"] = this.EndDate;
                         foundRows[k]["verify_is_define_datezone"] = cbDateZoneChecked == false ? 0 : 1;
                         foundRows[k]["verify_is_from_month"] = this.FromMonth;
                         foundRows[k]["verify_is_to_month"] = this.ToMonth;

@@ -20,11 +20,18 @@ namespace dranevan.Tests
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Program.LoadConfig("recin.config");
+            // Mono 的设置提供程序在测试的 AppDomain 里找不到入口程序集，读不到 dranevan.Tests.dll.config（App.config）：把其中的地址交给程序的设置
+            var settings = (System.Configuration.SettingsBase)typeof(Program).Assembly.GetType("dranevan.Properties.Settings").GetProperty("Default").GetValue(null);
+            var section = (System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/dranevan.Properties.Settings");
+            foreach (System.Configuration.SettingElement s in section.Settings)
+            {
+                settings[s.Name] = s.Value.ValueXml.InnerText;
+            }
         }
 
         public static void Init() { }
 
-        /// <summary>Runs act; each message box is read and answered with answer (default: its first button).</summary>
+        /// <summary>Runs act; each message box is read and answered with answer (default, or when it has no such button: its first button).</summary>
         public static List<string> Run(Action act, DialogResult? answer = null, Func<Form, bool> onDialog = null)
         {
             var texts = new List<string>();
@@ -38,7 +45,7 @@ namespace dranevan.Tests
                         var t = f.GetType();
                         texts.Add((string)t.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         var buttons = (Button[])t.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        buttons.First(b => b != null && (answer == null || b.DialogResult == answer)).PerformClick();
+                        (buttons.FirstOrDefault(b => b != null && (answer == null || b.DialogResult == answer)) ?? buttons.First(b => b != null)).PerformClick();
                     }
                     else if (onDialog != null && f.Modal && f.Visible && onDialog(f))
                     {
