@@ -11,6 +11,7 @@ namespace dranevan
     public class MainForm : Form
     {
         private FlowLayoutPanel pnlButtons;
+        private ComboBox cbQuanType;
         // 礼券批次：本公司的批次，激活时的有效期选项（截止日期、提货月份范围）
         private ComboBox cbPici;
         private CheckBox cbYxq, cbDateZone;
@@ -32,6 +33,25 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { return new getExpressFromSf(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+            AddButton("财务统计", delegate { return new caiwu(); });
+            AddButton("修改订单", delegate { return new ModifyForm(); });
+
+            // 产品重量：先选产品类型
+            this.cbQuanType = new ComboBox();
+            this.cbQuanType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbQuanType.Size = new System.Drawing.Size(160, 20);
+            this.pnlButtons.Controls.Add(this.cbQuanType);
+            AddButton("产品重量", delegate
+            {
+                if (this.cbQuanType.Text == "")
+                {
+                    MessageBox.Show("请先选择产品类型！");
+                    return null;
+                }
+                product_weight f = new product_weight();
+                f.lq_type = this.cbQuanType.Text;
+                return f;
+            });
 
             GroupBox gbPici = new GroupBox();
             gbPici.Text = "礼券批次";
@@ -86,6 +106,19 @@ namespace dranevan
                 f.DetailSet = ForDbHelper.VERIFY_verify_DS;
                 return f;
             });
+            this.Load += new EventHandler(this.MainForm_Load);
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            DataSet ds = ForDbHelper.getParamDataSet("select distinct quan_type from zentelix_quan where recin_companyid=@p0", config_login.admin_login_name);
+            if (ds != null)
+            {
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    this.cbQuanType.Items.Add(row["quan_type"].ToString());
+                }
+            }
             FillPici();
         }
 
@@ -126,20 +159,13 @@ namespace dranevan
         {
             object sel = cbPici.SelectedItem;
             cbPici.Items.Clear();
-            try
+            DataSet ds = ForDbHelper.getParamDataSet("select distinct verify_pici from verify where recin_companyid=@p0 order by verify_pici", config_login.admin_login_name);
+            if (ds != null)
             {
-                SqlDataAdapter da = new SqlDataAdapter("select distinct verify_pici from verify where recin_companyid=@p0 order by verify_pici", ForSetting.db_constr);
-                da.SelectCommand.Parameters.AddWithValue("@p0", config_login.admin_login_name);
-                DataTable dt = new DataTable();
-                da.Fill(dt);
-                foreach (DataRow r in dt.Rows)
+                foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    cbPici.Items.Add(r["verify_pici"].ToString());
+                    cbPici.Items.Add(row["verify_pici"].ToString());
                 }
-            }
-            catch (Exception es)
-            {
-                ForDbHelper.DB_ERROR = es.Message;
             }
             cbPici.SelectedItem = sel;
         }
@@ -173,7 +199,14 @@ namespace dranevan
             Button btn = new Button();
             btn.Text = text;
             btn.Size = new System.Drawing.Size(160, 40);
-            btn.Click += delegate { create().Show(this); };
+            btn.Click += delegate
+            {
+                Form f = create();
+                if (f != null)
+                {
+                    f.Show(this);
+                }
+            };
             this.pnlButtons.Controls.Add(btn);
         }
     }
