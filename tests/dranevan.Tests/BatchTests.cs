@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -149,16 +148,6 @@ namespace dranevan.Tests
             Ui.CloseAll();
         }
 
-        /// <summary>Answers a SaveFileDialog (Mono shows it as a modal form) with the given path.</summary>
-        static bool SaveAs(Form f, string path)
-        {
-            var dlg = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as FileDialog;
-            if (dlg == null) return false;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text = path;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
-            return true;
-        }
-
         [Fact]
         public void Details_list_the_batch_cards_with_states_export_csv_and_delete_unactivated_cards()
         {
@@ -178,7 +167,7 @@ namespace dranevan.Tests
             Assert.Equal("激活失败", shown["D2"]);
 
             string csv = Path.Combine(Path.GetTempPath(), "details-" + Guid.NewGuid().ToString("N") + ".csv");
-            var texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, d => SaveAs(d, csv));
+            var texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, Ui.FileDialog(csv));
             Assert.Equal(new[] { "结果保存成功！" }, texts);
             var lines = File.ReadAllLines(csv, System.Text.Encoding.Default);
             Assert.Equal(3, lines.Length);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace dranevan.Tests
 {
-    /// <summary>Jobs that tell the platform first and change the local rows after it accepts: edit a shipping point.</summary>
+    /// <summary>Jobs that tell the platform first and change the local rows after it accepts: edit a shipping point, cancel an order.</summary>
     public class ModifyTests
     {
         static T OpenFromMain<T>(string button) where T : Form
@@ -99,6 +99,50 @@ namespace dranevan.Tests
             Assert.Equal("北京发货中心有限公司", Db.Scalar("select jxs_companyname from zentelix_jxs where jxs_id='fhd001'"));
             Assert.Equal(new[] { "北京" }, Column("select noplane_province from noplanezone where belong_jxs='fhd001'"));
             Assert.Equal(new[] { "北京", "河北" }, Column("select province from tm_base_filter_city where which_jxs='fhd001'"));
+            Ui.CloseAll();
+        }
+
+        static void SeedOrder(string card, int printed)
+        {
+            Db.Reset();
+            Db.Exec("insert into sales(sales_guid,recin_companyid,sales_orderinfo_ewm,sales_orderinfo_fwm,sales_orderinfo_date,sales_pre_express_date,sales_oderinfo_user,sales_orderinfo_phone,sales_orderinfo_address,sales_is_print) "
+                + "values(@p0,'1001',@p1,'123456',@p2,@p2,'王五','13800138000','湖南省长沙市岳麓区1号',@p3)", "g-" + card, card, DateTime.Now.ToString("yyyy-MM-dd"), printed);
+            Db.Exec("insert into verify(verify_barcode,recin_companyid,verify_pici,verify_action_status) values(@p0,'1001','P1',3)", card);
+        }
+
+        /// <summary>Opens ModifyForm from the main window, finds the card's order and runs the list menu's "消除此订单".</summary>
+        static System.Collections.Generic.List<string> CancelOrder(string card)
+        {
+            var f = OpenFromMain<ModifyForm>("修改订单");
+            Ui.Field<TextBox>(f, "txtQueryCardNumber").Text = card;
+            Ui.Click(f, "btnQuery_Click");
+            Ui.Field<ListView>(f, "lvFh").Items[0].Selected = true;
+            return Ui.Run(() => Ui.Field<ToolStripMenuItem>(f, "ReOrder").PerformClick());
+        }
+
+        [Fact]
+        public void Cancel_order_deletes_the_order_and_sets_the_card_back_to_1_after_the_platform_accepts()
+        {
+            SeedOrder("K100", 0);
+            var texts = CancelOrder("K100");
+
+            Assert.Equal(new[] { "您好，消单成功", "没有对应的订单信息，请检查您输入的条件是否正确，谢谢！" }, texts);
+            Assert.Null(Db.Scalar("select sales_guid from sales where sales_orderinfo_ewm='K100'"));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select verify_action_status from verify where verify_barcode='K100'")));
+            Assert.Contains("\"card\":\"K100\"", PlatformLog().Split('\n').Last(l => l.Contains("\"method\":\"V20\"")));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Cancel_order_is_refused_for_a_shipped_order_without_asking_the_platform()
+        {
+            SeedOrder("K200", 1);
+            var texts = CancelOrder("K200");
+
+            Assert.Equal(new[] { "对不起，本订单已经发货，无法消单！" }, texts);
+            Assert.NotNull(Db.Scalar("select sales_guid from sales where sales_orderinfo_ewm='K200'"));
+            Assert.Equal(3, Convert.ToInt32(Db.Scalar("select verify_action_status from verify where verify_barcode='K200'")));
+            Assert.DoesNotContain("\"card\":\"K200\"", PlatformLog());
             Ui.CloseAll();
         }
     }
