@@ -13,3 +13,4 @@ if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
 fi
 bash "$HERE/sqlserver.sh"
 bash "$HERE/platform.sh"
+bash "$HERE/jd.sh"

@@ -30,6 +30,8 @@ namespace dranevan
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
             AddButton("财务统计", delegate { return new caiwu(); });
             AddButton("修改订单", delegate { return new ModifyForm(); });
+            AddButton("京东卡券监控管理", delegate { return new JD_Control(); });
+            AddButton("上传数据到京东", delegate { return new UpDataToJD(); });
 
             // 产品重量：先选产品类型
             this.cbQuanType = new ComboBox();

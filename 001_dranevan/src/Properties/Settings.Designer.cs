@@ -32,5 +32,14 @@ namespace dranevan.Properties {
                 return ((string)(this["dranevan_zentelix_mfc"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.jd.com/routerjson")]
+        public string dranevan_jd_api {
+            get {
+                return ((string)(this["dranevan_jd_api"]));
+            }
+        }
     }
 }
