@@ -772,7 +772,7 @@ namespace dranevan
             return null;
         }
 
-        private static bool ExecParamSqlCmd(string sqlCmd, params object[] values)
+        public static bool ExecParamSqlCmd(string sqlCmd, params object[] values)
         {
             switch (ForSetting.db_src_kind)
             {
@@ -790,7 +790,7 @@ namespace dranevan
         /// A null result means either a failed query or an unknown db_src_kind. DB_ERROR is set
         /// only for a failed query.
         /// </summary>
-        private static DataSet getParamDataSet(string sqlCmd, params object[] values)
+        public static DataSet getParamDataSet(string sqlCmd, params object[] values)
         {
             switch (ForSetting.db_src_kind)
             {

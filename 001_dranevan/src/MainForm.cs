@@ -26,6 +26,7 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { return new getExpressFromSf(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+            AddButton("发货", delegate { return new dzxfh(); });
         }
 
         private void AddButton(string text, Func<Form> create)

@@ -203,7 +203,7 @@ namespace dranevan
             {
                 if (loginname != config_login.admin_login_name)//管理员以下
                 {
-                    sql = string.Format("select * from sales where  sales_is_print=0 and sales_express_company='{0}' and sales_pre_express_date<#{1}# and sales_which_mengdian_print='{2}' order by sales_express_pici_date,sales_express_number", ForSetting.sf_express_name, GetTomorrow(), config_login.admin_login_name);
+                    sql = string.Format("select * from sales where  sales_is_print=0 and sales_express_company='{0}' and sales_pre_express_date<#{1}# and sales_which_mengdian_print='{2}' order by sales_express_pici_date,sales_express_number", ForSetting.sf_express_name, GetTomorrow(), config_login.general_login_name);
                 }
                 else//管理员
                 {

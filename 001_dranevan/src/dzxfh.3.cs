@@ -29,7 +29,7 @@ namespace dranevan
             string username = "";
             // If the config read fails, sql stays empty and that empty string is still passed to
             // getDataSet below.
-            if (OpIni.readIni("recin.config", "name", "name", out username))
+            if (OpIni.readIni("recin.config", "name", "name", ref username))
             {
                 // A non-admin sees only rows assigned to its own general login name. The admin
                 // sees all rows, or only one sub-account's rows once one is picked in the combo
@@ -143,7 +143,7 @@ namespace dranevan
         {
             string sql = "";
             string username = "";
-            if (OpIni.readIni("recin.config", "name", "name", out username))
+            if (OpIni.readIni("recin.config", "name", "name", ref username))
             {
                 if (username != config_login.admin_login_name)
                 {
@@ -192,8 +192,10 @@ namespace dranevan
         //修改订单
         private void btnModifyOrderInfo_Click(object sender, EventArgs e)
         {
+#if MODIFYFORM
             ModifyForm ff = new ModifyForm();
             ff.ShowDialog();
+#endif
         }
 
         //删除订单按钮事件
@@ -206,6 +208,8 @@ namespace dranevan
         //发送短信按钮事件
         private void btnSendSms_Click(object sender, EventArgs e)
         {
+            SendSms f = new SendSms();
+            f.ShowDialog();
         }
 
         //快递待发货今日数据统计

@@ -389,5 +389,11 @@ namespace dranevan
         static int ST_CurrentPage = 0;//当前页序号
         static double setting_offset_pix = 0;
         static int UnPackageCount = 0;
+        // 发件人信息（companyinfo），打印面单时读取；forsfexpress 也读它
+        public static DataSet companyinfo_ds;
+        // 本次要打印的面单，一个单号一行
+        private DataTable SF_dt;
+        // 各列表的序号
+        private int index = 0;
     }
 }

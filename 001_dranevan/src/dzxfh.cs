@@ -378,6 +378,80 @@ namespace dranevan
             return 0;
         }
 
+        /// <summary>
+        /// 分配、打印、移除或标记之后刷新：按选中的快递公司刷新今天要发的订单，再刷新预约以后发货的订单。
+        /// </summary>
+        private void btnQuery_Click(object sender, EventArgs e)
+        {
+            if (rbSt.Checked)
+            {
+                showListSt();
+            }
+            else
+            {
+                showList();
+            }
+            showUnFh();
+        }
+
+        /// <summary>
+        /// 从 first 起按顺丰的下一单号规则连续取 count 个单号，每个单号一行；有一个单号没有订单就提示并返回 null。
+        /// </summary>
+        private DataTable Bat_CheckIsAllCanPrint(string first, int count)
+        {
+            return Bat_CheckRun(first, count, sf_express.Gen_Next_Sf_ExpressNumber);
+        }
+
+        /// <summary>
+        /// 同 Bat_CheckIsAllCanPrint，按自定义快递的下一单号规则。
+        /// </summary>
+        private DataTable Bat_ST_CheckIsAllCanPrint(string first, int count)
+        {
+            return Bat_CheckRun(first, count, sf_express.Gen_Next_St_ExpressNumber);
+        }
+
+        private DataTable Bat_CheckRun(string first, int count, Func<string, string> next)
+        {
+            string[] cols = { "sales_express_number", "sales_oderinfo_user", "sales_orderinfo_address", "sales_orderinfo_phone", "sales_orderinfo_type", "sales_goods", "sales_remark", "sales_d_province", "sales_d_city" };
+            DataTable dt = new DataTable();
+            foreach (string c in cols)
+            {
+                dt.Columns.Add(c, typeof(string));
+            }
+            string number = first;
+            for (int i = 0; i < count; i++)
+            {
+                DataSet ds = ForDbHelper.getParamDataSet("select * from sales where sales_express_number=@p0", number);
+                if (ds == null || ds.Tables[0].Rows.Count == 0)
+                {
+                    MessageBox.Show(string.Format("快递单号：{0}不能打印，请确认是否存在该单号。", number));
+                    return null;
+                }
+                DataRow dr = dt.NewRow();
+                foreach (string c in cols)
+                {
+                    dr[c] = ds.Tables[0].Rows[0][c].ToString();
+                }
+                // 合并打印的订单共用一个单号，面单上的产品是这些订单的套餐类型
+                List<string> goods = new List<string>();
+                foreach (DataRow r in ds.Tables[0].Rows)
+                {
+                    goods.Add(r["sales_orderinfo_type"].ToString());
+                }
+                dr["sales_goods"] = string.Join("，", goods.ToArray());
+                dt.Rows.Add(dr);
+                number = next(number);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 程序里没有任何地方写或读错误文件，所以打开窗口时这里没有要处理的文件。
+        /// </summary>
+        private void operrorfile()
+        {
+        }
+
         private void dzxfh_Load(object sender, System.EventArgs e)
         {
 
