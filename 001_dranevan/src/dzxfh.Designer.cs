@@ -129,7 +129,7 @@ namespace dranevan
             this.lvFh.HideSelection = false;
             this.lvFh.Location = new System.Drawing.Point(10, 75);
             this.lvFh.Name = "lvFh";
-            this.lvFh.Size = new System.Drawing.Size(1170, 330);
+            this.lvFh.Size = new System.Drawing.Size(1070, 330);
             this.lvFh.TabIndex = 0;
             this.lvFh.UseCompatibleStateImageBehavior = false;
             this.lvFh.View = System.Windows.Forms.View.Details;
@@ -157,7 +157,7 @@ namespace dranevan
             // chFh5
             // 
             this.chFh5.Text = "收件地址";
-            this.chFh5.Width = 240;
+            this.chFh5.Width = 200;
             // 
             // chFh6
             // 
@@ -187,7 +187,7 @@ namespace dranevan
             // chFh11
             // 
             this.chFh11.Text = "下单时间";
-            this.chFh11.Width = 130;
+            this.chFh11.Width = 120;
             // 
             // chFh12
             // 
@@ -218,7 +218,7 @@ namespace dranevan
             this.lvPreFh.HideSelection = false;
             this.lvPreFh.Location = new System.Drawing.Point(10, 430);
             this.lvPreFh.Name = "lvPreFh";
-            this.lvPreFh.Size = new System.Drawing.Size(700, 280);
+            this.lvPreFh.Size = new System.Drawing.Size(640, 280);
             this.lvPreFh.TabIndex = 1;
             this.lvPreFh.UseCompatibleStateImageBehavior = false;
             this.lvPreFh.View = System.Windows.Forms.View.Details;
@@ -288,9 +288,9 @@ namespace dranevan
             this.lvToday.FullRowSelect = true;
             this.lvToday.GridLines = true;
             this.lvToday.HideSelection = false;
-            this.lvToday.Location = new System.Drawing.Point(720, 610);
+            this.lvToday.Location = new System.Drawing.Point(660, 610);
             this.lvToday.Name = "lvToday";
-            this.lvToday.Size = new System.Drawing.Size(460, 100);
+            this.lvToday.Size = new System.Drawing.Size(420, 100);
             this.lvToday.TabIndex = 2;
             this.lvToday.UseCompatibleStateImageBehavior = false;
             this.lvToday.View = System.Windows.Forms.View.Details;
@@ -325,9 +325,9 @@ namespace dranevan
             this.lvPrint.FullRowSelect = true;
             this.lvPrint.GridLines = true;
             this.lvPrint.HideSelection = false;
-            this.lvPrint.Location = new System.Drawing.Point(720, 460);
+            this.lvPrint.Location = new System.Drawing.Point(660, 460);
             this.lvPrint.Name = "lvPrint";
-            this.lvPrint.Size = new System.Drawing.Size(460, 110);
+            this.lvPrint.Size = new System.Drawing.Size(420, 110);
             this.lvPrint.TabIndex = 3;
             this.lvPrint.UseCompatibleStateImageBehavior = false;
             this.lvPrint.View = System.Windows.Forms.View.Details;
@@ -471,7 +471,7 @@ namespace dranevan
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(720, 430);
+            this.button1.Location = new System.Drawing.Point(660, 430);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(90, 25);
             this.button1.TabIndex = 11;
@@ -481,7 +481,7 @@ namespace dranevan
             // 
             // btnExportToday
             // 
-            this.btnExportToday.Location = new System.Drawing.Point(815, 430);
+            this.btnExportToday.Location = new System.Drawing.Point(755, 430);
             this.btnExportToday.Name = "btnExportToday";
             this.btnExportToday.Size = new System.Drawing.Size(110, 25);
             this.btnExportToday.TabIndex = 12;
@@ -491,7 +491,7 @@ namespace dranevan
             // 
             // btnQueryAll
             // 
-            this.btnQueryAll.Location = new System.Drawing.Point(720, 580);
+            this.btnQueryAll.Location = new System.Drawing.Point(660, 580);
             this.btnQueryAll.Name = "btnQueryAll";
             this.btnQueryAll.Size = new System.Drawing.Size(90, 25);
             this.btnQueryAll.TabIndex = 13;
@@ -501,7 +501,7 @@ namespace dranevan
             // 
             // btnExportAll
             // 
-            this.btnExportAll.Location = new System.Drawing.Point(815, 580);
+            this.btnExportAll.Location = new System.Drawing.Point(755, 580);
             this.btnExportAll.Name = "btnExportAll";
             this.btnExportAll.Size = new System.Drawing.Size(110, 25);
             this.btnExportAll.TabIndex = 14;
@@ -511,7 +511,7 @@ namespace dranevan
             // 
             // btnTodayPackageData
             // 
-            this.btnTodayPackageData.Location = new System.Drawing.Point(935, 430);
+            this.btnTodayPackageData.Location = new System.Drawing.Point(870, 430);
             this.btnTodayPackageData.Name = "btnTodayPackageData";
             this.btnTodayPackageData.Size = new System.Drawing.Size(110, 25);
             this.btnTodayPackageData.TabIndex = 15;
@@ -521,7 +521,7 @@ namespace dranevan
             // 
             // btnExportOrder
             // 
-            this.btnExportOrder.Location = new System.Drawing.Point(1100, 40);
+            this.btnExportOrder.Location = new System.Drawing.Point(1000, 40);
             this.btnExportOrder.Name = "btnExportOrder";
             this.btnExportOrder.Size = new System.Drawing.Size(80, 25);
             this.btnExportOrder.TabIndex = 16;
@@ -569,7 +569,7 @@ namespace dranevan
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(10, 412);
             this.label6.Name = "label6";
-            this.label6.Text = "预约明天及以后发货的订单";
+            this.label6.Text = "预约以后发货的订单";
             // 
             // cbSonLoginName
             // 
@@ -644,14 +644,14 @@ namespace dranevan
             "导出已下载的订单(指定日期)"});
             this.cbkindType.Location = new System.Drawing.Point(820, 41);
             this.cbkindType.Name = "cbkindType";
-            this.cbkindType.Size = new System.Drawing.Size(270, 20);
+            this.cbkindType.Size = new System.Drawing.Size(175, 20);
             this.cbkindType.TabIndex = 24;
             // 
             // dzxfh
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1190, 720);
+            this.ClientSize = new System.Drawing.Size(1090, 720);
             this.Controls.Add(this.lvFh);
             this.Controls.Add(this.lvPreFh);
             this.Controls.Add(this.lvToday);
