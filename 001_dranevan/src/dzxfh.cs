@@ -430,9 +430,12 @@ namespace dranevan
                 DataRow dr = dt.NewRow();
                 foreach (string c in cols)
                 {
-                    dr[c] = ds.Tables[0].Rows[0][c].ToString();
+                    if (c != "sales_goods")
+                    {
+                        dr[c] = ds.Tables[0].Rows[0][c].ToString();
+                    }
                 }
-                // 合并打印的订单共用一个单号，面单上的产品是这些订单的套餐类型
+                // 面单上的产品（sales_goods）：共用这个单号的订单（合并打印）的套餐类型
                 List<string> goods = new List<string>();
                 foreach (DataRow r in ds.Tables[0].Rows)
                 {
