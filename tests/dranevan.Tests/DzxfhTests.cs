@@ -359,6 +359,7 @@ namespace dranevan.Tests
             Func<string, ListViewItem> item = ewm => lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[8].Text == ewm);
 
             item("C1").Selected = true;
+            // the confirmations are answered with their first button, 是 (under Mono the buttons carry no DialogResult)
             Ui.Run(() => Ui.Click(w, "RemoveExpress_ToolStripMenuItem_Click"));
             Assert.Equal(" ", Db.Scalar("select sales_express_number from sales where sales_orderinfo_ewm='C1'"));
             Assert.Equal(0, Db.Scalar("select local_express_is_used from local_express"));
