@@ -33,6 +33,7 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { return new getExpressFromSf(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+            AddButton("发货", delegate { return new dzxfh(); });
             AddButton("财务统计", delegate { return new caiwu(); });
             AddButton("修改订单", delegate { return new ModifyForm(); });
             AddButton("京东卡券监控管理", delegate { return new JD_Control(); });

@@ -29,7 +29,7 @@ namespace dranevan
             string username = "";
             // If the config read fails, sql stays empty and that empty string is still passed to
             // getDataSet below.
-            if (OpIni.readIni("recin.config", "name", "name", out username))
+            if (OpIni.readIni("recin.config", "name", "name", ref username))
             {
                 // A non-admin sees only rows assigned to its own general login name. The admin
                 // sees all rows, or only one sub-account's rows once one is picked in the combo
@@ -143,7 +143,7 @@ namespace dranevan
         {
             string sql = "";
             string username = "";
-            if (OpIni.readIni("recin.config", "name", "name", out username))
+            if (OpIni.readIni("recin.config", "name", "name", ref username))
             {
                 if (username != config_login.admin_login_name)
                 {
