@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# 启动本机的替身服务（幂等）：X 显示（Xvfb :99，已有 DISPLAY 时不动）、SQL Server 替身、平台 Web 服务替身。
+# 启动本机的替身服务（幂等）：X 显示（Xvfb :99，已有 DISPLAY 时不动）、SQL Server 替身、平台 Web 服务替身、顺丰替身。
 set -euo pipefail
 HERE="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
@@ -12,3 +12,4 @@ if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
 fi
 bash "$HERE/sqlserver.sh"
 bash "$HERE/platform.sh"
+bash "$HERE/sf.sh"

@@ -20,6 +20,13 @@ namespace dranevan.Tests
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Program.LoadConfig("recin.config");
+            // Mono 的设置提供程序在测试的 AppDomain 里找不到入口程序集，读不到 dranevan.Tests.dll.config（App.config）：把其中的地址交给程序的设置
+            var settings = (System.Configuration.SettingsBase)typeof(Program).Assembly.GetType("dranevan.Properties.Settings").GetProperty("Default").GetValue(null);
+            var section = (System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/dranevan.Properties.Settings");
+            foreach (System.Configuration.SettingElement s in section.Settings)
+            {
+                settings[s.Name] = s.Value.ValueXml.InnerText;
+            }
         }
 
         public static void Init() { }

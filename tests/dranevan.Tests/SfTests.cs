@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace dranevan.Tests
+{
+    public class SfTests
+    {
+        // 顺丰替身的默认月结账号（stubs/SfStandIn）
+        const string Account = "7550000001", Checkword = "sfcheck01";
+
+        static void SeedCompany(string checkword)
+        {
+            Db.Exec("insert into companyinfo (recin_companyid, companyinfo_name, companyinfo_contact, companyinfo_address, companyinfo_phone, " +
+                "companyinfo_sf_monthcode, companyinfo_sf_custid, companyinfo_sf_monthpwd, companyinfo_sf_remark, companyinfo_j_province, companyinfo_j_city) " +
+                "values ('1001', '瑞信礼品', '王经理', '深圳市南山区科技园1号', '0755-12345678', @p0, '7551234567', @p1, '易碎', '广东省', '深圳市')",
+                Account, checkword);
+        }
+
+        static void SeedSale(string guid, string company, int hasExpress, string user, string address)
+        {
+            Db.Exec("insert into sales (sales_guid, recin_companyid, sales_oderinfo_user, sales_orderinfo_address, sales_orderinfo_phone, " +
+                "sales_orderinfo_type, sales_orderinfo_ewm, sales_d_province, sales_d_city, sales_is_add_express) " +
+                "values (@p0, @p1, @p2, @p3, '13800000000', '大闸蟹A套餐', @p4, '北京', '北京市', @p5)",
+                guid, company, user, address, "EWM" + guid, hasExpress);
+        }
+
+        // 从主窗口打开“从顺丰获取运单号”，点“开始”，等线程结束；返回窗口显示的总数文字和各消息框文字
+        static Tuple<string, string[]> RunGetExpress()
+        {
+            var main = new MainForm();
+            main.Show();
+            Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "从顺丰获取运单号");
+            Ui.Run(() => btn.PerformClick());
+            var form = Application.OpenForms.OfType<getExpressFromSf>().Single();
+            string shown = Ui.Field<TextBox>(form, "txtResult").Text;
+            var texts = Ui.Run(() =>
+            {
+                Ui.Click(form, "btnRun_Click");
+                var t = Ui.Field<Thread>(form, "sf_thread");
+                while (t.IsAlive) Ui.Pump(50);
+            });
+            Ui.CloseAll();
+            return Tuple.Create(shown, texts.ToArray());
+        }
+
+        // 替身为该订单（orderid = guid_时间）给出的运单号
+        static string StandInNumber(string guid)
+        {
+            string log = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString("http://127.0.0.1:18082/control/log");
+            return log.Split('\n').Where(l => l.Contains("\"OrderId\":\"" + guid + "_"))
+                .Select(l => Regex.Match(l, "\"MailNo\":\"(\\d+)\"").Groups[1].Value).Last();
+        }
+
+        [Fact]
+        public void Get_sf_numbers_gives_every_order_without_one_the_stand_ins_number_and_saves_it()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            string g1 = "SF1-" + Guid.NewGuid().ToString("N"), g2 = "SF2-" + Guid.NewGuid().ToString("N");
+            SeedSale(g1, "1001", 0, "张三", "北京市朝阳区建国路1号");
+            SeedSale(g2, "1001", 0, "李四", "北京市海淀区中关村2号");
+            SeedSale("done", "1001", 1, "王五", "北京市东城区3号");
+            SeedSale("other", "1002", 0, "赵六", "北京市西城区4号");
+
+            var r = RunGetExpress();
+
+            Assert.Equal("一共有2笔订单，需要同步顺丰电子运单号！", r.Item1);
+            Assert.Equal(new[] { "同步成功，谢谢！" }, r.Item2);
+            foreach (string g in new[] { g1, g2 })
+            {
+                var row = Db.Query("select * from sales where sales_guid=@p0", g).Rows[0];
+                Assert.Equal(StandInNumber(g), row["sales_express_number"]);
+                Assert.Equal("顺丰", row["sales_express_company"]);
+                Assert.Equal(1, row["sales_is_add_express"]);
+                Assert.Equal(1, row["sales_is_getexpress_from_sf"]);
+                Assert.Equal("010", row["sf_mdd_code"]);
+                Assert.Equal("755", row["sales_yjd_code"]);
+            }
+            Assert.NotEqual(Db.Scalar("select sales_express_number from sales where sales_guid=@p0", g1),
+                Db.Scalar("select sales_express_number from sales where sales_guid=@p0", g2));
+            Assert.Equal(DBNull.Value, Db.Scalar("select sales_express_number from sales where sales_guid='done'"));
+            Assert.Equal(0, Db.Scalar("select sales_is_add_express from sales where sales_guid='other'"));
+        }
+
+        [Fact]
+        public void Refused_orders_keep_sf_error_text_missing_address_and_wrong_monthly_account()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            SeedSale("noaddr", "1001", 0, "张三", "");
+            RunGetExpress();
+            var row = Db.Query("select * from sales where sales_guid='noaddr'").Rows[0];
+            Assert.Equal("缺少必填项：d_address", row["sales_express_number"]);
+            Assert.Equal(1, row["sales_is_add_express"]);
+            Assert.Equal(2, row["sales_is_getexpress_from_sf"]);
+
+            Db.Exec("update companyinfo set companyinfo_sf_monthpwd='wrong'");
+            SeedSale("badacc", "1001", 0, "李四", "北京市海淀区中关村2号");
+            var r = RunGetExpress();
+            Assert.Equal("一共有1笔订单，需要同步顺丰电子运单号！", r.Item1);
+            row = Db.Query("select * from sales where sales_guid='badacc'").Rows[0];
+            Assert.Equal("月结账号或校验码错误", row["sales_express_number"]);
+            Assert.Equal(2, row["sales_is_getexpress_from_sf"]);
+        }
+    }
+}
