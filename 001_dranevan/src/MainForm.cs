@@ -28,6 +28,7 @@ namespace dranevan
             AddButton("从顺丰获取运单号", delegate { getExpressFromSf f = new getExpressFromSf(); f.total_sf_amount = FillNeedSendSales(); return f; });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
+            AddButton("发货", delegate { return new dzxfh(); });
         }
 
         /// <summary>
