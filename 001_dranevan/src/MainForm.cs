@@ -26,6 +26,8 @@ namespace dranevan
             AddButton("上传运单号", delegate { return new UploadExpressNumberForm(); });
             AddButton("通知经销商打印", delegate { return new NoticeJxsPrint(); });
             AddButton("从顺丰获取运单号", delegate { getExpressFromSf f = new getExpressFromSf(); f.total_sf_amount = FillNeedSendSales(); return f; });
+            // SfRoute 读发货窗口的发件人信息：发货窗口未打开过时照 dzxfh_Load 先取得
+            AddButton("顺丰路由", delegate { dzxfh.companyinfo_ds = ForDbHelper.getDataSet("select * from companyinfo"); return new SfRoute(); });
             AddButton("订单查询", delegate { return new ListInfo(); });
             AddButton("修改发货点", delegate { return new ModifyFhd(); });
             AddButton("发货", delegate { return new dzxfh(); });

@@ -83,7 +83,7 @@ namespace dranevan
             this.lvInfo.Items.Clear();
             index = 0;
             string lqstr = "select * from sales where sales_is_copy_to_print=0 and sales_is_print=1";
-            lqstr += string.Format(" and sales_print_date>=#{0}# and sales_print_date<#{1}#",
+            lqstr += string.Format(" and sales_print_date>='{0}' and sales_print_date<'{1}'",
                 dtpFrom.Value.ToString(ForSetting.datefmt),
                 dtpTo.Value.AddDays(1).ToString(ForSetting.datefmt));
             if (cbJxs.Text != "不区分经销商")
@@ -185,8 +185,8 @@ namespace dranevan
         {
             try
             {
-                string code = bigsfdzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthcode"].ToString();
-                string pwd = bigsfdzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthpwd"].ToString();
+                string code = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthcode"].ToString();
+                string pwd = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthpwd"].ToString();
                 pbStatus.Maximum = lvInfo.Items.Count;
                 dranevan.sfwb.CommonServiceService ss = new sfwb.CommonServiceService();
                 for (int i = 0; i < lvInfo.Items.Count; i++)

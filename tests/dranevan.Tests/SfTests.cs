@@ -107,5 +107,103 @@ namespace dranevan.Tests
             Assert.Equal("月结账号或校验码错误", row["sales_express_number"]);
             Assert.Equal(2, row["sales_is_getexpress_from_sf"]);
         }
+
+        // 打开主窗口的“顺丰路由”
+        static SfRoute OpenSfRoute()
+        {
+            var main = new MainForm();
+            main.Show();
+            Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "顺丰路由");
+            Ui.Run(() => btn.PerformClick());
+            return Application.OpenForms.OfType<SfRoute>().Single();
+        }
+
+        // 点“更新路由”，等线程结束，返回消息框文字
+        static string[] FetchRoutes(SfRoute form)
+        {
+            return Ui.Run(() =>
+            {
+                Ui.Click(form, "btnRoute_Click");
+                var t = Ui.Field<Thread>(form, "RouteThread");
+                while (t.IsAlive) Ui.Pump(50);
+            }).ToArray();
+        }
+
+        static string ShowRoute(SfRoute form, int row)
+        {
+            var lv = Ui.Field<ListView>(form, "lvInfo");
+            lv.SelectedItems.Clear();
+            lv.Items[row].Selected = true;
+            Ui.Run(() => Ui.Click(form, "lvInfo_Click"));
+            return Ui.Field<RichTextBox>(form, "rtbResult").Text;
+        }
+
+        // 两笔订单经“从顺丰获取运单号”取得替身的运单号，然后标为今天已打印
+        static void SeedPrintedSfOrders(string dealer1, string dealer2)
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            SeedSale("r1", "1001", 0, "张三", "北京市朝阳区建国路1号");
+            SeedSale("r2", "1001", 0, "李四", "北京市海淀区中关村2号");
+            RunGetExpress();
+            Db.Exec("update sales set sales_is_print=1, sales_print_date=@p0", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            Db.Exec("update sales set sales_who=@p0 where sales_guid='r1'", dealer1);
+            Db.Exec("update sales set sales_who=@p0, sales_orderinfo_phone='13900000002' where sales_guid='r2'", dealer2);
+            Db.Exec("insert into zentelix_jxs (jxs_id, recin_companyid, jxs_companyname) values ('j1', '1001', @p0), ('j2', '1001', @p1)", dealer1, dealer2);
+        }
+
+        [Fact]
+        public void Sf_routes_query_by_date_and_dealer_fetch_and_show_the_parsed_route()
+        {
+            SeedPrintedSfOrders("东区经销商", "西区经销商");
+            string number = (string)Db.Scalar("select sales_express_number from sales where sales_guid='r1'");
+            var form = OpenSfRoute();
+            Ui.Field<DateTimePicker>(form, "dtpFrom").Value = DateTime.Now.AddDays(-1);
+            Ui.Field<DateTimePicker>(form, "dtpTo").Value = DateTime.Now;
+            Ui.Field<ComboBox>(form, "cbJxs").SelectedItem = "东区经销商";
+            Ui.Run(() => Ui.Click(form, "btnQuery_Click"));
+            var lv = Ui.Field<ListView>(form, "lvInfo");
+            Assert.Equal(new[] { number }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+            Assert.Equal(new[] { "路由更新结束！" }, FetchRoutes(form));
+            var row = Db.Query("select * from sales where sales_guid='r1'").Rows[0];
+            Assert.Equal(1, row["sales_have_router"]);
+            Assert.StartsWith("<Response service=\"RouteService\"><Head>OK</Head>", (string)row["sales_router_msg"]);
+            Assert.Equal(DBNull.Value, Db.Scalar("select sales_router_msg from sales where sales_guid='r2'"));
+
+            string shown = ShowRoute(form, 0);
+            Assert.StartsWith("mailno=" + number + ".\r\naccept_time=", shown);
+            Assert.Contains(".accept_address=深圳.remark=顺丰速运 已收取快件.opcode=50.\r\n", shown);
+            Assert.EndsWith("本条路由信息，操作人员更新日期为：" + row["sales_add_router_date"], shown);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Sf_routes_lookup_by_card_name_phone_number_and_a_number_sf_never_gave_has_no_route()
+        {
+            SeedPrintedSfOrders("东区经销商", "东区经销商");
+            string number = (string)Db.Scalar("select sales_express_number from sales where sales_guid='r2'");
+            var form = OpenSfRoute();
+            var lv = Ui.Field<ListView>(form, "lvInfo");
+            var lookups = new[] { Tuple.Create("rbQuanHao", "EWMr2"), Tuple.Create("rbPeople", "李四"),
+                Tuple.Create("rbPhone", "13900000002"), Tuple.Create("rbExpressNumber", number) };
+            foreach (var l in lookups)
+            {
+                lv.Items.Clear();
+                Ui.Field<RadioButton>(form, l.Item1).Checked = true;
+                Ui.Field<TextBox>(form, "txtQueryCardNumber").Text = l.Item2;
+                Ui.Run(() => Ui.Click(form, "btnQuerybyTj_Click"));
+                Assert.Equal(new[] { number }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            }
+
+            Db.Exec("update sales set sales_express_number='999000000001' where sales_guid='r1'");
+            Ui.Field<TextBox>(form, "txtQueryCardNumber").Text = "999000000001";
+            Ui.Run(() => Ui.Click(form, "btnQuerybyTj_Click"));
+            Assert.Equal(new[] { "路由更新结束！" }, FetchRoutes(form));
+            Assert.StartsWith("<Response service=\"RouteService\"><Head>OK</Head><Body></Body>",
+                (string)Db.Scalar("select sales_router_msg from sales where sales_guid='r1'"));
+            Assert.StartsWith("没有路由信息，请重新更新路由！", ShowRoute(form, 0));
+            Ui.CloseAll();
+        }
     }
 }
