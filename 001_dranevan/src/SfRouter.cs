@@ -185,8 +185,8 @@ namespace dranevan
         {
             try
             {
-                string code = bigsfdzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthcode"].ToString();
-                string pwd = bigsfdzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthpwd"].ToString();
+                string code = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthcode"].ToString();
+                string pwd = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthpwd"].ToString();
                 pbStatus.Maximum = lvInfo.Items.Count;
                 dranevan.sfwb.CommonServiceService ss = new sfwb.CommonServiceService();
                 for (int i = 0; i < lvInfo.Items.Count; i++)

@@ -24,6 +24,12 @@ namespace dranevan.Tests
                 Tuple.Create("从顺丰获取运单号", typeof(getExpressFromSf)),
                 Tuple.Create("订单查询", typeof(ListInfo)),
                 Tuple.Create("修改发货点", typeof(ModifyFhd)),
+                Tuple.Create("顺丰路由", typeof(SfRoute)),
+                Tuple.Create("发货", typeof(dzxfh)),
+                Tuple.Create("财务统计", typeof(caiwu)),
+                Tuple.Create("修改订单", typeof(ModifyForm)),
+                Tuple.Create("京东卡券监控管理", typeof(JD_Control)),
+                Tuple.Create("上传数据到京东", typeof(UpDataToJD)),
             };
             foreach (var o in opens)
             {
