@@ -110,7 +110,7 @@ namespace dranevan.Tests
             main.Show();
             Ui.Field<ComboBox>(main, "cbQuanType").SelectedIndex = 0;
             Ui.Run(() => main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "产品重量").PerformClick());
-            var f = Application.OpenForms.OfType<product_weight>().Single();
+            var f = Application.OpenForms.OfType<product_weight>().Last();
             Ui.Field<TextBox>(f, "txtWeight").Text = "1.5";
             var texts = Ui.Run(() => Ui.Click(f, "btnOK_Click"));
             Assert.Equal(new[] { "重量修改成功！" }, texts);

@@ -57,7 +57,7 @@ namespace dranevan.Tests
             main.Show();
             Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "发货");
             Ui.Run(() => btn.PerformClick());
-            return Application.OpenForms.OfType<dzxfh>().Single();
+            return Application.OpenForms.OfType<dzxfh>().Last();
         }
 
         static T C<T>(dzxfh w, string name) { return Ui.Field<T>(w, name); }

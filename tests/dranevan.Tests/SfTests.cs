@@ -36,7 +36,7 @@ namespace dranevan.Tests
             main.Show();
             Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "从顺丰获取运单号");
             Ui.Run(() => btn.PerformClick());
-            var form = Application.OpenForms.OfType<getExpressFromSf>().Single();
+            var form = Application.OpenForms.OfType<getExpressFromSf>().Last();
             string shown = Ui.Field<TextBox>(form, "txtResult").Text;
             var texts = Ui.Run(() =>
             {
@@ -115,7 +115,7 @@ namespace dranevan.Tests
             main.Show();
             Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "顺丰路由");
             Ui.Run(() => btn.PerformClick());
-            return Application.OpenForms.OfType<SfRoute>().Single();
+            return Application.OpenForms.OfType<SfRoute>().Last();
         }
 
         // 点“更新路由”，等线程结束，返回消息框文字

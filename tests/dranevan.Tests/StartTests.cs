@@ -35,7 +35,8 @@ namespace dranevan.Tests
             {
                 Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == o.Item1);
                 Ui.Run(() => btn.PerformClick());
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.GetType() == o.Item2);
+                Form opened = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == o.Item2);
+                Ui.Run(() => opened.Close());
             }
             Ui.CloseAll();
         }
