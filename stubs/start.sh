@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# 启动本机的替身服务（幂等）：X 显示（Xvfb :99，已有 DISPLAY 时不动）、SQL Server 替身、平台 Web 服务替身、顺丰替身。
+# 启动本机的替身服务（幂等）：X 显示（Xvfb :99，已有 DISPLAY 时不动）、SQL Server 替身、平台、顺丰和京东的替身。
 set -euo pipefail
 HERE="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
@@ -12,6 +12,8 @@ if [ -z "${DISPLAY:-}" ] || ! xdpyinfo >/dev/null 2>&1; then
     fi
 fi
 bash "$HERE/sqlserver.sh"
-bash "$HERE/platform.sh"
-bash "$HERE/jd.sh"
-bash "$HERE/sf.sh"
+bash "$HERE/web.sh" PlatformStandIn 18081
+bash "$HERE/web.sh" SfStandIn 18082
+# 京东替身认得的 app_key:app_secret，与测试写入 zentelix_jd_express_limit_count 的一致
+export JD_STANDIN_KEYS="${JD_STANDIN_KEYS:-jdtestkey:jdtestsecret}"
+bash "$HERE/web.sh" JdStandIn 18083

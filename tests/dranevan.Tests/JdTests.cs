@@ -8,7 +8,7 @@ using Xunit;
 
 namespace dranevan.Tests
 {
-    /// <summary>京东卡券监控管理和上传数据到京东：经京东开放平台替身（stubs/jd.sh 给它的 app_key:app_secret 与这里写入的一致）。</summary>
+    /// <summary>京东卡券监控管理和上传数据到京东：经京东开放平台替身（stubs/start.sh 给它的 app_key:app_secret 与这里写入的一致）。</summary>
     public class JdTests
     {
         const string Key = "jdtestkey", Secret = "jdtestsecret";
