@@ -31,7 +31,11 @@ namespace dranevan.Tests
         public void Dispose()
         {
             Ui.CloseAll();
-            Directory.Delete(dir, true);
+            // the folder stays: Mono's file dialog opens next time in the folder it used last
+            foreach (string f in Directory.GetFiles(dir))
+            {
+                File.Delete(f);
+            }
         }
 
         static void Order(string ewm, string user, string type, string pre, string express = null, string company = "顺丰", int print = 0, string printDate = null, string mengdian = "sub1")

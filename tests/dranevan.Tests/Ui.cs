@@ -32,7 +32,7 @@ namespace dranevan.Tests
 
         public static void Init() { }
 
-        /// <summary>Runs act; each message box is read and answered with answer (default, or when it has no such button: its first button); each other modal form is handed once to onDialog.</summary>
+        /// <summary>Runs act; each message box is read and answered with answer (default, or when it has no such button: its first button); each other modal form is handed to onDialog until it answers true.</summary>
         public static List<string> Run(Action act, DialogResult? answer = null, Func<Form, bool> onDialog = null)
         {
             var texts = new List<string>();
@@ -60,7 +60,13 @@ namespace dranevan.Tests
                     {
                         // Posted, so that message boxes the dialog opens are answered by later ticks.
                         handled.Add(f);
-                        f.BeginInvoke(new Action(() => onDialog(f)));
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            if (!onDialog(f))
+                            {
+                                handled.Remove(f);   // not ready or not its dialog yet: ask again on a later tick
+                            }
+                        }));
                     }
                 }
             };
