@@ -77,19 +77,6 @@ namespace dranevan.Tests
         }
 
         /// <summary>Answers a file dialog (a form under Mono) with path.</summary>
-        static Func<Form, bool> FileDialogAnswer(string path)
-        {
-            return f =>
-            {
-                var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as FileDialog;
-                if (owner == null) return false;
-                var combo = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-                combo.Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
-                return true;
-            };
-        }
-
         static string[] Lines(string path)
         {
             return File.ReadAllLines(path, Encoding.Default).Where(l => l != "").ToArray();
@@ -285,7 +272,7 @@ namespace dranevan.Tests
             Assert.Equal(new[] { Sf1 }, Col(w, "lvPrint", 1));
 
             string csv = Path.Combine(dir, "printed.csv");
-            var texts = Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click"), null, FileDialogAnswer(csv));
+            var texts = Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click"), null, Ui.FileDialog(csv));
             Assert.Contains("已打印清单数据导出成功！", texts);
             Assert.Equal(new[] { "序号,快递单号,打印日期,券号", "0001," + Sf1 + "," + C<ListView>(w, "lvPrint").Items[0].SubItems[2].Text + ",C1" }, Lines(csv));
         }
@@ -306,7 +293,7 @@ namespace dranevan.Tests
             Assert.Equal(new[] { Later + " 套餐甲 1", Today + " 套餐乙 1", Today + " 套餐甲 2" }.OrderBy(s => s), counts);
 
             string csv = Path.Combine(dir, "pending.csv");
-            Assert.Contains("待发货清单报表数据导出成功！", Ui.Run(() => Ui.Click(w, "btnExportAll_Click"), null, FileDialogAnswer(csv)));
+            Assert.Contains("待发货清单报表数据导出成功！", Ui.Run(() => Ui.Click(w, "btnExportAll_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal("序号,预约发货日期,套餐类型,数量", lines[0]);
             Assert.Equal(4, lines.Length);
@@ -322,7 +309,7 @@ namespace dranevan.Tests
             C<DateTimePicker>(w, "dtpDayFrom").Value = DateTime.Today.AddDays(-1);
 
             string csv = Path.Combine(dir, "day.csv");
-            Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click_1"), null, FileDialogAnswer(csv)));
+            Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click_1"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("1,江苏,套餐甲,C1," + Sf1 + ",", lines[1]);
@@ -344,7 +331,7 @@ namespace dranevan.Tests
             C<DateTimePicker>(w, "dtpDayTo").Value = DateTime.Today;
 
             string csv = Path.Combine(dir, "pre.csv");
-            Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnExportOrder_Click"), null, FileDialogAnswer(csv)));
+            Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnExportOrder_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal(new[] { "C1", "C2" }, lines.Skip(1).Select(l => l.Split(',')[2]));
         }
@@ -398,12 +385,12 @@ namespace dranevan.Tests
             Assert.Contains(texts, t => t.StartsWith("打印发票时发生错误"));
 
             string csv = Path.Combine(dir, "orders.csv");
-            Assert.Contains("数据保存成功！", Ui.Run(() => Ui.Click(w, "导出选定的订单ToolStripMenuItem_Click"), null, FileDialogAnswer(csv)));
+            Assert.Contains("数据保存成功！", Ui.Run(() => Ui.Click(w, "导出选定的订单ToolStripMenuItem_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal(new[] { "C1,顺丰,填入运单号", "C3,顺丰,填入运单号" }, lines.Select(l => string.Join(",", l.Split(',').Take(3))).OrderBy(s => s));
             File.WriteAllLines(csv, lines.Where(l => l.StartsWith("C3,")).Select(l => l.Replace("填入运单号", Sf3)), Encoding.Default);
 
-            Ui.Run(() => Ui.Click(w, "导入快递单号且设置为已打印ToolStripMenuItem_Click"), null, FileDialogAnswer(csv));
+            Ui.Run(() => Ui.Click(w, "导入快递单号且设置为已打印ToolStripMenuItem_Click"), null, Ui.FileDialog(csv));
             var c3 = Sales("sales_orderinfo_ewm='C3'").Rows[0];
             Assert.Equal(Sf3, c3["sales_express_number"]);
             Assert.Equal(1, c3["sales_is_print"]);
