@@ -690,7 +690,7 @@ namespace dranevan
 
             if (cbUseDate.Checked)
             {
-                if (dtpFrom.Value.DayOfYear > dtpTo.Value.DayOfYear)
+                if (dtpFrom.Value.Date > dtpTo.Value.Date)
                 {
                     btnStatusQuery.Enabled = true;
                     MessageBox.Show(this, "请选择正确的日期范围，谢谢！");

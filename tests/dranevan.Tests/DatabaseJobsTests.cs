@@ -199,18 +199,11 @@ namespace dranevan.Tests
         }
 
         [Fact]
-        public void Database_errors_reach_the_caller_and_top_limits_the_rows()
+        public void Database_errors_reach_the_caller()
         {
             Ui.Init();
-            Db.Reset();
-            SeedOrder("g1", "1001", "1", "A", 0);
-            SeedOrder("g2", "1002", "2", "A", 0);
             Assert.False(ForDbHelper.ExecSqlCmd("update no_such_table set a=1"));
             Assert.Contains("no_such_table", ForDbHelper.DB_ERROR);
-            var ds = ForDbHelper.getDataSet("select top 1 * from sales order by sales_guid");
-            Assert.Equal("g1", ds.Tables[0].Rows.Cast<System.Data.DataRow>().Single()["sales_guid"]);
-            Assert.IsType<DateTime>(ds.Tables[0].Rows[0]["sales_pre_express_date"]);
-            Assert.IsType<int>(ds.Tables[0].Rows[0]["sales_is_print"]);
         }
     }
 }

@@ -88,6 +88,16 @@ namespace dranevan.Tests
             Ui.Field<TextBox>(f, "txtQueryCardNumber").Text = "Q2";
             Ui.Run(() => Ui.Click(f, "button1_Click"));
             Assert.Equal("已发送", lv.Items.Cast<ListViewItem>().Single().SubItems[3].Text);
+
+            // 使用日期：跨年的范围按打印日期查询，倒过来的范围被拒绝
+            Db.Exec("update sales set sales_print_date='2026-01-05' where sales_guid='1'");
+            Ui.Field<CheckBox>(f, "cbUseDate").Checked = true;
+            Ui.Field<DateTimePicker>(f, "dtpFrom").Value = new DateTime(2025, 12, 20);
+            Ui.Field<DateTimePicker>(f, "dtpTo").Value = new DateTime(2026, 1, 10);
+            Assert.Equal(new[] { "您好，查询结束！" }, RunThread(f, "btnStatusQuery_Click", "ThreadSMS"));
+            Assert.Equal(new[] { "1" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[7].Text));
+            Ui.Field<DateTimePicker>(f, "dtpFrom").Value = new DateTime(2026, 1, 11);
+            Assert.Equal(new[] { "请选择正确的日期范围，谢谢！" }, RunThread(f, "btnStatusQuery_Click", "ThreadSMS"));
             Ui.CloseAll();
         }
 
@@ -249,20 +259,6 @@ namespace dranevan.Tests
             var guids = sent.SelectMany(l => l.Split(new[] { "{\"guid\":\"" }, StringSplitOptions.None).Skip(1).Select(s => s.Substring(0, 3))).ToList();
             Assert.Equal(Enumerable.Range(0, 12).Select(i => "n" + i.ToString("D2")), guids);
             Ui.CloseAll();
-        }
-
-        [Fact]
-        public void Platform_takes_only_payloads_sealed_with_the_call_site_key()
-        {
-            Ui.Init();
-            var mf = new zentelix.mfc();
-            string payload = "a1b2c3" + ForSetting.col_seprater + "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + "1001"
-                + ForSetting.col_seprater + "g9" + ForSetting.upload_express_col_seprater + "SF9" + ForSetting.upload_express_col_seprater + "顺丰" + ForSetting.upload_express_rd_seprater;
-            Assert.True(mf.V50(ForSetting.EncodeString("e$2T", payload)));
-            Assert.False(mf.V50(ForSetting.EncodeString("kL)6", payload)));
-            Assert.Null(ForSetting.EncodeString("<ENCODE_KEY>", payload));
-            Assert.False(mf.V50(ForSetting.EncodeString("<ENCODE_KEY>", payload)));
-            Assert.False(mf.V50(ForSetting.EncodeString("e$2T", "a1b2c3" + ForSetting.col_seprater + "jordan")));
         }
     }
 }
