@@ -167,6 +167,7 @@ namespace dranevan
             this.lururq.TabIndex = 54;
             this.lururq.Text = "预约发货日期";
             this.lururq.UseVisualStyleBackColor = true;
+            this.lururq.CheckedChanged += new System.EventHandler(this.lururq_CheckedChanged);
             // 
             // dtpTo
             // 

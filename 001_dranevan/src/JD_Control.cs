@@ -79,6 +79,12 @@ namespace dranevan
             txtDpName.Text = lvJxs.SelectedItems[0].SubItems[4].Text.ToString();
         }
 
+        private void lururq_CheckedChanged(object sender, EventArgs e)
+        {
+            dtpFrom.Enabled = lururq.Checked;
+            dtpTo.Enabled = lururq.Checked;
+        }
+
  
 
         /// <summary>
@@ -411,9 +417,9 @@ namespace dranevan
                             {
  
 
-                                // Only the print and waybill fields are reset; jd_jk_isset_fahuo
-                                // stays as it was.
-                                string sql = string.Format("update sales set sales_is_print=0,sales_is_add_express=0,sales_express_number='' where  sales_orderinfo_ewm='{0}'",
+                                // The print and waybill fields are reset, and jd_jk_isset_fahuo
+                                // too, so the reprinted waybill is uploaded to JD again.
+                                string sql = string.Format("update sales set sales_is_print=0,sales_is_add_express=0,sales_express_number='',jd_jk_isset_fahuo=0 where  sales_orderinfo_ewm='{0}'",
                                             SqlQuote(cardarray[i]));
                                 ForDbHelper.ExecSqlCmd(sql);
 

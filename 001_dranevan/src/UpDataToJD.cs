@@ -148,6 +148,12 @@ namespace dranevan
             return str;
         }
 
+        private void lururq_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dtpFrom.Enabled = this.lururq.Checked;
+            this.dtpTo.Enabled = this.lururq.Checked;
+        }
+
         private void fillCardNo(string cardno)
         {
             string[] items = new string[] { (++index).ToString("D4"), cardno };
@@ -261,6 +267,7 @@ namespace dranevan
             this.lururq.TabIndex = 0x24;
             this.lururq.Text = "录入日期";
             this.lururq.UseVisualStyleBackColor = true;
+            this.lururq.CheckedChanged += new EventHandler(this.lururq_CheckedChanged);
             this.dtpTo.Enabled = false;
             this.dtpTo.Location = new Point(0x13a, 0xe1);
             this.dtpTo.Name = "dtpTo";

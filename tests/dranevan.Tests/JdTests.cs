@@ -90,17 +90,38 @@ namespace dranevan.Tests
             Ui.CloseAll();
         }
 
+        /// <summary>勾选 lururq 后设定日期范围（两个日期框随之可用）。</summary>
+        static void Range(Form f, DateTime from, DateTime to)
+        {
+            Ui.Field<CheckBox>(f, "lururq").Checked = true;
+            Assert.True(Ui.Field<DateTimePicker>(f, "dtpFrom").Enabled && Ui.Field<DateTimePicker>(f, "dtpTo").Enabled);
+            Ui.Field<DateTimePicker>(f, "dtpFrom").Value = from;
+            Ui.Field<DateTimePicker>(f, "dtpTo").Value = to;
+        }
+
         [Fact]
-        public void JD_Control_voids_a_waybill_so_the_order_is_unassigned_and_unprinted_again()
+        public void JD_Control_voids_a_waybill_and_the_reprinted_order_is_shipped_to_JD_again()
         {
             string c = Seed();
-            Card(c, 1);
+            Card(c, 1, 1);
+            Db.Exec("update sales set jd_jk_isset_fahuo=1 where sales_orderinfo_ewm=@p0", c);
             AtJd(c, 3);
             var f = Monitor(c);
             Ui.Run(() => Ui.Click(f, "btnZfReSend_Click"));
             Assert.Equal(c + "\r\n", Text(f, "txtSuccCard"));
-            var row = Db.Query("select sales_is_print,sales_is_add_express,sales_express_number from sales where sales_orderinfo_ewm=@p0", c).Rows[0];
-            Assert.Equal(new object[] { 0, 0, "" }, row.ItemArray);
+            var row = Db.Query("select sales_is_print,sales_is_add_express,sales_express_number,jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c).Rows[0];
+            Assert.Equal(new object[] { 0, 0, "", 0 }, row.ItemArray);
+
+            // 发货窗口分配新运单号并重新打印
+            Db.Exec("update sales set sales_is_print=1,sales_is_add_express=1,sales_express_number='YT2',sales_print_date=@p1 where sales_orderinfo_ewm=@p0", c, Now);
+            Range(f, DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1));
+            Assert.Equal("没有需要上传京东的提货数据", Upload(f, 1));
+            Ui.Field<DateTimePicker>(f, "dtpTo").Value = DateTime.Today;
+            Assert.Equal("数据操作成功！", Upload(f, 1));
+            Assert.Equal(1, Int("select jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c));
+            string shipped = Log().Split('\n').Last(l => l.Contains(c));
+            Assert.Contains("\"logisticsNo\":\"YT2\"", shipped);
+            Assert.Contains("现为 shipped", shipped);
             Ui.CloseAll();
         }
 
@@ -126,6 +147,7 @@ namespace dranevan.Tests
             Card(c + "1", 0);
             Card(c + "2", 0);
             var f = Open<UpDataToJD>("上传数据到京东");
+            Range(f, DateTime.Today, DateTime.Today);
             Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
             Assert.Equal(2, Ui.Field<ListView>(f, "lvCardNo").Items.Count);
             Ui.Field<ComboBox>(f, "cbExpress").Text = "圆通快递";
