@@ -55,8 +55,9 @@ namespace dranevan
         public UpDataToJD()
         {
             this.InitializeComponent();
-            // RunJd_Faka runs on a worker thread and reads and writes these controls directly.
-            // This setting turns off the cross-thread check that would otherwise throw.
+            // RunJd_Faka runs on a worker thread and reads these controls directly; its changes to
+            // them, and its message boxes, go to this window's thread with Invoke. This setting
+            // turns off the cross-thread check that would otherwise throw on the reads.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -406,12 +407,27 @@ namespace dranevan
             this.txtDpName.Text = this.lvJxs.SelectedItems[0].SubItems[4].Text.ToString();
         }
 
+        /// <summary>
+        /// Runs a change to this window's controls, or a message box, on the window's own thread.
+        /// Once FormClosing has set canStop the window is going away, and nothing is run.
+        /// </summary>
+        private void InvokeUnlessClosing(MethodInvoker action)
+        {
+            if (!this.canStop)
+            {
+                base.Invoke(action);
+            }
+        }
+
         private void RunJd_Faka()
         {
             jd_setting jdSetting = ForDbHelper.get_jd_setting();
             if (jdSetting == null)
             {
-                MessageBox.Show("请先配置京东的发货数据");
+                this.InvokeUnlessClosing(delegate
+                {
+                    MessageBox.Show("请先配置京东的发货数据");
+                });
             }
             else
             {
@@ -451,7 +467,10 @@ namespace dranevan
                     // successes are already flagged, so a new query will not return them.
                     if (faka.jingdong_virtual_crabCoupon_getcoupon_responce == null)
                     {
-                        MessageBox.Show("京东服务器内部发生错误，提交数据给京东失败，请关闭主窗口后重新打开，再次提交即可");
+                        this.InvokeUnlessClosing(delegate
+                        {
+                            MessageBox.Show("京东服务器内部发生错误，提交数据给京东失败，请关闭主窗口后重新打开，再次提交即可");
+                        });
                         return;
                     }
                     // Only successes set verify_is_send_to_jd=1; failed cards stay at 0 and appear
@@ -460,14 +479,23 @@ namespace dranevan
                     {
                         string sqlStr = string.Format("update verify set verify_is_send_to_jd=1,verify_sendtojd_date='{0}' where verify_barcode='{1}'", DateTime.Now.ToString(), cardNum.Replace("'", "''"));
                         ForDbHelper.ExecSqlCmd(sqlStr);
-                        this.txtSuccCard.Text = this.txtSuccCard.Text + cardNum + "\r\n";
+                        this.InvokeUnlessClosing(delegate
+                        {
+                            this.txtSuccCard.Text = this.txtSuccCard.Text + cardNum + "\r\n";
+                        });
                     }
                     else
                     {
-                        this.txtFailedCard.Text = this.txtFailedCard.Text + cardNum + "\r\n";
+                        this.InvokeUnlessClosing(delegate
+                        {
+                            this.txtFailedCard.Text = this.txtFailedCard.Text + cardNum + "\r\n";
+                        });
                     }
                 }
-                this.lvCardNo.Items.Clear();
+                this.InvokeUnlessClosing(delegate
+                {
+                    this.lvCardNo.Items.Clear();
+                });
             }
         }
 

@@ -46,9 +46,8 @@ namespace dranevan
 		private void actionForm_Load(object sender, System.EventArgs e)
 		{
             string barcodeArr = "本批次待激活卡号如下：\r\n";
-            // This setting is static and process-wide. The worker thread writes to the text boxes
-            // and shows message boxes, and this stops WinForms from throwing on those cross-thread
-            // calls.
+            // This setting is static and process-wide. The worker thread hands each change to the
+            // result box, and each message box, to this window's thread with Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             lbPici.Text = string.Format("待激活数据的批次号：{0}", pici_name);
@@ -229,7 +228,10 @@ namespace dranevan
                         foundRows[k]["verify_is_from_month"] = this.FromMonth;
                         foundRows[k]["verify_is_to_month"] = this.ToMonth;
                         //界面显示已经激活的卡号
-                        this.txt_action_result.Text = string.Format("激活的卡号：\r\n") + actionedBarcodeArr;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.txt_action_result.Text = string.Format("激活的卡号：\r\n") + actionedBarcodeArr;
+                        });
                     }
                     //为循环处理记录集做准备
                     startIndex = startIndex + curCount;
@@ -273,13 +275,21 @@ namespace dranevan
                                 if (failstr != "")
                                 {
                                     actionFailBarcodeArr += failstr + "\r\n";
-                                    this.txt_action_result.Text += string.Format("\r\n激活失败的卡号：\r\n") + actionFailBarcodeArr;
                                     // The lookup covers the whole table by card number, not only
                                     // this batch.
                                     DataRow[] r1 = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
                                     r1[0]["verify_action_status"] = 0 - 1;
                                     r1[0]["verify_action_date"] = DateTime.Now.ToString();
                                 }
+                            }
+                            // Failures accumulate over all chunks, and the full list is appended
+                            // once per chunk, after its cards are marked.
+                            if (actionFailBarcodeArr.Length > 0)
+                            {
+                                this.Invoke((MethodInvoker)delegate
+                                {
+                                    this.txt_action_result.Text += string.Format("\r\n激活失败的卡号：\r\n") + actionFailBarcodeArr;
+                                });
                             }
                         }
                     }
@@ -299,17 +309,26 @@ namespace dranevan
                 }
                 catch (Exception datae)
                 {
-                    MessageBox.Show(this, datae.Message);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, datae.Message);
+                    });
                 }
 
 
  
                 // This is also shown after a save error, since that error is caught above.
-                MessageBox.Show(this, "您好，本次批量激活完成！");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "您好，本次批量激活完成！");
+                });
             }
             catch (Exception e)
             {
-                MessageBox.Show(this, e.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, e.Message);
+                });
             }
  
 		}

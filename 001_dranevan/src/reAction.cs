@@ -91,7 +91,10 @@ namespace dranevan
                         foundRows[k]["verify_action_date"] = DateTime.Now.ToString();
                         
                         //界面显示已经关闭提货的卡号
-                        this.txt_action_result.Text = string.Format("关闭提货的卡号：\r\n") + actionedBarcodeArr;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.txt_action_result.Text = string.Format("关闭提货的卡号：\r\n") + actionedBarcodeArr;
+                        });
                     }
                     //为循环处理记录集做准备
                     startIndex = startIndex + curCount;
@@ -144,7 +147,10 @@ namespace dranevan
                             // earlier failures shown.
                             if (actionFailBarcodeArr.Length > 0)
                             {
-                                this.txt_action_result.Text += string.Format("\r\n关闭提货失败的卡号：\r\n") + actionFailBarcodeArr;
+                                this.Invoke((MethodInvoker)delegate
+                                {
+                                    this.txt_action_result.Text += string.Format("\r\n关闭提货失败的卡号：\r\n") + actionFailBarcodeArr;
+                                });
                             }
                         }
                     }
@@ -164,17 +170,26 @@ namespace dranevan
                 }
                 catch (Exception datae)
                 {
-                    MessageBox.Show(this, datae.Message);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, datae.Message);
+                    });
                 }
 
 
  
                 // This is also shown after a save error, since that error is caught above.
-                MessageBox.Show(this, "您好，本次批量关闭提货完成！");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "您好，本次批量关闭提货完成！");
+                });
             }
             catch (Exception e)
             {
-                MessageBox.Show(this, e.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, e.Message);
+                });
             }
 
 		}
@@ -194,9 +209,8 @@ namespace dranevan
         private void ReAction_Load(object sender, System.EventArgs e)
         {
             string barcodeArr = "本批次待关闭提货卡号如下：\r\n";
-            // This setting is static and process-wide. The worker thread writes to the text boxes
-            // and shows message boxes, and this stops WinForms from throwing on those cross-thread
-            // calls.
+            // This setting is static and process-wide. The worker thread hands each change to the
+            // result box, and each message box, to this window's thread with Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             lbPici.Text = string.Format("待关闭提货数据的批次号：{0}", pici_name);

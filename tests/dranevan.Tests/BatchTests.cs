@@ -55,14 +55,9 @@ namespace dranevan.Tests
             return Application.OpenForms.OfType<T>().Last();
         }
 
-        /// <summary>
-        /// Clicks the window's run button, answers OK and waits for its worker thread. The worker writes
-        /// the window's text boxes from its own thread, which Mono's text boxes do not survive while they
-        /// paint: the window is hidden while it runs.
-        /// </summary>
+        /// <summary>Clicks the shown window's run button, answers OK and waits for its worker thread.</summary>
         static System.Collections.Generic.List<string> RunWorker(Form f, string handler)
         {
-            f.Hide();
             return Ui.Run(() =>
             {
                 Ui.Click(f, handler);
@@ -82,7 +77,7 @@ namespace dranevan.Tests
             Db.Reset();
             string pici = "P-A" + Run1;
             var cards = Seed(pici, 0, Card("A1"), Card("A2"), Card("A3"));
-            PlatformState("1", cards[1]);
+            PlatformState("1", cards[1], cards[2]);
 
             var f = OpenFromMain<actionForm>("批量激活", pici, m =>
             {
@@ -96,17 +91,18 @@ namespace dranevan.Tests
             var texts = RunWorker(f, "btnRun_Click_1");
 
             Assert.Equal(new[] { "是否要批量激活？", "您好，本次批量激活完成！" }, texts);
-            Assert.Equal(new[] { 1, -1, 1 }, cards.Select(Status).ToArray());
+            Assert.Equal(new[] { 1, -1, -1 }, cards.Select(Status).ToArray());
             var row = Db.Query("select * from verify where verify_barcode=@p0", cards[0]).Rows[0];
             Assert.Equal(1, Convert.ToInt32(row["verify_is_define_end_date"]));
             Assert.Equal(new DateTime(2030, 10, 31), Convert.ToDateTime(row["verify_define_end_date"]));
             Assert.Equal(1, Convert.ToInt32(row["verify_is_define_datezone"]));
             Assert.Equal("2030-09", row["verify_is_from_month"]);
             Assert.Equal("2030-10", row["verify_is_to_month"]);
-            Assert.Contains("激活失败的卡号：\r\n" + cards[1], Ui.Field<TextBox>(f, "txt_action_result").Text);
+            Assert.Equal("激活的卡号：\r\n" + string.Concat(cards.Select(c => c + "\r\n")) + "\r\n激活失败的卡号：\r\n" + cards[1] + "\r\n" + cards[2] + "\r\n",
+                Ui.Field<TextBox>(f, "txt_action_result").Text);
             string call = PlatformLog().Split('\n').Last(l => l.Contains(pici));
             Assert.Contains("\"action\":\"activated\"", call);
-            Assert.Contains("\"refused\":[\"" + cards[1] + "\"]", call);
+            Assert.Contains("\"refused\":[\"" + cards[1] + "\",\"" + cards[2] + "\"]", call);
             Assert.Contains("\"end_date\":\"" + new DateTime(2030, 10, 31).ToShortDateString() + "\"", call);
             Ui.CloseAll();
         }

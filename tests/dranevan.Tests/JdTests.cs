@@ -140,28 +140,56 @@ namespace dranevan.Tests
             Ui.CloseAll();
         }
 
-        [Fact]
-        public void UpDataToJD_sends_each_card_with_the_next_waybill_number_from_the_seed_and_marks_it_sent()
+        /// <summary>
+        /// 上传数据到京东（窗口显示着）：查出本次的 n 张卡，从种子单号起提交并等提交线程结束；close 时在提交中途关闭窗口。
+        /// 提交线程改动的文本框在 Mono 下只能由窗口自己的线程改，卡多时才会撞上它的绘制。
+        /// </summary>
+        static UpDataToJD SubmitToJd(string c, int n, bool close)
         {
-            string c = Seed();
-            Card(c + "1", 0);
-            Card(c + "2", 0);
+            for (int i = 1; i <= n; i++) Card(c + i.ToString("D3"), 0);
             var f = Open<UpDataToJD>("上传数据到京东");
             Range(f, DateTime.Today, DateTime.Today);
             Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
-            Assert.Equal(2, Ui.Field<ListView>(f, "lvCardNo").Items.Count);
+            Assert.Equal(n, Ui.Field<ListView>(f, "lvCardNo").Items.Count);
             Ui.Field<ComboBox>(f, "cbExpress").Text = "圆通快递";
             Ui.Field<TextBox>(f, "txtSeedExpressCode").Text = "000000000123";
             Ui.Run(() =>
             {
                 Ui.Click(f, "btnSubmitToJd_Click");
                 var t = Ui.Field<Thread>(f, "SubmitSmsThread");
-                while (!t.Join(20)) Application.DoEvents();
+                if (close)
+                {
+                    Ui.Pump(300);
+                    f.Close();
+                }
+                while (!t.Join(1)) Application.DoEvents();
             });
-            Assert.Equal(2, Int("select count(*) from verify where verify_is_send_to_jd=1 and verify_barcode like @p0", c + "%"));
+            return f;
+        }
+
+        static int SentToJd(string c) { return Int("select count(*) from verify where verify_is_send_to_jd=1 and verify_barcode like @p0", c + "%"); }
+
+        [Fact]
+        public void UpDataToJD_sends_each_card_with_the_next_waybill_number_from_the_seed_and_marks_it_sent()
+        {
+            string c = Seed();
+            var f = SubmitToJd(c, 150, false);
+            Assert.Equal(150, SentToJd(c));
+            Assert.Equal(150, Text(f, "txtSuccCard").Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Empty(Ui.Field<ListView>(f, "lvCardNo").Items);
             var sent = Log().Split('\n').Where(l => l.Contains(c) && l.Contains("getcoupon")).ToList();
             Assert.Contains(sent, l => l.Contains("\"expressCode\":\"000000000123\""));
             Assert.Contains(sent, l => l.Contains("\"expressCode\":\"000000000124\""));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void UpDataToJD_closed_while_sending_stops_and_keeps_the_cards_already_sent()
+        {
+            string c = Seed();
+            var f = SubmitToJd(c, 150, true);
+            Assert.True(f.IsDisposed);
+            Assert.InRange(SentToJd(c), 1, 149);
             Ui.CloseAll();
         }
 
