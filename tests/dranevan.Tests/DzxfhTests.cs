@@ -363,6 +363,10 @@ namespace dranevan.Tests
 
             item("C1").Selected = true;
             item("C3").Selected = true;
+            // 打印机替身：CUPS 的默认打印机 PDF，每次打印成为 ~/PDF/ 下一个新的 PDF
+            string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            Func<string[]> pdfs = () => Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf") : new string[0];
+            var before = pdfs();
             List<string> shown = null;
             var texts = Ui.Run(() => Ui.Click(w, "fpZzh_Click"), null, f =>
             {
@@ -381,8 +385,17 @@ namespace dranevan.Tests
                 return true;
             });
             Assert.Equal(new[] { "C1", "C3" }, shown.OrderBy(s => s));
-            // no printer on these machines: the print job reaches the printing system, which says so
-            Assert.Contains(texts, t => t.StartsWith("打印发票时发生错误"));
+            Assert.Empty(texts);
+            // 一张订单一页：等打印任务写完
+            int pages = 0;
+            for (int i = 0; i < 150 && pages != 2; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                var added = pdfs().Except(before).ToList();
+                Assert.True(added.Count <= 1);
+                pages = added.Count == 0 ? 0 : System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(added[0], Encoding.ASCII), @"/Type\s*/Page(?!s)").Count;
+            }
+            Assert.Equal(2, pages);
 
             string csv = Path.Combine(dir, "orders.csv");
             Assert.Contains("数据保存成功！", Ui.Run(() => Ui.Click(w, "导出选定的订单ToolStripMenuItem_Click"), null, Ui.FileDialog(csv)));
