@@ -363,7 +363,7 @@ namespace dranevan.Tests
 
             item("C1").Selected = true;
             item("C3").Selected = true;
-            // 打印机替身：CUPS 的默认打印机 PDF，每次打印成为 ~/PDF/ 下一个新的 PDF
+            // the printer stand-in, CUPS's default queue PDF, turns each print job into a new PDF in ~/PDF/
             string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             Func<string[]> pdfs = () => Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf") : new string[0];
             var before = pdfs();
@@ -386,7 +386,7 @@ namespace dranevan.Tests
             });
             Assert.Equal(new[] { "C1", "C3" }, shown.OrderBy(s => s));
             Assert.Empty(texts);
-            // 一张订单一页：等打印任务写完
+            // one page an order: wait until the job is written
             int pages = 0;
             for (int i = 0; i < 150 && pages != 2; i++)
             {
