@@ -390,7 +390,7 @@ namespace dranevan
 
             JD_ZfKuaiDi retval = null;
 
-            string[] cardarray = ForDbHelper.getSplit(txtJKCardNo.Text.Trim(), "\r\n");
+            string[] cardarray = ForDbHelper.getSplit(txtJKCardNo.Text.Trim().Replace("\r\n", "\n"), "\n");
 
             for (int i = 0; i < cardarray.Length; i++)
             {
@@ -481,7 +481,7 @@ namespace dranevan
 
            
 
-            string[] cardarray = ForDbHelper.getSplit(txtJKCardNo.Text.Trim(), "\r\n");
+            string[] cardarray = ForDbHelper.getSplit(txtJKCardNo.Text.Trim().Replace("\r\n", "\n"), "\n");
 
             for (int i =0;i< cardarray.Length ;i++)
             {

@@ -103,14 +103,17 @@ namespace dranevan.Tests
         public void JD_Control_voids_a_waybill_and_the_reprinted_order_is_shipped_to_JD_again()
         {
             string c = Seed();
+            Card(c + "0", 1, 1);
             Card(c, 1, 1);
-            Db.Exec("update sales set jd_jk_isset_fahuo=1 where sales_orderinfo_ewm=@p0", c);
+            Db.Exec("update sales set jd_jk_isset_fahuo=1 where sales_orderinfo_ewm like @p0", c + "%");
+            AtJd(c + "0", 3);
             AtJd(c, 3);
-            var f = Monitor(c);
+            // 一行一个卡号，如同键盘输入：Mono 的多行文本框里回车是单独的 "\n"
+            var f = Monitor(c + "0\n" + c);
             Ui.Run(() => Ui.Click(f, "btnZfReSend_Click"));
-            Assert.Equal(c + "\r\n", Text(f, "txtSuccCard"));
-            var row = Db.Query("select sales_is_print,sales_is_add_express,sales_express_number,jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c).Rows[0];
-            Assert.Equal(new object[] { 0, 0, "", 0 }, row.ItemArray);
+            Assert.Equal(c + "0\r\n" + c + "\r\n", Text(f, "txtSuccCard"));
+            foreach (System.Data.DataRow row in Db.Query("select sales_is_print,sales_is_add_express,sales_express_number,jd_jk_isset_fahuo from sales where sales_orderinfo_ewm like @p0", c + "%").Rows)
+                Assert.Equal(new object[] { 0, 0, "", 0 }, row.ItemArray);
 
             // 发货窗口分配新运单号并重新打印
             Db.Exec("update sales set sales_is_print=1,sales_is_add_express=1,sales_express_number='YT2',sales_print_date=@p1 where sales_orderinfo_ewm=@p0", c, Now);
@@ -129,14 +132,16 @@ namespace dranevan.Tests
         public void JD_Control_voids_a_card_for_refund_marking_verify_and_order()
         {
             string c = Seed();
+            Card(c + "0", 1);
             Card(c, 1);
+            AtJd(c + "0", 3);
             AtJd(c, 3);
-            var f = Monitor(c);
+            var f = Monitor(c + "0\n" + c);
             Ui.Run(() => Ui.Click(f, "btnZfTk_Click"));
-            Assert.Equal(c + "\r\n", Text(f, "txtSuccCard"));
-            Assert.Equal(4, Int("select verify_action_status from verify where verify_barcode=@p0", c));
-            var row = Db.Query("select sales_is_print,sales_is_add_express,sales_express_number from sales where sales_orderinfo_ewm=@p0", c).Rows[0];
-            Assert.Equal(new object[] { 2, 2, "已京东作废" }, row.ItemArray);
+            Assert.Equal(c + "0\r\n" + c + "\r\n", Text(f, "txtSuccCard"));
+            Assert.Equal(2, Int("select count(*) from verify where verify_action_status=4 and verify_barcode like @p0", c + "%"));
+            foreach (System.Data.DataRow row in Db.Query("select sales_is_print,sales_is_add_express,sales_express_number from sales where sales_orderinfo_ewm like @p0", c + "%").Rows)
+                Assert.Equal(new object[] { 2, 2, "已京东作废" }, row.ItemArray);
             Ui.CloseAll();
         }
 
