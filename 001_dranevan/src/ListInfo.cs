@@ -54,8 +54,12 @@ namespace dranevan
                 ckr_phone
             });
             // Each row is inserted at the top, so the list shows the query rows in reverse order.
-            // The first row read ends up last with number 0001.
-            this.lvInfo.Items.Insert(0, li);
+            // The first row read ends up last with number 0001. Query_List_Thread calls this from
+            // its worker thread, so the list is changed on this window's thread.
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.lvInfo.Items.Insert(0, li);
+            });
         }
 
 
@@ -162,23 +166,29 @@ namespace dranevan
                 if (ds != null && ds.Tables[0].Rows.Count != 0)
                 {
                     //显示进度条
-                    lbShow.Text = "数据开始查询";
-                    // The bar runs from 0 to the row count. Value is set to i before each row, so
-                    // it stops at count minus one and is reset to 0 at the end.
-                    this.pbShow.Maximum = ds.Tables[0].Rows.Count;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        lbShow.Text = "数据开始查询";
+                        // The bar runs from 0 to the row count. Value is set to i before each row, so
+                        // it stops at count minus one and is reset to 0 at the end.
+                        this.pbShow.Maximum = ds.Tables[0].Rows.Count;
+                    });
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
-                        // The two label texts alternate on even and odd rows so the label changes
-                        // with every row.
-                        if (i % 2 == 0)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            lbShow.Text = "数据查询中...";
-                        }
-                        else
-                        {
-                            lbShow.Text = "数据查询中......";
-                        }
-                        pbShow.Value = i;
+                            // The two label texts alternate on even and odd rows so the label changes
+                            // with every row.
+                            if (i % 2 == 0)
+                            {
+                                lbShow.Text = "数据查询中...";
+                            }
+                            else
+                            {
+                                lbShow.Text = "数据查询中......";
+                            }
+                            pbShow.Value = i;
+                        });
                         string verify_jxs_id = "";
                         string verify_date = "";
                         string verify_action_date = "";
@@ -251,25 +261,37 @@ namespace dranevan
 
                         }
                     }
-                    MessageBox.Show(this,"查询结束！");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this,"查询结束！");
+                    });
 
 
 
                 }
                 else
                 {
-                    MessageBox.Show(this, "没有对应的记录。谢谢！");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, "没有对应的记录。谢谢！");
+                    });
                 }
             }
             else
             {
-                MessageBox.Show(this, "无法查询！没有查询的条件！");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "无法查询！没有查询的条件！");
+                });
             }
             // This reset runs in every branch, so the query button becomes usable again after
             // success, no result or no condition.
-            lbShow.Text = "";
-            btnQuery.Enabled = true;
-            pbShow.Value = 0;
+            this.Invoke((MethodInvoker)delegate
+            {
+                lbShow.Text = "";
+                btnQuery.Enabled = true;
+                pbShow.Value = 0;
+            });
         }
 
         private void btnQuery_Click(object sender, EventArgs e)

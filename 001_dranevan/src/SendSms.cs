@@ -492,8 +492,9 @@ namespace dranevan
         public SendSms()
         {
             InitializeComponent();
-            // Turned off for the whole process so ThreadSMS and SubmitSmsThread can update
-            // controls.
+            // ThreadSMS reads controls directly; its changes to them, those of SubmitSmsThread, and
+            // their message boxes go to this window's thread with Invoke. This setting turns off
+            // the cross-thread check that would otherwise throw on the reads.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
         /// <summary>
@@ -671,11 +672,16 @@ namespace dranevan
             // recipient, phone, address, guid, company. The other handlers read SubItems by these
             // positions.
             ListViewItem item = new ListViewItem(new string[] { (++index).ToString("D4"), cardid, expressid, sms_status, man, phone, address, guid,express_company });
-            lvLq.Items.Insert(0, item);
+            // Thread_Send_SMS calls this from its worker thread, so the list is changed on this
+            // window's thread.
+            this.Invoke((MethodInvoker)delegate
+            {
+                lvLq.Items.Insert(0, item);
+            });
         }
 
         /// <summary>
-        /// Runs on ThreadSMS and updates controls directly. Loads this login's printed sales,
+        /// Runs on ThreadSMS and changes controls through Invoke. Loads this login's printed sales,
         /// filtered by print date and send status, into SMS_NeedSend_Sales_DS. Later sends and
         /// cancels edit that DataSet and save it with Update_SMS_Sales. The finishing path
         /// re-enables btnStatusQuery, which btnStatusQuery_Click disabled.
@@ -692,8 +698,11 @@ namespace dranevan
             {
                 if (dtpFrom.Value.Date > dtpTo.Value.Date)
                 {
-                    btnStatusQuery.Enabled = true;
-                    MessageBox.Show(this, "请选择正确的日期范围，谢谢！");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        btnStatusQuery.Enabled = true;
+                        MessageBox.Show(this, "请选择正确的日期范围，谢谢！");
+                    });
                     return;
                 }
                 // One day is added to the end date so the whole last day is included. For example,
@@ -711,7 +720,10 @@ namespace dranevan
                 sql += " and sales_is_submit_sms=1";
             }
             
-            lvLq.Items.Clear();
+            this.Invoke((MethodInvoker)delegate
+            {
+                lvLq.Items.Clear();
+            });
             index = 0;
             // The connection is also kept in ForDbHelper.SMS_NeedSend_Sales_Conn, which the
             // SelectCommand uses.
@@ -745,10 +757,16 @@ namespace dranevan
 
             if (ForDbHelper.SMS_NeedSend_Sales_DS != null && ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Rows.Count > 0)
             {
-                pbSendSms.Maximum = ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Rows.Count;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    pbSendSms.Maximum = ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Rows.Count;
+                });
                 for (int i = 0; i < ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Rows.Count; i++)
                 {
-                    pbSendSms.Value = i;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbSendSms.Value = i;
+                    });
                     DataRow dr = ForDbHelper.SMS_sales_dt.NewRow();
                     
                     dr["sales_orderinfo_ewm"] = ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString();
@@ -778,12 +796,18 @@ namespace dranevan
             }
             else
             {
-                MessageBox.Show("您好，没有需要发送的短信！");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show("您好，没有需要发送的短信！");
+                });
             }
 
-            MessageBox.Show(this,"您好，查询结束！");
-            pbSendSms.Value = 0;
-            btnStatusQuery.Enabled = true;
+            this.Invoke((MethodInvoker)delegate
+            {
+                MessageBox.Show(this,"您好，查询结束！");
+                pbSendSms.Value = 0;
+                btnStatusQuery.Enabled = true;
+            });
         }
 
         /// <summary>
@@ -979,7 +1003,10 @@ namespace dranevan
         {
             try
             {
-                btn_PiciSendSMS.Enabled = false;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btn_PiciSendSMS.Enabled = false;
+                });
                 zentelix.mfc zz = new zentelix.mfc();
                 string onebatch = "";
                 int onesendCount = 200;
@@ -1018,7 +1045,10 @@ namespace dranevan
                     if (!zz.J72X_NEW(ForSetting.EncodeString("kL)6", Guid.NewGuid().ToString("N").Substring(0, r.Next(6, 12)) + ForSetting.col_seprater + "alex" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name + ForSetting.col_seprater + onebatch)))
                     {
                         // Returning here stops the remaining batches.
-                        MessageBox.Show(this, "短信提交失败，请稍后尝试重新上传，谢谢！");
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            MessageBox.Show(this, "短信提交失败，请稍后尝试重新上传，谢谢！");
+                        });
                         return;
                     }
 
@@ -1038,23 +1068,32 @@ namespace dranevan
                     }
 
                     
-                    pbSendSms.Value = offset;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbSendSms.Value = offset;
+                    });
                 } while (allcount-offset>0);
 
                 // Saves the marked rows through the adapter and SqlCommandBuilder created in
                 // Thread_Send_SMS.
                 ForDbHelper.Update_SMS_Sales();
 
-                lvLq.Items.Clear();
-                lbCanSendCount.Text = string.Format("当前账户可发送短信数量：{0}", LeftCount);
-                MessageBox.Show(this, "您好，短信提交成功！");
-                pbSendSms.Value = 0;
-                btn_PiciSendSMS.Enabled = true;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lvLq.Items.Clear();
+                    lbCanSendCount.Text = string.Format("当前账户可发送短信数量：{0}", LeftCount);
+                    MessageBox.Show(this, "您好，短信提交成功！");
+                    pbSendSms.Value = 0;
+                    btn_PiciSendSMS.Enabled = true;
+                });
             }
             catch (Exception es)
             {
-                lbCanSendCount.Text = "无法获取账户短信数量，请检查网络是否畅通！";
-                MessageBox.Show(this, "请检查您的网络是否畅通");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lbCanSendCount.Text = "无法获取账户短信数量，请检查网络是否畅通！";
+                    MessageBox.Show(this, "请检查您的网络是否畅通");
+                });
             }
         }
 

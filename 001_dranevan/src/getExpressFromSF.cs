@@ -109,7 +109,10 @@ namespace dranevan
                 // before them.
                 if (!GetFhdInfo())
                 {
-                    MessageBox.Show(this, "请先配置发件人相关信息");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, "请先配置发件人相关信息");
+                    });
                     return;
                 }
                 #endregion
@@ -125,7 +128,10 @@ namespace dranevan
                 DataRow[] needsf = ForDbHelper.NeedSend_Sales_DS.Tables[0].Select(toresend);
                 if (needsf.Length == 0)
                 {
-                    MessageBox.Show(this, "目前没有需要分配顺丰快递单号的订单，谢谢！");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, "目前没有需要分配顺丰快递单号的订单，谢谢！");
+                    });
                     return;
                 }
                 #endregion
@@ -174,7 +180,10 @@ namespace dranevan
                     // success_amount counts attempts, not successes, because it is incremented
                     // before the call. total_sf_amount is only displayed; this class never sets
                     // it.
-                    txtResult.Text = String.Format("一共有{0}笔订单，需要同步顺丰电子运单号！\r\n", total_sf_amount) + String.Format("正在同步第{0}笔订单！，卡号：{1}", ++success_amount, rdr["sales_orderinfo_ewm"]);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        txtResult.Text = String.Format("一共有{0}笔订单，需要同步顺丰电子运单号！\r\n", total_sf_amount) + String.Format("正在同步第{0}笔订单！，卡号：{1}", ++success_amount, rdr["sales_orderinfo_ewm"]);
+                    });
                     // Placeholders go by number, not position: remark is {19} but sits before {15}
                     // to {18}, so adding a field means checking every index. The Head carries the
                     // month code and password, joined by a comma. The orderid sent is gid, not the
@@ -308,11 +317,17 @@ namespace dranevan
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, "错误发生（0x6201609)，您可以将该错误截屏发给瑞信（QQ：123456789）" + ex.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "错误发生（0x6201609)，您可以将该错误截屏发给瑞信（QQ：123456789）" + ex.Message);
+                });
                 return;
             }
 
-            MessageBox.Show(this,"同步成功，谢谢！");
+            this.Invoke((MethodInvoker)delegate
+            {
+                MessageBox.Show(this,"同步成功，谢谢！");
+            });
         }
         #endregion
         //顺丰快递分配Webservice
@@ -321,7 +336,10 @@ namespace dranevan
             // The form closes after the run whatever the outcome: success, error, nothing to send,
             // or missing sender info.
             OpNeedSendOrder();
-            Close();
+            this.Invoke((MethodInvoker)delegate
+            {
+                Close();
+            });
         }
 
         private void btnRun_Click(object sender, EventArgs e)

@@ -26,9 +26,21 @@ namespace dranevan.Tests
             SeedOrder("g2", "1002", "13900000002", "A", 0);
             Db.Exec("insert into verify (verify_barcode,recin_companyid,verify_who_scan,verify_jxs_id,verify_pici,verify_date) values ('1001','1001','jxs1','jxs1','P1',@p0),('1002','1001','jxs2','jxs2','P1',@p0)", Today);
             Db.Exec("insert into zentelix_jxs (jxs_id,recin_companyid,jxs_as_jxs) values ('jxs1','1001',1),('jxs2','1001',1)");
-            var f = new ListInfo();
-            f.Show();
+            for (int i = 3; i <= 150; i++)
+            {
+                SeedOrder("g" + i, "2" + i.ToString("D3"), "137" + i.ToString("D8"), "B", 0);
+            }
+            var f = Ui.OpenFromMain<ListInfo>("订单查询");
             var lv = Ui.Field<ListView>(f, "lvInfo");
+            Func<string[]> query = () => Ui.Run(() =>
+            {
+                Ui.Click(f, "btnQuery_Click");
+                while (Ui.Field<Thread>(f, "ThreadShowList").IsAlive) { Ui.Pump(50); }
+            }).ToArray();
+
+            // 不勾日期、不区分经销商：本公司的全部 150 笔订单，查询线程每笔都改动窗口的列表
+            Assert.Equal(new[] { "查询结束！" }, query());
+            Assert.Equal(150, lv.Items.Count);
 
             Ui.Field<TextBox>(f, "txtCardNumber").Text = "1002";
             Ui.Run(() => Ui.Click(f, "btnQueryAccordCard_Click"));
@@ -40,21 +52,31 @@ namespace dranevan.Tests
 
             Ui.Field<CheckBox>(f, "cbSelDate").Checked = true;
             Ui.Field<ComboBox>(f, "cbJxs").Text = "jxs2";
-            var texts = Ui.Run(() =>
-            {
-                Ui.Click(f, "btnQuery_Click");
-                while (Ui.Field<Thread>(f, "ThreadShowList").IsAlive) { Ui.Pump(50); }
-            });
-            Assert.Contains("查询结束！", texts);
+            Assert.Equal(new[] { "查询结束！" }, query());
             Assert.Equal("name1002", lv.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
 
             string csv = Path.Combine(Path.GetTempPath(), "orders-" + Guid.NewGuid().ToString("N") + ".csv");
-            texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, Ui.FileDialog(csv));
+            var texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, Ui.FileDialog(csv));
             Assert.Contains("订单报表导出成功！", texts);
             string[] lines = File.ReadAllLines(csv, System.Text.Encoding.Default);
             Assert.Equal(2, lines.Length);
             Assert.Contains("1002", lines[1]);
-            f.Close();
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Order_lookup_closed_while_querying_stops_its_thread_and_the_program_goes_on()
+        {
+            Db.Reset();
+            for (int i = 0; i < 600; i++)
+            {
+                SeedOrder("g" + i, "3" + i.ToString("D3"), "13700000000", "A", 0);
+            }
+            var f = Ui.OpenFromMain<ListInfo>("订单查询");
+            Assert.Empty(Ui.CloseWhileRunning(f, "btnQuery_Click", "ThreadShowList", 300));
+            Assert.True(f.IsDisposed);
+            Assert.InRange(Ui.Field<ListView>(f, "lvInfo").Items.Count, 1, 599);
+            Ui.CloseAll();
         }
 
         [Fact]

@@ -57,11 +57,7 @@ namespace dranevan.Tests
         /// <summary>Clicks the main window's 发货 button and returns the shipping window it opens.</summary>
         static dzxfh Open()
         {
-            var main = new MainForm();
-            main.Show();
-            Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "发货");
-            Ui.Run(() => btn.PerformClick());
-            return Application.OpenForms.OfType<dzxfh>().Last();
+            return Ui.OpenFromMain<dzxfh>("发货");
         }
 
         static T C<T>(dzxfh w, string name) { return Ui.Field<T>(w, name); }

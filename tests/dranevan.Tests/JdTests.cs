@@ -47,10 +47,7 @@ namespace dranevan.Tests
         /// <summary>从主窗口的按钮打开窗口，选中第一家店铺。</summary>
         static T Open<T>(string button) where T : Form
         {
-            var main = new MainForm();
-            main.Show();
-            Ui.Run(() => main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
-            T f = Application.OpenForms.OfType<T>().Last();
+            T f = Ui.OpenFromMain<T>(button);
             Ui.Field<ListView>(f, "lvJxs").Items[0].Selected = true;
             Ui.Click(f, "lvJxs_Click");
             return f;

@@ -9,14 +9,6 @@ namespace dranevan.Tests
     /// <summary>Jobs that tell the platform first and change the local rows after it accepts: edit a shipping point, cancel an order.</summary>
     public class ModifyTests
     {
-        static T OpenFromMain<T>(string button) where T : Form
-        {
-            var main = new MainForm();
-            main.Show();
-            Ui.Run(() => main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
-            return Application.OpenForms.OfType<T>().Last();
-        }
-
         static string PlatformLog()
         {
             using (var wc = new WebClient { Encoding = System.Text.Encoding.UTF8 })
@@ -42,7 +34,7 @@ namespace dranevan.Tests
         /// <summary>Opens ModifyFhd, picks the shipping point and edits it: a new name, zones 北京+广东 (河北 removed), no-surcharge 北京+湖南.</summary>
         static ModifyFhd EditShippingPoint()
         {
-            var f = OpenFromMain<ModifyFhd>("修改发货点");
+            var f = Ui.OpenFromMain<ModifyFhd>("修改发货点");
             Ui.Field<ListView>(f, "lvFhd").Items[0].Selected = true;
             Ui.Click(f, "lvFhd_Click");
             Assert.Equal("fhd001", Ui.Field<TextBox>(f, "txtFhdId").Text);
@@ -113,7 +105,7 @@ namespace dranevan.Tests
         /// <summary>Opens ModifyForm from the main window, finds the card's order and runs the list menu's "消除此订单".</summary>
         static System.Collections.Generic.List<string> CancelOrder(string card)
         {
-            var f = OpenFromMain<ModifyForm>("修改订单");
+            var f = Ui.OpenFromMain<ModifyForm>("修改订单");
             Ui.Field<TextBox>(f, "txtQueryCardNumber").Text = card;
             Ui.Click(f, "btnQuery_Click");
             Ui.Field<ListView>(f, "lvFh").Items[0].Selected = true;

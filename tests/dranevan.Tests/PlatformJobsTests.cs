@@ -49,8 +49,7 @@ namespace dranevan.Tests
         static SendSms OpenSms(string template, int status)
         {
             Db.Exec("insert into sms_template(recin_companyid,sms_template_info) values('1001',@p0)", template);
-            var f = new SendSms();
-            Ui.Run(() => f.Show());
+            var f = Ui.OpenFromMain<SendSms>("发送短信");
             Ui.Field<ComboBox>(f, "cb_ActionStatus").SelectedIndex = status;
             RunThread(f, "btnStatusQuery_Click", "ThreadSMS");
             return f;
@@ -102,6 +101,19 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void SendSms_closed_while_querying_stops_its_thread_and_the_program_goes_on()
+        {
+            Db.Reset();
+            Db.Exec("insert into sms_template(recin_companyid,sms_template_info) values('1001','瑞信')");
+            for (int i = 0; i < 600; i++) Sale(i.ToString(), 1, 0);
+            var f = Ui.OpenFromMain<SendSms>("发送短信");
+            Assert.Empty(Ui.CloseWhileRunning(f, "btnStatusQuery_Click", "ThreadSMS", 300));
+            Assert.True(f.IsDisposed);
+            Assert.InRange(Ui.Field<ListView>(f, "lvLq").Items.Count, 1, 599);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void SendSms_unpaid_account_stops_with_its_message_and_sends_nothing()
         {
             Db.Reset();
@@ -119,18 +131,18 @@ namespace dranevan.Tests
         public void SendSms_sends_the_batch_within_the_bought_balance_and_marks_rows_submitted()
         {
             Db.Reset();
-            Balance(5);
-            Sale("1", 1, 0);
-            Sale("2", 1, 0);
+            Balance(155);
+            // 窗口显示着，150 笔已打印未发送的订单：查询线程和发送线程每笔都改动窗口的控件
+            for (int i = 1; i <= 150; i++) Sale(i.ToString(), 1, 0);
             var f = OpenSms("瑞信", 0);
+            Assert.Equal(150, Ui.Field<ListView>(f, "lvLq").Items.Count);
             List<string> texts = null;
             var sent = Calls("J72X_NEW", () => texts = RunThread(f, "btn_PiciSendSMS_Click", "SubmitSmsThread", DialogResult.Yes));
             Assert.Equal("您好，短信提交成功！", texts.Last());
             Assert.Contains("\"phone\":\"1381\",\"express_number\":\"SF1\",\"express_company\":\"顺丰\",\"card\":\"Q1\",\"text\":\"瑞信\"", sent.Single());
-            Assert.Contains("\"card\":\"Q2\"", sent.Single());
-            Assert.Equal(3, Balance());
-            Assert.Equal(1, Flag("sales_is_submit_sms", "1"));
-            Assert.Equal(1, Flag("sales_is_submit_sms", "2"));
+            Assert.Contains("\"card\":\"Q150\"", sent.Single());
+            Assert.Equal(5, Balance());
+            Assert.Equal(150, Convert.ToInt32(Db.Scalar("select count(*) from sales where sales_is_submit_sms=1")));
             Ui.CloseAll();
         }
 

@@ -32,11 +32,7 @@ namespace dranevan.Tests
         // 从主窗口打开“从顺丰获取运单号”，点“开始”，等线程结束；返回窗口显示的总数文字和各消息框文字
         static Tuple<string, string[]> RunGetExpress()
         {
-            var main = new MainForm();
-            main.Show();
-            Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "从顺丰获取运单号");
-            Ui.Run(() => btn.PerformClick());
-            var form = Application.OpenForms.OfType<getExpressFromSf>().Last();
+            var form = Ui.OpenFromMain<getExpressFromSf>("从顺丰获取运单号");
             string shown = Ui.Field<TextBox>(form, "txtResult").Text;
             var texts = Ui.Run(() =>
             {
@@ -48,12 +44,12 @@ namespace dranevan.Tests
             return Tuple.Create(shown, texts.ToArray());
         }
 
-        // 替身为该订单（orderid = guid_时间）给出的运单号
-        static string StandInNumber(string guid)
+        // 替身为前缀开头的各订单（orderid = guid_时间）最后给出的运单号，按 guid
+        static System.Collections.Generic.Dictionary<string, string> StandInNumbers(string prefix)
         {
             string log = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString("http://127.0.0.1:18082/control/log");
-            return log.Split('\n').Where(l => l.Contains("\"OrderId\":\"" + guid + "_"))
-                .Select(l => Regex.Match(l, "\"MailNo\":\"(\\d+)\"").Groups[1].Value).Last();
+            return log.Split('\n').Select(l => Regex.Match(l, "\"OrderId\":\"(" + Regex.Escape(prefix) + "[^\"]*)_\\d+\".*\"MailNo\":\"(\\d+)\""))
+                .Where(m => m.Success).GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => g.Last().Groups[2].Value);
         }
 
         [Fact]
@@ -61,28 +57,30 @@ namespace dranevan.Tests
         {
             Db.Reset();
             SeedCompany(Checkword);
-            string g1 = "SF1-" + Guid.NewGuid().ToString("N"), g2 = "SF2-" + Guid.NewGuid().ToString("N");
-            SeedSale(g1, "1001", 0, "张三", "北京市朝阳区建国路1号");
-            SeedSale(g2, "1001", 0, "李四", "北京市海淀区中关村2号");
+            // 窗口显示着，150 笔订单：取号线程每笔都改动窗口的文本框
+            string run = "SF" + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
+            for (int i = 0; i < 150; i++)
+            {
+                SeedSale(run + i.ToString("D3"), "1001", 0, "张三" + i, "北京市朝阳区建国路" + i + "号");
+            }
             SeedSale("done", "1001", 1, "王五", "北京市东城区3号");
             SeedSale("other", "1002", 0, "赵六", "北京市西城区4号");
 
             var r = RunGetExpress();
 
-            Assert.Equal("一共有2笔订单，需要同步顺丰电子运单号！", r.Item1);
+            Assert.Equal("一共有150笔订单，需要同步顺丰电子运单号！", r.Item1);
             Assert.Equal(new[] { "同步成功，谢谢！" }, r.Item2);
-            foreach (string g in new[] { g1, g2 })
+            var numbers = StandInNumbers(run);
+            Assert.Equal(150, numbers.Values.Distinct().Count());
+            foreach (System.Data.DataRow row in Db.Query("select * from sales where sales_guid like @p0", run + "%").Rows)
             {
-                var row = Db.Query("select * from sales where sales_guid=@p0", g).Rows[0];
-                Assert.Equal(StandInNumber(g), row["sales_express_number"]);
+                Assert.Equal(numbers[(string)row["sales_guid"]], row["sales_express_number"]);
                 Assert.Equal("顺丰", row["sales_express_company"]);
                 Assert.Equal(1, row["sales_is_add_express"]);
                 Assert.Equal(1, row["sales_is_getexpress_from_sf"]);
                 Assert.Equal("010", row["sf_mdd_code"]);
                 Assert.Equal("755", row["sales_yjd_code"]);
             }
-            Assert.NotEqual(Db.Scalar("select sales_express_number from sales where sales_guid=@p0", g1),
-                Db.Scalar("select sales_express_number from sales where sales_guid=@p0", g2));
             Assert.Equal(DBNull.Value, Db.Scalar("select sales_express_number from sales where sales_guid='done'"));
             Assert.Equal(0, Db.Scalar("select sales_is_add_express from sales where sales_guid='other'"));
         }
@@ -111,11 +109,7 @@ namespace dranevan.Tests
         // 打开主窗口的“顺丰路由”
         static SfRoute OpenSfRoute()
         {
-            var main = new MainForm();
-            main.Show();
-            Button btn = main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "顺丰路由");
-            Ui.Run(() => btn.PerformClick());
-            return Application.OpenForms.OfType<SfRoute>().Last();
+            return Ui.OpenFromMain<SfRoute>("顺丰路由");
         }
 
         // 点“更新路由”，等线程结束，返回消息框文字

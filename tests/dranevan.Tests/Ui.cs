@@ -124,6 +124,34 @@ namespace dranevan.Tests
             };
         }
 
+        /// <summary>Opens a new main window and, with its button, the window T; returns that window.</summary>
+        public static T OpenFromMain<T>(string button) where T : Form
+        {
+            var main = new MainForm();
+            main.Show();
+            Run(() => main.Controls[0].Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// Clicks handler, which starts work on the Thread field thread; after ms the window's own message
+        /// loop closes the window, as a user's click on its close box would. Waits for the thread and returns
+        /// the message boxes shown.
+        /// </summary>
+        public static List<string> CloseWhileRunning(Form f, string handler, string thread, int ms)
+        {
+            return Run(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = ms };
+                timer.Tick += delegate { timer.Stop(); f.Close(); };
+                Click(f, handler);
+                timer.Start();
+                var t = Field<Thread>(f, thread);
+                while (!t.Join(1)) Application.DoEvents();
+                Pump(300);
+            });
+        }
+
         public static void Click(object o, string handler)
         {
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
