@@ -38,7 +38,7 @@ namespace dranevan.Tests
                 while (Ui.Field<Thread>(f, "ThreadShowList").IsAlive) { Ui.Pump(50); }
             }).ToArray();
 
-            // 不勾日期、不区分经销商：本公司的全部 150 笔订单，查询线程每笔都改动窗口的列表
+            // 提交日期（默认勾选）为今天、不区分经销商：本公司的全部 150 笔订单，查询线程每笔都改动窗口的列表
             Assert.Equal(new[] { "查询结束！" }, query());
             Assert.Equal(150, lv.Items.Count);
 
