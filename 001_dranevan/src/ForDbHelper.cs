@@ -179,9 +179,10 @@ namespace dranevan
             }
             catch (Exception err)
             {
-                // The error text stays in this local variable only. It reaches neither DB_ERROR
-                // nor the caller, so a failed save is not visible to the caller.
-                string str_err_log = err.Message;
+                // The error text goes to DB_ERROR and the exception to the caller, so a failed
+                // save is not taken for a saved one.
+                DB_ERROR = err.Message;
+                throw;
 
             }
 
@@ -199,7 +200,8 @@ namespace dranevan
             }
             catch (Exception err)
             {
-                string str_err_log = err.Message;
+                DB_ERROR = err.Message;
+                throw;
 
             }
 
@@ -217,7 +219,8 @@ namespace dranevan
             }
             catch (Exception err)
             {
-                string str_err_log = err.Message;
+                DB_ERROR = err.Message;
+                throw;
 
             }
 
@@ -235,7 +238,8 @@ namespace dranevan
             }
             catch (Exception err)
             {
-                string str_err_log = err.Message;
+                DB_ERROR = err.Message;
+                throw;
             }
         }
 
@@ -256,7 +260,8 @@ namespace dranevan
             }
             catch (Exception err)
             {
-                string str_err_log = err.Message;
+                DB_ERROR = err.Message;
+                throw;
 
             }
 
