@@ -181,6 +181,11 @@ namespace dranevan
                 string c = e.Message;
                 return false;
             }
+            finally
+            {
+                client.Dispose();
+                mailToSend.Dispose();
+            }
             return true;
         }
 
@@ -372,9 +377,14 @@ namespace dranevan
             sqlDataAdapter.SelectCommand = cmdSel;
 
             DataSet ds = new System.Data.DataSet();
-            sqlDataAdapter.Fill(ds);
-
-            conn.Close();
+            try
+            {
+                sqlDataAdapter.Fill(ds);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return ds;
         }
 

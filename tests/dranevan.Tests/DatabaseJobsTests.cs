@@ -226,6 +226,20 @@ namespace dranevan.Tests
             Ui.Init();
             Assert.False(ForDbHelper.ExecSqlCmd("update no_such_table set a=1"));
             Assert.Contains("no_such_table", ForDbHelper.DB_ERROR);
+
+            // 主窗口取得待分配运单号的订单后，别处改了其中一单：保存失败要交给调用者，不能当作已保存
+            Db.Reset();
+            SeedOrder("g1", "1001", "13900000001", "A", 0);
+            using (var main = new MainForm())
+            {
+                Assert.Equal(1, (int)typeof(MainForm).GetMethod("FillNeedSendSales", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null));
+            }
+            Db.Exec("update sales set sales_orderinfo_phone='13900000009' where sales_guid='g1'");
+            ForDbHelper.NeedSend_Sales_DS.Tables["sales"].Rows[0]["sales_express_number"] = "SF1";
+            ForDbHelper.DB_ERROR = null;
+            Assert.Throws<System.Data.DBConcurrencyException>(() => ForDbHelper.UpdateSales());
+            Assert.NotNull(ForDbHelper.DB_ERROR);
+            Assert.Null(Db.Scalar("select sales_express_number from sales where sales_guid='g1'") as string);
         }
     }
 }
