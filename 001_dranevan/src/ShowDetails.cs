@@ -264,17 +264,19 @@ namespace dranevan
                 {
                     string strLine = "";
                     string SaveFileName = saveFileDialog.FileName;
-                    // Passing true appends to an existing file of the same name instead of
-                    // replacing it. Encoding.Default writes in the system ANSI code page.
-                    System.IO.StreamWriter fileWriter = new System.IO.StreamWriter(SaveFileName, true, System.Text.Encoding.Default);
-                    for (int i = 0; i < Count; i++)
+                    // Passing false replaces an existing file of the same name, which the save dialog
+                    // has already asked about. Encoding.Default writes in the system ANSI code page.
+                    // The using block closes the file on a write error too.
+                    using (System.IO.StreamWriter fileWriter = new System.IO.StreamWriter(SaveFileName, false, System.Text.Encoding.Default))
                     {
-                        // Fields are joined with bare commas in list order, top row first, so the
-                        // output matches what is on screen.
-                        strLine = this.lvLq.Items[i].SubItems[0].Text + "," + this.lvLq.Items[i].SubItems[1].Text + "," + this.lvLq.Items[i].SubItems[2].Text + "," + this.lvLq.Items[i].SubItems[3].Text + "," + this.lvLq.Items[i].SubItems[4].Text + "," + this.lvLq.Items[i].SubItems[5].Text + "," + this.lvLq.Items[i].SubItems[6].Text;
-                        fileWriter.WriteLine(strLine);
+                        for (int i = 0; i < Count; i++)
+                        {
+                            // Fields are joined with bare commas in list order, top row first, so the
+                            // output matches what is on screen.
+                            strLine = this.lvLq.Items[i].SubItems[0].Text + "," + this.lvLq.Items[i].SubItems[1].Text + "," + this.lvLq.Items[i].SubItems[2].Text + "," + this.lvLq.Items[i].SubItems[3].Text + "," + this.lvLq.Items[i].SubItems[4].Text + "," + this.lvLq.Items[i].SubItems[5].Text + "," + this.lvLq.Items[i].SubItems[6].Text;
+                            fileWriter.WriteLine(strLine);
+                        }
                     }
-                    fileWriter.Close();
                     MessageBox.Show("结果保存成功！");
                 }
             }

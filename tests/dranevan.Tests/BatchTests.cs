@@ -167,6 +167,10 @@ namespace dranevan.Tests
             Assert.Equal(new[] { "结果保存成功！" }, texts);
             var lines = File.ReadAllLines(csv, System.Text.Encoding.Default);
             Assert.Equal(3, lines.Length);
+            // Exported again to the same file, replacing it when the dialog asks: the file holds this export only.
+            texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, Ui.FileDialog(csv));
+            Assert.Equal("结果保存成功！", texts.Last());
+            Assert.Equal(lines, File.ReadAllLines(csv, System.Text.Encoding.Default));
             Assert.Contains(lines, l => l.EndsWith(",D1,已激活,jxs01," + l.Split(',')[4] + "," + pici + ",中秋礼券"));
             File.Delete(csv);
 
