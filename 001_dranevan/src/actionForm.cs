@@ -53,7 +53,7 @@ namespace dranevan
             lbPici.Text = string.Format("待激活数据的批次号：{0}", pici_name);
             // This uses the same filter as the worker, so the list shown matches the rows to be
             // processed.
-            DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name));
+            DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
             foreach (DataRow r in foundRows)
             {
                 barcodeArr += r["verify_barcode"] + "\r\n";
@@ -175,7 +175,8 @@ namespace dranevan
 		/// <summary>
 		/// Runs on a worker thread. Every row of the batch is marked activated (status 1) along
 		/// with its validity settings, and its card numbers go to the service in chunks of 50.
-		/// Cards the service returns are set to -1, and all changes are then saved in one adapter
+		/// Cards the service returns are set to -1, the rows of a chunk whose call returns false
+		/// are set back and listed as failed, and all changes are then saved in one adapter
 		/// update. An empty batch skips the loop but still saves and reports completion.
 		/// </summary>
 		private void ActionThread()
@@ -186,7 +187,7 @@ namespace dranevan
                 string actionFailBarcodeArr = "";
                 Random r = new Random();
                 //数据表中的所有批次数据条数
-                DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name));
+                DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
                 //每次处理向服务器发送数量
                 int step = 50;
                 //所有记录数量
@@ -282,16 +283,27 @@ namespace dranevan
                                     r1[0]["verify_action_date"] = DateTime.Now.ToString();
                                 }
                             }
-                            // Failures accumulate over all chunks, and the full list is appended
-                            // once per chunk, after its cards are marked.
-                            if (actionFailBarcodeArr.Length > 0)
-                            {
-                                this.Invoke((MethodInvoker)delegate
-                                {
-                                    this.txt_action_result.Text += string.Format("\r\n激活失败的卡号：\r\n") + actionFailBarcodeArr;
-                                });
-                            }
                         }
+                    }
+                    else
+                    {
+                        // The service activated none of this chunk's cards: their rows go back to
+                        // what was read, and the cards are listed as failed.
+                        for (int k = startIndex - curCount; k < startIndex; k++)
+                        {
+                            actionFailBarcodeArr += foundRows[k]["verify_barcode"].ToString() + "\r\n";
+                            foundRows[k].RejectChanges();
+                        }
+                    }
+                    // Failures accumulate over all chunks, and the full list is appended once per
+                    // chunk, after its cards are marked, so earlier failures stay shown after the
+                    // box is rewritten for the next chunk.
+                    if (actionFailBarcodeArr.Length > 0)
+                    {
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.txt_action_result.Text += string.Format("\r\n激活失败的卡号：\r\n") + actionFailBarcodeArr;
+                        });
                     }
                     #endregion 
 
@@ -313,11 +325,12 @@ namespace dranevan
                     {
                         MessageBox.Show(this, datae.Message);
                     });
+                    return;
                 }
 
 
  
-                // This is also shown after a save error, since that error is caught above.
+                // A save error is shown above and ends the run without this message.
                 this.Invoke((MethodInvoker)delegate
                 {
                     MessageBox.Show(this, "您好，本次批量激活完成！");

@@ -66,6 +66,43 @@ namespace dranevan.Tests
             }, DialogResult.OK);
         }
 
+        /// <summary>Runs act while the program's platform address answers every call with false.</summary>
+        static T WithPlatformAnsweringFalse<T>(Func<T> act)
+        {
+            var settings = (System.Configuration.SettingsBase)typeof(Program).Assembly.GetType("dranevan.Properties.Settings").GetProperty("Default").GetValue(null);
+            object url = settings["dranevan_zentelix_mfc"];
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18099/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var ctx = listener.GetContext();
+                        new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                        byte[] b = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
+                            + "<soap:Body><J85XResponse xmlns=\"http://tempuri.org/\"><J85XResult>false</J85XResult><s2 /></J85XResponse></soap:Body></soap:Envelope>");
+                        ctx.Response.ContentType = "text/xml; charset=utf-8";
+                        ctx.Response.OutputStream.Write(b, 0, b.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception) { }   // the listener is closed
+            }) { IsBackground = true }.Start();
+            settings["dranevan_zentelix_mfc"] = "http://127.0.0.1:18099/mfc.asmx";
+            try
+            {
+                return act();
+            }
+            finally
+            {
+                settings["dranevan_zentelix_mfc"] = url;
+                listener.Close();
+            }
+        }
+
         static int Status(string card)
         {
             return Convert.ToInt32(Db.Scalar("select verify_action_status from verify where verify_barcode=@p0", card));
@@ -141,6 +178,47 @@ namespace dranevan.Tests
             var calls = PlatformLog().Split('\n').Where(l => l.Contains(pici)).ToList();
             Assert.Equal(new[] { 50, 1 }, calls.Select(l => l.Split(new[] { "_()_" }, StringSplitOptions.None).Length - 1).ToArray());
             Assert.All(cards, c => Assert.Equal(-1, Status(c)));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Close_pickup_keeps_showing_the_refused_cards_of_an_earlier_chunk()
+        {
+            Db.Reset();
+            string pici = "P-K" + Run1;
+            var cards = Seed(pici, 1, Enumerable.Range(0, 51).Select(i => Card("K" + i.ToString("D2") + "-")).ToArray());
+            PlatformState("0", cards[0]);
+
+            var f = OpenFromMain<ReAction>("批量关闭提货", pici);
+            RunWorker(f, "btnRun_Click");
+
+            var calls = PlatformLog().Split('\n').Where(l => l.Contains(pici)).ToList();
+            Assert.Contains("\"refused\":[\"" + cards[0] + "\"]", calls[0]);
+            Assert.Contains("\"refused\":[]", calls[1]);
+            Assert.EndsWith("\r\n关闭提货失败的卡号：\r\n" + cards[0] + "\r\n", Ui.Field<TextBox>(f, "txt_action_result").Text);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Activate_and_close_pickup_keep_the_cards_and_list_them_as_failed_when_the_platform_answers_false()
+        {
+            Db.Reset();
+            string pici = "P-F" + Run1;
+            var cards = Seed(pici, 0, Card("F1"), Card("F2"));
+
+            var f = OpenFromMain<actionForm>("批量激活", pici);
+            var texts = WithPlatformAnsweringFalse(() => RunWorker(f, "btnRun_Click_1"));
+            Assert.Equal(new[] { "是否要批量激活？", "您好，本次批量激活完成！" }, texts);
+            Assert.Equal(new[] { 0, 0 }, cards.Select(Status).ToArray());
+            Assert.EndsWith("\r\n激活失败的卡号：\r\n" + cards[0] + "\r\n" + cards[1] + "\r\n", Ui.Field<TextBox>(f, "txt_action_result").Text);
+            Ui.CloseAll();
+
+            Db.Exec("update verify set verify_action_status=1");
+            var g = OpenFromMain<ReAction>("批量关闭提货", pici);
+            texts = WithPlatformAnsweringFalse(() => RunWorker(g, "btnRun_Click"));
+            Assert.Equal(new[] { "是否要批量关闭提货？", "您好，本次批量关闭提货完成！" }, texts);
+            Assert.Equal(new[] { 1, 1 }, cards.Select(Status).ToArray());
+            Assert.EndsWith("\r\n关闭提货失败的卡号：\r\n" + cards[0] + "\r\n" + cards[1] + "\r\n", Ui.Field<TextBox>(g, "txt_action_result").Text);
             Ui.CloseAll();
         }
 
