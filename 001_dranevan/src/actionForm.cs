@@ -378,9 +378,9 @@ namespace dranevan
                 try
                 {
                     string filename = sfd.FileName;
-                    // The file opens in append mode, so choosing an existing file adds to it.
+                    // An existing file is replaced, which the save dialog has already asked about.
                     // Encoding.Default is the system ANSI code page.
-                    StreamWriter w_file = new StreamWriter(filename, true, Encoding.Default);
+                    StreamWriter w_file = new StreamWriter(filename, false, Encoding.Default);
                     w_file.WriteLine(this.txt_action_result.Text);
                     w_file.Close();
 
