@@ -314,8 +314,8 @@ namespace dranevan
                 {
                     string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
-                    //第一个true表示 如果文件存在则进行追加内容，如果文件路径不存在的时候则进行创建文件
-                    StreamWriter writer = new StreamWriter(@pathstr, true, System.Text.Encoding.Default);
+                    //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
+                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvToday.Items.Count; i++)
@@ -365,8 +365,8 @@ namespace dranevan
                 {
                     string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
-                    //第一个true表示 如果文件存在则进行追加内容，如果文件路径不存在的时候则进行创建文件
-                    StreamWriter writer = new StreamWriter(@pathstr, true, System.Text.Encoding.Default);
+                    //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
+                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvPrint.Items.Count; i++)
@@ -415,10 +415,9 @@ namespace dranevan
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        // The writer is not in a using block. If WriteLine throws, the outer catch
-                        // reports the error but the file handle stays open until the writer is
-                        // finalised.
-                        StreamWriter writer = new StreamWriter(dlg.FileName, true, System.Text.Encoding.Default);
+                        // The file the user chose is overwritten. If WriteLine throws, the outer
+                        // catch reports the error and the using declaration still closes the file.
+                        using StreamWriter writer = new StreamWriter(dlg.FileName, false, System.Text.Encoding.Default);
                         writer.WriteLine("序号,配送省份,套餐类型,卡号,快递单号,订购时间,订单打印时间,联系人,电话,地址");
 
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)

@@ -44,7 +44,7 @@ namespace dranevan
                         savor.FileName = usrInfo;
                         if (savor.ShowDialog() == DialogResult.OK)
                         {
-                            writer = new StreamWriter(savor.FileName, true, fileEncode);
+                            writer = new StreamWriter(savor.FileName, false, fileEncode);
                             writer.WriteLine("序号,套餐类型,卡号,快递单号,预约日期,下载日期,下单日期,订单打印日期,联系人,电话,地址,省份,市区");
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                             {
@@ -90,7 +90,7 @@ namespace dranevan
                         savor3.FileName = usrInfo;
                         if (savor3.ShowDialog() == DialogResult.OK)
                         {
-                            writer = new StreamWriter(savor3.FileName, true, fileEncode);
+                            writer = new StreamWriter(savor3.FileName, false, fileEncode);
                             writer.WriteLine("序号,套餐类型,卡号,快递单号,预约日期,下载日期,下单日期,订单打印日期,联系人,电话,地址,省份,市区");
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                             {
@@ -136,7 +136,7 @@ namespace dranevan
                         savor2.FileName = usrInfo;
                         if (savor2.ShowDialog() == DialogResult.OK)
                         {
-                            writer = new StreamWriter(savor2.FileName, true, fileEncode);
+                            writer = new StreamWriter(savor2.FileName, false, fileEncode);
                             writer.WriteLine("序号,套餐类型,卡号,快递单号,预约日期,下载日期,下单日期,订单打印日期,联系人,电话,地址,省份,市区");
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                             {
@@ -182,7 +182,7 @@ namespace dranevan
                         savor1.FileName = usrInfo;
                         if (savor1.ShowDialog() == DialogResult.OK)
                         {
-                            writer = new StreamWriter(savor1.FileName, true, fileEncode);
+                            writer = new StreamWriter(savor1.FileName, false, fileEncode);
                             writer.WriteLine("序号,套餐类型,卡号,快递单号,预约日期,下载日期,下单日期,订单打印日期,联系人,电话,地址,省份,市区");
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                             {
@@ -334,7 +334,7 @@ namespace dranevan
                 try
                 {
                     string ms = dlg.FileName;
-                    StreamWriter es = new StreamWriter(ms, true, Encoding.Default);
+                    StreamWriter es = new StreamWriter(ms, false, Encoding.Default);
                     es.WriteLine(cl);
                     es.Close();
                     MessageBox.Show("数据保存成功！");
@@ -360,7 +360,7 @@ namespace dranevan
                     //获取文件路径
                     string scr = dlg.FileName;
                     //获取文件流
-                    StreamReader input = new StreamReader(scr, Encoding.Default);
+                    using StreamReader input = new StreamReader(scr, Encoding.Default);
                     while (!input.EndOfStream)
                     {
                         string text = input.ReadLine();

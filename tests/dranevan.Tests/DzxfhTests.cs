@@ -268,6 +268,7 @@ namespace dranevan.Tests
             Assert.Equal(new[] { Sf1 }, Col(w, "lvPrint", 1));
 
             string csv = Path.Combine(dir, "printed.csv");
+            File.WriteAllText(csv, "0009,旧单号\r\n", Encoding.Default);
             var texts = Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click"), null, Ui.FileDialog(csv));
             Assert.Contains("已打印清单数据导出成功！", texts);
             Assert.Equal(new[] { "序号,快递单号,打印日期,券号", "0001," + Sf1 + "," + C<ListView>(w, "lvPrint").Items[0].SubItems[2].Text + ",C1" }, Lines(csv));
@@ -289,6 +290,7 @@ namespace dranevan.Tests
             Assert.Equal(new[] { Later + " 套餐甲 1", Today + " 套餐乙 1", Today + " 套餐甲 2" }.OrderBy(s => s), counts);
 
             string csv = Path.Combine(dir, "pending.csv");
+            File.WriteAllText(csv, "0009,旧日期\r\n", Encoding.Default);
             Assert.Contains("待发货清单报表数据导出成功！", Ui.Run(() => Ui.Click(w, "btnExportAll_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal("序号,预约发货日期,套餐类型,数量", lines[0]);
@@ -305,6 +307,7 @@ namespace dranevan.Tests
             C<DateTimePicker>(w, "dtpDayFrom").Value = DateTime.Today.AddDays(-1);
 
             string csv = Path.Combine(dir, "day.csv");
+            File.WriteAllText(csv, "9,旧省份\r\n", Encoding.Default);
             Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnTodayPackageData_Click_1"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal(2, lines.Length);
@@ -327,8 +330,10 @@ namespace dranevan.Tests
             C<DateTimePicker>(w, "dtpDayTo").Value = DateTime.Today;
 
             string csv = Path.Combine(dir, "pre.csv");
+            File.WriteAllText(csv, "9,旧套餐,C9\r\n", Encoding.Default);
             Assert.Contains("导出成功！", Ui.Run(() => Ui.Click(w, "btnExportOrder_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
+            Assert.StartsWith("序号,", lines[0]);
             Assert.Equal(new[] { "C1", "C2" }, lines.Skip(1).Select(l => l.Split(',')[2]));
         }
 
@@ -394,6 +399,8 @@ namespace dranevan.Tests
             Assert.Equal(2, pages);
 
             string csv = Path.Combine(dir, "orders.csv");
+            // a file saved earlier is overwritten, so its rows are not imported again
+            File.WriteAllText(csv, "C2,顺丰," + Sf2 + "\r\n", Encoding.Default);
             Assert.Contains("数据保存成功！", Ui.Run(() => Ui.Click(w, "导出选定的订单ToolStripMenuItem_Click"), null, Ui.FileDialog(csv)));
             var lines = Lines(csv);
             Assert.Equal(new[] { "C1,顺丰,填入运单号", "C3,顺丰,填入运单号" }, lines.Select(l => string.Join(",", l.Split(',').Take(3))).OrderBy(s => s));
@@ -404,6 +411,8 @@ namespace dranevan.Tests
             Assert.Equal(Sf3, c3["sales_express_number"]);
             Assert.Equal(1, c3["sales_is_print"]);
             Assert.Equal(0, Db.Scalar("select sales_is_print from sales where sales_orderinfo_ewm='C1'"));
+            // the imported file is closed again: it can be saved over at once
+            Assert.Contains("数据保存成功！", Ui.Run(() => Ui.Click(w, "导出选定的订单ToolStripMenuItem_Click"), null, Ui.FileDialog(csv)));
         }
 
         [Fact]
