@@ -33,12 +33,12 @@ namespace dranevan
                 MessageBox.Show("目前没有需要分配顺丰快递单号的订单，谢谢！");
                 return;
             }
-            sql = string.Format("select * from local_express where local_express_is_used = {0}", 0);
+            sql = string.Format("select * from local_express where local_express_is_used = {0} and local_express_company = '{1}'", 0, ForSetting.sf_express_name);
             DataSet dsexpress = ForDbHelper.getDataSet(sql);
             if (dsexpress != null && dsexpress.Tables[0].Rows.Count != 0)
             {
-                // Caps the work at the blank stock on hand. The count here is taken over every
-                // company, but the numbers are fetched for the SF company only.
+                // Caps the work at the SF blank stock on hand. Orders beyond the cap stay
+                // unassigned for a later run.
                 if (allneed >= dsexpress.Tables[0].Rows.Count)
                 {
                     allneed = dsexpress.Tables[0].Rows.Count;
@@ -59,8 +59,8 @@ namespace dranevan
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
                 count = ds.Tables[0].Rows.Count;
-                // If fewer SF numbers come back than orders, nothing is assigned at all. For
-                // example, with 10 orders and 7 blanks the message asks for 3 more.
+                // If fewer SF numbers come back than orders (the stock changed since the count
+                // above), nothing is assigned at all, and the message asks for the missing ones.
                 if (count < allneed)
                 {
                     string t = string.Format("需要分配运单号的新订单数量为：{0}，目前空白单号为：{1}\r\n所以还缺空白运单号数量为：{2}，请先添加新的空白快递单号，然后分配，谢谢！",  allneed,count, allneed - count);
@@ -83,8 +83,8 @@ namespace dranevan
                 // sort on it first.
                 express_dates[i] = Convert.ToDateTime(ds.Tables[0].Rows[i]["local_express_date"].ToString()).ToString(ForSetting.datetimefmt);
             }
-            // Each number is bound to its order and then marked used. A failed update only shows a
-            // message, and the loop goes on to the next pair.
+            // Each number is bound to its order and then marked used. A failed binding shows a
+            // message and leaves its number unused, and the loop goes on to the next pair.
             for (int i = 0; i < allneed; i++)
             {
                 string str = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where sales_guid='{3}'";
@@ -92,6 +92,7 @@ namespace dranevan
                 if (!ForDbHelper.ExecSqlCmd(sql))
                 {
                     MessageBox.Show("顺丰单号与订单绑定时，发生错误！信息：" + ForDbHelper.DB_ERROR);
+                    continue;
                 }
                 sql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", System.DateTime.Now.ToString(ForSetting.datetimefmt), express[i]);
                 if (!ForDbHelper.ExecSqlCmd(sql))
@@ -458,8 +459,8 @@ namespace dranevan
                 express[i] = ds.Tables[0].Rows[i]["local_express_number"].ToString().Replace("'", "''");
                 express_dates[i] = Convert.ToDateTime(ds.Tables[0].Rows[i]["local_express_date"].ToString()).ToString(ForSetting.datetimefmt);
             }
-            // Failed updates are reported and skipped, and the remaining pairs are still
-            // processed.
+            // Failed updates are reported and skipped, a number whose binding failed stays
+            // unused, and the remaining pairs are still processed.
             for (int i = 0; i < allneed; i++)
             {
                 string str = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{3}' where sales_guid='{4}'";
@@ -467,6 +468,7 @@ namespace dranevan
                 if (!ForDbHelper.ExecSqlCmd(sql))
                 {
                     MessageBox.Show("单号与订单绑定时，发生错误！信息：" + ForDbHelper.DB_ERROR);
+                    continue;
                 }
                 sql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='{2}'",DateTime.Now.ToString(ForSetting.datetimefmt), express[i], ForDbHelper.getDefineExpress());
                 if (!ForDbHelper.ExecSqlCmd(sql))

@@ -667,9 +667,9 @@ namespace dranevan
                         strSql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}'" +
                             ",sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where " +
                             "sales_oderinfo_user='{3}' and sales_orderinfo_address='{4}' and " +
-                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_express_company='{6}' and sales_pre_express_date<#{7}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
+                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_pre_express_date<#{6}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
                             SqlText(user_name), SqlText(user_addr), SqlText(user_phone),
-                            ForSetting.sf_express_name,GetTomorrow());
+                            GetTomorrow());
                         if (!ForDbHelper.ExecSqlCmd(strSql))
                         {
                             MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
@@ -784,12 +784,12 @@ namespace dranevan
             }
 
             // 从这来看需要分配的运单数量
-            strSql = string.Format("select * from local_express where local_express_is_used = {0}", 0);
+            strSql = string.Format("select * from local_express where local_express_is_used = {0} and local_express_company = '{1}'", 0, ForSetting.sf_express_name);
             DataSet mds = ForDbHelper.getDataSet(strSql);
             if (mds != null && mds.Tables[0].Rows.Count > 0)
             {
-                // Caps the order count at the free numbers of every company. The later top-N query
-                // only looks at SF numbers, and the check after it catches a shortfall there.
+                // Caps the order count at the free SF numbers. Orders beyond the cap stay
+                // unassigned for a later run.
                 if (u_repeat >= mds.Tables[0].Rows.Count)
                 {
                     u_repeat = mds.Tables[0].Rows.Count;

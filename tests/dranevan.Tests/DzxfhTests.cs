@@ -108,6 +108,27 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void Assign_sf_numbers_shares_one_number_for_a_recipient_whose_courier_was_removed()
+        {
+            // 移除快递绑定 in ModifyForm leaves the courier company blank
+            Order("C1", "张三", "套餐甲", Today, company: "");
+            Order("C2", "张三", "套餐乙", Today, company: "");
+            Stock("顺丰", Sf1, Sf2);
+            var w = Open();
+
+            Ui.Run(() => Ui.Click(w, "btnFpExpress_Click"), null, f =>
+            {
+                if (!(f is expresskind)) return false;
+                Ui.Field<Button>(f, "btnOk").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(new[] { Sf1, Sf1 }, Sales().Rows.Cast<DataRow>().Select(r => r["sales_express_number"].ToString()));
+            Assert.Equal(new[] { "顺丰", "顺丰" }, Sales().Rows.Cast<DataRow>().Select(r => r["sales_express_company"].ToString()));
+            Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from local_express where local_express_is_used=1")));
+        }
+
+        [Fact]
         public void Assign_custom_courier_numbers_and_cancel_assigns_nothing()
         {
             Order("C1", "张三", "套餐甲", Today, company: "韵达");
