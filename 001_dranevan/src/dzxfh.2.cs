@@ -136,7 +136,7 @@ namespace dranevan
                 {
                     // Sorting by batch date and then by number puts each consecutive run next to
                     // each other, which the grouping below relies on.
-                    sql = string.Format("select * from sales where  sales_is_print=0 and sales_pre_express_date<#{0}# and sales_which_mengdian_print='{1}' order by sales_express_pici_date,sales_express_number", GetTomorrow(),config_login.admin_login_name);
+                    sql = string.Format("select * from sales where  sales_is_print=0 and sales_pre_express_date<#{0}# and sales_which_mengdian_print='{1}' order by sales_express_pici_date,sales_express_number", GetTomorrow(),config_login.general_login_name);
                 }
                 else//管理员
                 {
