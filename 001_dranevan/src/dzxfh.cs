@@ -152,6 +152,10 @@ namespace dranevan
                 // advancing SF_CurrentPage.
                 return;
             }
+            finally
+            {
+                _font.Dispose(); font2.Dispose(); font_bold.Dispose(); font_reg.Dispose(); myBrush.Dispose(); myPen.Dispose();
+            }
 
             SF_CurrentPage++;
             if (SF_CurrentPage < SF_PageCount)
@@ -216,7 +220,7 @@ namespace dranevan
 
                     try
                     {
-                        string errText = "";
+                        string errText = "更新打印状态时发生错误！信息：";
                         string filepath = System.Environment.CurrentDirectory + "\\dzxsf.lab";
                         Application.Documents.Open(filepath, false);
 
@@ -254,7 +258,7 @@ namespace dranevan
                             string updatesql = String.Format("update sales set sales_is_print=1,sales_print_date='{0}' where sales_express_number='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(SF_dt.Rows[k]["sales_express_number"].ToString()));
                             if (!ForDbHelper.ExecSqlCmd(updatesql))
                             {
-                                MessageBox.Show(errText);
+                                MessageBox.Show(errText + ForDbHelper.DB_ERROR);
                             }
 
                         }
@@ -308,7 +312,7 @@ namespace dranevan
 
                         try
                         {
-                            string errText = "";
+                            string errText = "更新打印状态时发生错误！信息：";
                             string filepath = System.Environment.CurrentDirectory + "\\dzxst.lab";
                             Application.Documents.Open(filepath, false);
                             LabelManager2.Document doc = Application.ActiveDocument;
@@ -338,7 +342,7 @@ namespace dranevan
                                 string updatesql = String.Format("update sales set sales_is_print=1,sales_print_date='{0}' where sales_express_number='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(SF_dt.Rows[k]["sales_express_number"].ToString()));
                                 if (!ForDbHelper.ExecSqlCmd(updatesql))
                                 {
-                                    MessageBox.Show(errText);
+                                    MessageBox.Show(errText + ForDbHelper.DB_ERROR);
                                 }
 
                             }
@@ -523,13 +527,13 @@ namespace dranevan
             // newest first. The # delimiters mark date literals in this SQL dialect.
             strSql = string.Format("select * from sales where sales_is_print=1 and sales_print_date >= #{0}# and sales_print_date <#{1}# order by sales_print_date desc", jintian_s, mingtian_s);
             DataSet dss = ForDbHelper.getDataSet(strSql);
+            // The list is cleared first, so a day with nothing printed shows an empty list.
+            lvPrint.Items.Clear();
             if (dss != null && dss.Tables[0].Rows.Count > 0)
             {
 
-                // Resets the row counter that fill_lvPrint shows. The list is only cleared when
-                // rows were found, so an empty result leaves the old entries on screen.
+                // Resets the row counter that fill_lvPrint shows.
                 index = 0;
-                lvPrint.Items.Clear();
                 for (int k = 0; k < dss.Tables[0].Rows.Count; k++)
                 {
                     fill_lvPrint(dss.Tables[0].Rows[k]["sales_express_number"].ToString(), dss.Tables[0].Rows[k]["sales_print_date"].ToString(), dss.Tables[0].Rows[k]["sales_orderinfo_ewm"].ToString());

@@ -105,6 +105,10 @@ namespace dranevan
                 MessageBox.Show("必要时请记录以下错误信息，打印时发生错误\r\n详细错误：" + err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            finally
+            {
+                printFont_Small.Dispose(); printFont_Middle.Dispose(); printFont_Big.Dispose(); printFont_Xbig.Dispose(); printBrush.Dispose(); whitePen.Dispose();
+            }
 
             SF_CurrentPage++;
             if (SF_CurrentPage < SF_PageCount)
