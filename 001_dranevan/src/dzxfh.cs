@@ -152,6 +152,10 @@ namespace dranevan
                 // advancing SF_CurrentPage.
                 return;
             }
+            finally
+            {
+                _font.Dispose(); font2.Dispose(); font_bold.Dispose(); font_reg.Dispose(); myBrush.Dispose(); myPen.Dispose();
+            }
 
             SF_CurrentPage++;
             if (SF_CurrentPage < SF_PageCount)
@@ -216,7 +220,7 @@ namespace dranevan
 
                     try
                     {
-                        string errText = "";
+                        string errText = "更新打印状态时发生错误！信息：";
                         string filepath = System.Environment.CurrentDirectory + "\\dzxsf.lab";
                         Application.Documents.Open(filepath, false);
 
@@ -254,7 +258,7 @@ namespace dranevan
                             string updatesql = String.Format("update sales set sales_is_print=1,sales_print_date='{0}' where sales_express_number='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(SF_dt.Rows[k]["sales_express_number"].ToString()));
                             if (!ForDbHelper.ExecSqlCmd(updatesql))
                             {
-                                MessageBox.Show(errText);
+                                MessageBox.Show(errText + ForDbHelper.DB_ERROR);
                             }
 
                         }
@@ -308,7 +312,7 @@ namespace dranevan
 
                         try
                         {
-                            string errText = "";
+                            string errText = "更新打印状态时发生错误！信息：";
                             string filepath = System.Environment.CurrentDirectory + "\\dzxst.lab";
                             Application.Documents.Open(filepath, false);
                             LabelManager2.Document doc = Application.ActiveDocument;
@@ -338,7 +342,7 @@ namespace dranevan
                                 string updatesql = String.Format("update sales set sales_is_print=1,sales_print_date='{0}' where sales_express_number='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(SF_dt.Rows[k]["sales_express_number"].ToString()));
                                 if (!ForDbHelper.ExecSqlCmd(updatesql))
                                 {
-                                    MessageBox.Show(errText);
+                                    MessageBox.Show(errText + ForDbHelper.DB_ERROR);
                                 }
 
                             }
@@ -523,13 +527,13 @@ namespace dranevan
             // newest first. The # delimiters mark date literals in this SQL dialect.
             strSql = string.Format("select * from sales where sales_is_print=1 and sales_print_date >= #{0}# and sales_print_date <#{1}# order by sales_print_date desc", jintian_s, mingtian_s);
             DataSet dss = ForDbHelper.getDataSet(strSql);
+            // The list is cleared first, so a day with nothing printed shows an empty list.
+            lvPrint.Items.Clear();
             if (dss != null && dss.Tables[0].Rows.Count > 0)
             {
 
-                // Resets the row counter that fill_lvPrint shows. The list is only cleared when
-                // rows were found, so an empty result leaves the old entries on screen.
+                // Resets the row counter that fill_lvPrint shows.
                 index = 0;
-                lvPrint.Items.Clear();
                 for (int k = 0; k < dss.Tables[0].Rows.Count; k++)
                 {
                     fill_lvPrint(dss.Tables[0].Rows[k]["sales_express_number"].ToString(), dss.Tables[0].Rows[k]["sales_print_date"].ToString(), dss.Tables[0].Rows[k]["sales_orderinfo_ewm"].ToString());
@@ -667,9 +671,9 @@ namespace dranevan
                         strSql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}'" +
                             ",sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where " +
                             "sales_oderinfo_user='{3}' and sales_orderinfo_address='{4}' and " +
-                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_express_company='{6}' and sales_pre_express_date<#{7}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
+                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_pre_express_date<#{6}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
                             SqlText(user_name), SqlText(user_addr), SqlText(user_phone),
-                            ForSetting.sf_express_name,GetTomorrow());
+                            GetTomorrow());
                         if (!ForDbHelper.ExecSqlCmd(strSql))
                         {
                             MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
@@ -784,12 +788,12 @@ namespace dranevan
             }
 
             // 从这来看需要分配的运单数量
-            strSql = string.Format("select * from local_express where local_express_is_used = {0}", 0);
+            strSql = string.Format("select * from local_express where local_express_is_used = {0} and local_express_company = '{1}'", 0, ForSetting.sf_express_name);
             DataSet mds = ForDbHelper.getDataSet(strSql);
             if (mds != null && mds.Tables[0].Rows.Count > 0)
             {
-                // Caps the order count at the free numbers of every company. The later top-N query
-                // only looks at SF numbers, and the check after it catches a shortfall there.
+                // Caps the order count at the free SF numbers. Orders beyond the cap stay
+                // unassigned for a later run.
                 if (u_repeat >= mds.Tables[0].Rows.Count)
                 {
                     u_repeat = mds.Tables[0].Rows.Count;
