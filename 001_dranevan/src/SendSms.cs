@@ -743,6 +743,12 @@ namespace dranevan
                 catch (Exception es)
                 {
                     ForDbHelper.DB_ERROR = es.Message;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbSendSms.Value = 0;
+                        btnStatusQuery.Enabled = true;
+                        MessageBox.Show(this, "错误信息：" + ForDbHelper.DB_ERROR);
+                    });
                     return;
                 }
                 finally
@@ -997,7 +1003,7 @@ namespace dranevan
         /// Runs on SubmitSmsThread. Sends global_list in batches of at most 200 records, each batch
         /// being the records' sms strings joined end to end. After the service accepts a batch,
         /// that batch's guids are marked as sent in SMS_NeedSend_Sales_DS. The database is written
-        /// once, after every batch has gone out.
+        /// once, after every batch has gone out or when a batch is refused.
         /// </summary>
         private void RunSubmitSms()
         {
@@ -1044,10 +1050,13 @@ namespace dranevan
                     // The prefix length here is 6 to 11 characters.
                     if (!zz.J72X_NEW(ForSetting.EncodeString("kL)6", Guid.NewGuid().ToString("N").Substring(0, r.Next(6, 12)) + ForSetting.col_seprater + "alex" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name + ForSetting.col_seprater + onebatch)))
                     {
-                        // Returning here stops the remaining batches.
+                        // Returning here stops the remaining batches. The batches already
+                        // accepted are saved first, so they are not sent again.
+                        ForDbHelper.Update_SMS_Sales();
                         this.Invoke((MethodInvoker)delegate
                         {
                             MessageBox.Show(this, "短信提交失败，请稍后尝试重新上传，谢谢！");
+                            btn_PiciSendSMS.Enabled = true;
                         });
                         return;
                     }
@@ -1093,6 +1102,7 @@ namespace dranevan
                 {
                     lbCanSendCount.Text = "无法获取账户短信数量，请检查网络是否畅通！";
                     MessageBox.Show(this, "请检查您的网络是否畅通");
+                    btn_PiciSendSMS.Enabled = true;
                 });
             }
         }
@@ -1142,7 +1152,14 @@ namespace dranevan
                 }
 
                 //更新数据库
-                ForDbHelper.Update_SMS_Sales();
+                try
+                {
+                    ForDbHelper.Update_SMS_Sales();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
+                }
             }
         }
 
@@ -1185,7 +1202,11 @@ namespace dranevan
                             lvLq.Items.Remove(i);
 
                             sql = string.Format("update zentelix_jd_express set jd_is_used=0,jd_is_pre_used=0,jd_pre_used_times=0 where jd_express_number='{0}'", EscapeSqlText(i.SubItems[2].Text.ToString()));
-                            ForDbHelper.ExecSqlCmd(sql);
+                            if (!ForDbHelper.ExecSqlCmd(sql))
+                            {
+                                MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
+                                return;
+                            }
 
 
                             break;

@@ -101,6 +101,25 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void SendSms_status_query_shows_a_database_error_and_can_be_run_again()
+        {
+            Db.Reset();
+            Sale("1", 1, 0);
+            var f = OpenSms("瑞信", 2);
+            // 数据库连不上：查询线程报出错误，查询按钮又能点
+            string constr = ForSetting.db_constr;
+            ForSetting.db_constr = constr.Replace("14330", "14339");
+            List<string> texts;
+            try { texts = RunThread(f, "btnStatusQuery_Click", "ThreadSMS"); }
+            finally { ForSetting.db_constr = constr; }
+            Assert.StartsWith("错误信息：", texts.Single());
+            Assert.True(Ui.Field<Button>(f, "btnStatusQuery").Enabled);
+            Assert.Equal(new[] { "您好，查询结束！" }, RunThread(f, "btnStatusQuery_Click", "ThreadSMS"));
+            Assert.Single(Ui.Field<ListView>(f, "lvLq").Items);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void SendSms_closed_while_querying_stops_its_thread_and_the_program_goes_on()
         {
             Db.Reset();
@@ -162,6 +181,29 @@ namespace dranevan.Tests
             Assert.Equal(1, sent.Single().Split(new[] { "\"card\"" }, StringSplitOptions.None).Length - 1);
             Assert.Equal(0, Balance());
             Assert.Equal(1, Flag("sales_is_submit_sms", "1") + Flag("sales_is_submit_sms", "2"));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void SendSms_a_refused_later_batch_keeps_the_accepted_batch_marked_and_the_send_button_usable()
+        {
+            Db.Reset();
+            Balance(250);
+            for (int i = 1; i <= 250; i++) Sale(i.ToString(), 1, 0);
+            var f = OpenSms("瑞信", 0);
+            List<string> texts = null;
+            var sent = Calls("J72X_NEW", () => texts = Ui.Run(() =>
+            {
+                Ui.Click(f, "btn_PiciSendSMS_Click");
+                // 发送线程先等窗口线程（Invoke）才提交：这时余额只够第一批 200 条，第二批 50 条被拒
+                Balance(210);
+                var t = Ui.Field<Thread>(f, "SubmitSmsThread");
+                while (!t.Join(20)) Application.DoEvents();
+            }, DialogResult.Yes));
+            Assert.Single(sent);
+            Assert.Equal("短信提交失败，请稍后尝试重新上传，谢谢！", texts.Last());
+            Assert.Equal(200, Convert.ToInt32(Db.Scalar("select count(*) from sales where sales_is_submit_sms=1")));
+            Assert.True(Ui.Field<Button>(f, "btn_PiciSendSMS").Enabled);
             Ui.CloseAll();
         }
 
