@@ -17,8 +17,9 @@ namespace dranevan
         public UploadExpressNumberForm()
         {
             this.InitializeComponent();
-            // The upload thread sets the button, progress bar and list directly. This turns off
-            // the check that would otherwise throw on those calls.
+            // This setting is static and process-wide. The upload thread hands each change to the
+            // buttons, progress bar and list, and each message box, to this window's thread with
+            // Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -90,8 +91,9 @@ namespace dranevan
                 }
                 catch (Exception err)
                 {
-                    // On failure the message is only stored in DB_ERROR and the list stays empty.
+                    // On failure the message is stored in DB_ERROR and shown, and the list stays empty.
                     ForDbHelper.DB_ERROR = err.Message;
+                    MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
                     return;
                 }
                 finally
@@ -131,7 +133,12 @@ namespace dranevan
         {
             try
             {
-                btnUpload.Enabled = false;
+                // The query stays off while the upload marks rows of the loaded DataSet.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnUpload.Enabled = false;
+                    btnQuery.Enabled = false;
+                });
                 zentelix.mfc ws_zentelix = new zentelix.mfc();
             
                 string expressnumber = "";
@@ -177,7 +184,12 @@ namespace dranevan
 
                     if (!result)
                     {
-                        MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                            btnUpload.Enabled = true;
+                            btnQuery.Enabled = true;
+                        });
                         return;
                     }
 
@@ -189,25 +201,42 @@ namespace dranevan
                         bool r1 = ForDbHelper.ExecSqlCmd(sql_cmd);
                         if (!r1)
                         {
-                            MessageBox.Show(this, "严重错误：0x1E20。请把错误详情告知瑞信，错误详情：" + ForDbHelper.DB_ERROR);
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                MessageBox.Show(this, "严重错误：0x1E20。请把错误详情告知瑞信，错误详情：" + ForDbHelper.DB_ERROR);
+                                btnUpload.Enabled = true;
+                                btnQuery.Enabled = true;
+                            });
                             return;
                         }
 
                     }
 
-                    pbUploadExpressNumber.Value = next;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbUploadExpressNumber.Value = next;
+                    });
                     Thread.Sleep(100);
                 } while (total_count - next > 0);
 
-                lvPrint.Items.Clear();
-                MessageBox.Show(this, "您好，快递单号提交成功！");
-                pbUploadExpressNumber.Value = 0;
-                btnUpload.Enabled = true;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lvPrint.Items.Clear();
+                    MessageBox.Show(this, "您好，快递单号提交成功！");
+                    pbUploadExpressNumber.Value = 0;
+                    btnUpload.Enabled = true;
+                    btnQuery.Enabled = true;
+                });
 
             }
             catch (Exception ee)
             {
-                MessageBox.Show(this, "请检查您的网络是否畅通，错误信息：" + ee.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "请检查您的网络是否畅通，错误信息：" + ee.Message);
+                    btnUpload.Enabled = true;
+                    btnQuery.Enabled = true;
+                });
             }
 
         }
@@ -216,7 +245,12 @@ namespace dranevan
         {
             try
             {
-                btnUpload.Enabled = false;
+                // The query stays off while the upload marks rows of the loaded DataSet.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnUpload.Enabled = false;
+                    btnQuery.Enabled = false;
+                });
                 zentelix.mfc ws_zentelix = new zentelix.mfc();
 
                 string expressnumber = "";
@@ -261,12 +295,17 @@ namespace dranevan
                         "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name +
                         ForSetting.col_seprater + expressnumber));
 
-                    // A rejected batch ends the run here. This skips the write-back after the
-                    // loop, so no row from this run is marked uploaded in the database, even for
-                    // batches already accepted.
+                    // A rejected batch ends the run here. The batches already accepted are written
+                    // back first, so they are marked uploaded in the database.
                     if (!result)
                     {
-                        MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                        ForDbHelper.Update_UPLOAD_EXPRESS_Sales();
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                            btnUpload.Enabled = true;
+                            btnQuery.Enabled = true;
+                        });
                         return;
                     }
 
@@ -283,7 +322,10 @@ namespace dranevan
                         }
                     }
 
-                    pbUploadExpressNumber.Value = next;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbUploadExpressNumber.Value = next;
+                    });
                     Thread.Sleep(100);
                 } while (total_count - next > 0);
 
@@ -291,15 +333,24 @@ namespace dranevan
                 // All marked rows are written back once, after every batch has been accepted.
                 ForDbHelper.Update_UPLOAD_EXPRESS_Sales();
 
-                lvPrint.Items.Clear();
-                MessageBox.Show(this, "您好，快递单号提交成功！");
-                pbUploadExpressNumber.Value = 0;
-                btnUpload.Enabled = true;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lvPrint.Items.Clear();
+                    MessageBox.Show(this, "您好，快递单号提交成功！");
+                    pbUploadExpressNumber.Value = 0;
+                    btnUpload.Enabled = true;
+                    btnQuery.Enabled = true;
+                });
 
             }
             catch (Exception ee)
             {
-                MessageBox.Show(this, "请检查您的网络是否畅通，错误信息："+ee.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "请检查您的网络是否畅通，错误信息："+ee.Message);
+                    btnUpload.Enabled = true;
+                    btnQuery.Enabled = true;
+                });
             }
 
         }

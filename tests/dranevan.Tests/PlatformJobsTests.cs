@@ -242,8 +242,7 @@ namespace dranevan.Tests
             Sale("1", 1, 0);
             Sale("2", 1, 0);
             Db.Exec("update sales set sales_is_uploadexpress=1 where sales_guid='2'");
-            var f = new UploadExpressNumberForm();
-            Ui.Run(() => f.Show());
+            var f = Ui.OpenFromMain<UploadExpressNumberForm>("上传运单号");
             var lv = Ui.Field<ListView>(f, "lvPrint");
             Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
             Assert.Equal(new[] { "1" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[8].Text));
@@ -259,6 +258,21 @@ namespace dranevan.Tests
             Assert.Contains("顺丰\"}", sent.Single());
             Assert.Equal(1, Flag("sales_is_uploadexpress", "1"));
             Assert.NotNull(Db.Scalar("select sales_uploadexpress_date from sales where sales_guid='1'") as DateTime?);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void UploadExpressNumber_a_refused_upload_leaves_the_upload_button_usable()
+        {
+            Db.Reset();
+            // 已打印但还没有运单号的订单：上传的一批里没有运单号，平台拒收
+            Sale("1", 1, 0, "");
+            var f = Ui.OpenFromMain<UploadExpressNumberForm>("上传运单号");
+            Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
+            Assert.Single(Ui.Field<ListView>(f, "lvPrint").Items);
+            Assert.Equal(new[] { "快递单号上传失败，请稍后尝试重新上传，谢谢！" }, RunThread(f, "btnUpload_Click", "UploadExpressThread"));
+            Assert.True(Ui.Field<Button>(f, "btnUpload").Enabled);
+            Assert.Equal(0, Flag("sales_is_uploadexpress", "1"));
             Ui.CloseAll();
         }
 
