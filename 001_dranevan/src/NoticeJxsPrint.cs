@@ -255,7 +255,10 @@ namespace dranevan
                 // re-enables the button.
                 if (lvNoticeList.Items.Count <= 0)
                 {
-                    MessageBox.Show("没有需要通知发货的发货点或者还没有配置发货点");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show("没有需要通知发货的发货点或者还没有配置发货点");
+                    });
                     return ;
                 }
                 List<string> uploadlist = new List<string>();
@@ -264,9 +267,6 @@ namespace dranevan
                 string upload_str="";
                 int RecordCountForOnceUpload = 10;
                 int total_count = 0;
-                // The button is disabled while a run is in progress and re-enabled in finally, so
-                // a second click cannot start another run at the same time.
-                btnNoticePrint.Enabled = false;
                 for (int i = 0; i < lvNoticeList.Items.Count; i++)
                 {                    
                     string sql;
@@ -294,7 +294,10 @@ namespace dranevan
                             int flag_for_sent_success_count=0;
                             // The progress bar is reset for each distributor, so it shows progress
                             // within the current distributor only.
-                            this.pbStatus.Maximum = total_count;                    
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                this.pbStatus.Maximum = total_count;
+                            });
                             do
                             {
 
@@ -347,7 +350,10 @@ namespace dranevan
                                                      + config_login.admin_login_name + ForSetting.col_seprater
                                                      + upload_str)))
                                 {
-                                    MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                                    this.Invoke((MethodInvoker)delegate
+                                    {
+                                        MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
+                                    });
                                     // Batches that were already marked stay marked. This batch
                                     // stays pending, so the next run selects it again. The finally
                                     // block still re-enables the button.
@@ -369,13 +375,19 @@ namespace dranevan
                                     {
                                         // If this fails partway, the earlier rows of this batch
                                         // are already marked and the later ones are not.
-                                        MessageBox.Show(this, "严重错误：0x1E20。请把错误详情告知瑞信，错误详情：" + ForDbHelper.DB_ERROR);
+                                        this.Invoke((MethodInvoker)delegate
+                                        {
+                                            MessageBox.Show(this, "严重错误：0x1E20。请把错误详情告知瑞信，错误详情：" + ForDbHelper.DB_ERROR);
+                                        });
                                         return ;
                                     }
                                 }
                                                            
                                                                 
-                                this.pbStatus.Value = flag_for_sent_success_count;
+                                this.Invoke((MethodInvoker)delegate
+                                {
+                                    this.pbStatus.Value = flag_for_sent_success_count;
+                                });
                                 Thread.Sleep(100);                            
                             }while(total_count - flag_for_sent_success_count >0);
                         }                
@@ -384,28 +396,41 @@ namespace dranevan
 
                 // The counts are reloaded after every distributor is processed, so the list shows
                 // the new pending and today figures.
-                show_list();
-                MessageBox.Show("通知各发货点发货成功！");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    show_list();
+                    MessageBox.Show("通知各发货点发货成功！");
+                });
                     
             }
             catch (Exception ex)
             {
                 // Any exception in the run, including parse or database errors, is reported here
                 // with its message.
-                MessageBox.Show(this, "请检查您的网络是否畅通，错误信息："+ex.Message);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(this, "请检查您的网络是否畅通，错误信息："+ex.Message);
+                });
                 
             }
             finally
             {
-                btnNoticePrint.Enabled = true;
-                this.pbStatus.Value = 0;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnNoticePrint.Enabled = true;
+                    this.pbStatus.Value = 0;
+                });
             }
         }
 
         private void btnNoticePrint_Click(object sender, EventArgs e)
         {
             // The upload runs on its own thread so the form can keep handling messages during the
-            // batch pauses and database calls.
+            // batch pauses and database calls. It hands each change to the controls, and each
+            // message box, to this window's thread with Invoke.
+            // The button is disabled while a run is in progress and re-enabled in finally, so
+            // a second click cannot start another run at the same time.
+            btnNoticePrint.Enabled = false;
             UploadThread = new Thread(RunUploadThread);
             UploadThread.Start();
                

@@ -299,8 +299,7 @@ namespace dranevan.Tests
         {
             Db.Reset();
             Dealer(3, 5, 1);
-            var f = new NoticeJxsPrint();
-            Ui.Run(() => f.Show());
+            var f = Ui.OpenFromMain<NoticeJxsPrint>("通知经销商打印");
             var lv = Ui.Field<ListView>(f, "lvNoticeList");
             Assert.Equal(new[] { "1", "J1", "5", "1", "3", "门店", "139", "上海" }, lv.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
