@@ -101,6 +101,25 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void SendSms_status_query_shows_a_database_error_and_can_be_run_again()
+        {
+            Db.Reset();
+            Sale("1", 1, 0);
+            var f = OpenSms("瑞信", 2);
+            // 数据库连不上：查询线程报出错误，查询按钮又能点
+            string constr = ForSetting.db_constr;
+            ForSetting.db_constr = constr.Replace("14330", "14339");
+            List<string> texts;
+            try { texts = RunThread(f, "btnStatusQuery_Click", "ThreadSMS"); }
+            finally { ForSetting.db_constr = constr; }
+            Assert.StartsWith("错误信息：", texts.Single());
+            Assert.True(Ui.Field<Button>(f, "btnStatusQuery").Enabled);
+            Assert.Equal(new[] { "您好，查询结束！" }, RunThread(f, "btnStatusQuery_Click", "ThreadSMS"));
+            Assert.Single(Ui.Field<ListView>(f, "lvLq").Items);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void SendSms_closed_while_querying_stops_its_thread_and_the_program_goes_on()
         {
             Db.Reset();
@@ -166,6 +185,29 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void SendSms_a_refused_later_batch_keeps_the_accepted_batch_marked_and_the_send_button_usable()
+        {
+            Db.Reset();
+            Balance(250);
+            for (int i = 1; i <= 250; i++) Sale(i.ToString(), 1, 0);
+            var f = OpenSms("瑞信", 0);
+            List<string> texts = null;
+            var sent = Calls("J72X_NEW", () => texts = Ui.Run(() =>
+            {
+                Ui.Click(f, "btn_PiciSendSMS_Click");
+                // 发送线程先等窗口线程（Invoke）才提交：这时余额只够第一批 200 条，第二批 50 条被拒
+                Balance(210);
+                var t = Ui.Field<Thread>(f, "SubmitSmsThread");
+                while (!t.Join(20)) Application.DoEvents();
+            }, DialogResult.Yes));
+            Assert.Single(sent);
+            Assert.Equal("短信提交失败，请稍后尝试重新上传，谢谢！", texts.Last());
+            Assert.Equal(200, Convert.ToInt32(Db.Scalar("select count(*) from sales where sales_is_submit_sms=1")));
+            Assert.True(Ui.Field<Button>(f, "btn_PiciSendSMS").Enabled);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void SendSms_list_menu_marks_sent_sends_back_to_printing_and_frees_the_number()
         {
             Db.Reset();
@@ -200,8 +242,7 @@ namespace dranevan.Tests
             Sale("1", 1, 0);
             Sale("2", 1, 0);
             Db.Exec("update sales set sales_is_uploadexpress=1 where sales_guid='2'");
-            var f = new UploadExpressNumberForm();
-            Ui.Run(() => f.Show());
+            var f = Ui.OpenFromMain<UploadExpressNumberForm>("上传运单号");
             var lv = Ui.Field<ListView>(f, "lvPrint");
             Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
             Assert.Equal(new[] { "1" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[8].Text));
@@ -217,6 +258,21 @@ namespace dranevan.Tests
             Assert.Contains("顺丰\"}", sent.Single());
             Assert.Equal(1, Flag("sales_is_uploadexpress", "1"));
             Assert.NotNull(Db.Scalar("select sales_uploadexpress_date from sales where sales_guid='1'") as DateTime?);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void UploadExpressNumber_a_refused_upload_leaves_the_upload_button_usable()
+        {
+            Db.Reset();
+            // 已打印但还没有运单号的订单：上传的一批里没有运单号，平台拒收
+            Sale("1", 1, 0, "");
+            var f = Ui.OpenFromMain<UploadExpressNumberForm>("上传运单号");
+            Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
+            Assert.Single(Ui.Field<ListView>(f, "lvPrint").Items);
+            Assert.Equal(new[] { "快递单号上传失败，请稍后尝试重新上传，谢谢！" }, RunThread(f, "btnUpload_Click", "UploadExpressThread"));
+            Assert.True(Ui.Field<Button>(f, "btnUpload").Enabled);
+            Assert.Equal(0, Flag("sales_is_uploadexpress", "1"));
             Ui.CloseAll();
         }
 
@@ -243,8 +299,7 @@ namespace dranevan.Tests
         {
             Db.Reset();
             Dealer(3, 5, 1);
-            var f = new NoticeJxsPrint();
-            Ui.Run(() => f.Show());
+            var f = Ui.OpenFromMain<NoticeJxsPrint>("通知经销商打印");
             var lv = Ui.Field<ListView>(f, "lvNoticeList");
             Assert.Equal(new[] { "1", "J1", "5", "1", "3", "门店", "139", "上海" }, lv.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
