@@ -89,8 +89,8 @@ namespace dranevan
 
         /// <summary>
         /// Upload run: collect cards not yet sent for the chosen kind, keep those verified under
-        /// the selected dealer, and permanently mark the rest as sent. Then upload each kept card
-        /// and mark it sent only when the service returns code "0".
+        /// the selected dealer, and permanently mark as sent those of no marketplace shop. Then
+        /// upload each kept card and mark it sent only when the service returns code "0".
         /// </summary>
         private void btnQuery_Click(object sender, EventArgs e)
         {
@@ -156,6 +156,7 @@ namespace dranevan
 
 
             //再从核销表中，筛选是更京东店铺绑定的卡券
+            string otherSjid = "", otherDpName = "";
             for (int i = 0; i < listCard.Count; i++)
             {
                 // Exactly one verify row for this card and dealer counts as belonging; zero or
@@ -166,13 +167,13 @@ namespace dranevan
                 {
                     listJDCard.Add(listCard[i]);
                 }
-                else //记录不相同的话，直接设定为不上次
+                else if (!IsBelongJd_Jk(listCard[i], ref otherSjid, ref otherDpName)) //记录不相同的话，直接设定为不上次
                 {
                      txtNoJD.Text += listCard[i] + "\r\n";
 
-                     // Both flags are set whichever upload kind is running. Any pending card not
-                     // verified under the selected dealer, including one of another shop, drops
-                     // out of every later run.
+                     // Both flags are set whichever upload kind is running, so a card of no
+                     // marketplace shop drops out of every later run. A card of another shop stays
+                     // pending for that shop's run.
                      sql = string.Format("update sales set jd_jk_isset_yuyue=1,jd_jk_isset_fahuo=1,jd_jk_set_yuyue_date='{0}',jd_jk_set_fahuo_date='{1}' where sales_orderinfo_ewm='{2}'",
                                                             DateTime.Now.ToString(),
                                                             DateTime.Now.ToString(),
@@ -213,11 +214,17 @@ namespace dranevan
                     if (ds != null && ds.Tables[0].Rows.Count == 1)
                     {
                         yuyuehao = listJDCard[i];
-                        // An empty or unparsable date throws here and ends the whole run; cards
-                        // uploaded earlier in the loop stay marked.
-                        finishedDate =  Convert.ToDateTime( ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString()).ToString(ForSetting.datetimefmt);
+                        // A card with an empty or unparsable date is listed as failed and stays
+                        // pending; the run goes on with the next card.
+                        DateTime orderDate, sendDate;
+                        if (!DateTime.TryParse(ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), out orderDate) || !DateTime.TryParse(ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), out sendDate))
+                        {
+                            txtFailedCard.Text += yuyuehao + "\r\n";
+                            continue;
+                        }
+                        finishedDate = orderDate.ToString(ForSetting.datetimefmt);
                         logistics = ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString();
-                        shipDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString()).ToString(ForSetting.datetimefmt);
+                        shipDate = sendDate.ToString(ForSetting.datetimefmt);
                         consigneeName = ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString();
                         consigneePhone = ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString();
                         string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -232,8 +239,8 @@ namespace dranevan
                                                                 dealerName, finishedDate, operateType, logistics, shipDate,
                                                                 consigneeName, consigneePhone, tmpstr, sign, ref cmd);
 
-                        // A response with a non-zero code leaves the card unmarked and lists it in
-                        // none of the boxes; only a missing response lists it as failed.
+                        // A response with a non-zero code, or none, leaves the card unmarked and
+                        // lists it as failed.
                         if (retval.jingdong_virtual_crabCoupon_appoint_responce != null)
                         {
                             if (retval.jingdong_virtual_crabCoupon_appoint_responce.code == "0")
@@ -245,6 +252,10 @@ namespace dranevan
                                 ForDbHelper.ExecSqlCmd(sql);
 
                                 txtSuccCard.Text += yuyuehao + "\r\n";
+                            }
+                            else
+                            {
+                                txtFailedCard.Text += yuyuehao + "\r\n";
                             }
                         }
                         else
@@ -268,9 +279,15 @@ namespace dranevan
                     if (ds != null && ds.Tables[0].Rows.Count == 1)
                     {
                         yuyuehao = listJDCard[i];
-                        finishedDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString()).ToString(ForSetting.datetimefmt);
+                        DateTime orderDate, sendDate;
+                        if (!DateTime.TryParse(ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), out orderDate) || !DateTime.TryParse(ds.Tables[0].Rows[0]["sales_print_date"].ToString(), out sendDate))
+                        {
+                            txtFailedCard.Text += yuyuehao + "\r\n";
+                            continue;
+                        }
+                        finishedDate = orderDate.ToString(ForSetting.datetimefmt);
                         logistics = ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString();
-                        shipDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["sales_print_date"].ToString()).ToString(ForSetting.datetimefmt);
+                        shipDate = sendDate.ToString(ForSetting.datetimefmt);
                         
                         consigneeName = ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString();
                         consigneePhone = ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString();
@@ -304,6 +321,10 @@ namespace dranevan
                                 ForDbHelper.ExecSqlCmd(sql);
 
                                 txtSuccCard.Text += yuyuehao + "\r\n";
+                            }
+                            else
+                            {
+                                txtFailedCard.Text += yuyuehao + "\r\n";
                             }
                         }
                         else
@@ -410,7 +431,7 @@ namespace dranevan
                         retval = JdRecin.jd_ZF_KuaiDI(access_token, app_key, app_secret, merchantId, merchantName,
                                                    unDriverContractCode, requestDate, timestamp, sign, ref cmd);
 
-                        // A missing response lists the card in none of the boxes.
+                        // A missing response lists the card as failed.
                         if (retval.jingdong_virtual_crabCoupon_rollback_responce != null)
                         {
                             if (retval.jingdong_virtual_crabCoupon_rollback_responce.code == "0")
@@ -429,6 +450,10 @@ namespace dranevan
                             { 
                                txtFailedCard.Text += cardarray[i] + "\r\n";
                             }
+                        }
+                        else
+                        {
+                            txtFailedCard.Text += cardarray[i] + "\r\n";
                         }
                     }
                     else
@@ -521,6 +546,10 @@ namespace dranevan
                             {
                                 txtFailedCard.Text += cardarray[i] + "\r\n";
                             }
+                        }
+                        else
+                        {
+                            txtFailedCard.Text += cardarray[i] + "\r\n";
                         }
                     }
                     else

@@ -87,6 +87,47 @@ namespace dranevan.Tests
             Ui.CloseAll();
         }
 
+        [Fact]
+        public void JD_Control_upload_for_one_shop_leaves_the_cards_of_another_JD_shop_pending()
+        {
+            string c = Seed();
+            Card(c, 1);
+            Card(c + "2", 1);
+            Card(c + "3", 1);
+            AtJd(c, 1);
+            var f = Open<JD_Control>("京东卡券监控管理");
+            // 第二家京东店铺 S2 的卡，和一张非京东经销商 X1 的卡
+            Db.Exec("insert into zentelix_jxs(jxs_id,recin_companyid,jxs_which_jd_type,jxs_jd_sjid,jxs_jd_dpid,jxs_jd_dpname) values('J2','1001',2,'S2','D2','京东自营店')");
+            Db.Exec("update verify set verify_jxs_id='S2' where verify_barcode=@p0", c + "2");
+            Db.Exec("update verify set verify_jxs_id='X1' where verify_barcode=@p0", c + "3");
+            Assert.Equal("数据操作成功！", Upload(f, 0));
+            Assert.Equal(c + "\r\n", Text(f, "txtSuccCard"));
+            Assert.Equal(c + "3\r\n", Text(f, "txtNoJD"));
+            Assert.Equal(0, Int("select jd_jk_isset_yuyue+jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c + "2"));
+            Assert.Equal(2, Int("select jd_jk_isset_yuyue+jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c + "3"));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void JD_Control_lists_an_order_without_a_date_as_failed_and_uploads_the_others()
+        {
+            string c = Seed();
+            Card(c + "0", 1);
+            Card(c, 1);
+            AtJd(c + "0", 1);
+            AtJd(c, 1);
+            Db.Exec("update sales set sales_orderinfo_date=null where sales_orderinfo_ewm=@p0", c + "0");
+            var f = Open<JD_Control>("京东卡券监控管理");
+            for (int kind = 0; kind < 2; kind++)
+            {
+                Assert.Equal("数据操作成功！", Upload(f, kind));
+                Assert.Equal(c + "0\r\n", Text(f, "txtFailedCard"));
+                Assert.Equal(c + "\r\n", Text(f, "txtSuccCard"));
+            }
+            Assert.Equal(0, Int("select jd_jk_isset_yuyue+jd_jk_isset_fahuo from sales where sales_orderinfo_ewm=@p0", c + "0"));
+            Ui.CloseAll();
+        }
+
         /// <summary>勾选 lururq 后设定日期范围（两个日期框随之可用）。</summary>
         static void Range(Form f, DateTime from, DateTime to)
         {
