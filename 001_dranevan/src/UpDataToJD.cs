@@ -85,6 +85,8 @@ namespace dranevan
                     cmdText = cmdText + string.Format(" and verify_date between #{0}# and #{1}#", this.dtpFrom.Value.ToShortDateString(), this.dtpTo.Value.AddDays(1.0).ToShortDateString());
                 }
                 DataSet dataSet = ForDbHelper.getDataSet(cmdText);
+                // Each query replaces the list, so a card is listed and submitted once.
+                this.lvCardNo.Items.Clear();
                 if ((dataSet != null) && (dataSet.Tables[0].Rows.Count != 0))
                 {
                     index = 0;
@@ -110,12 +112,16 @@ namespace dranevan
             {
                 MessageBox.Show("请先选择快递公司");
             }
-            else if ((this.txtSeedExpressCode.Text == "") || (this.txtSeedExpressCode.Text.Length != 12))
+            else if ((this.txtSeedExpressCode.Text == "") || (this.txtSeedExpressCode.Text.Length != 12) || !long.TryParse(this.txtSeedExpressCode.Text, out _))
             {
                 MessageBox.Show("请输入正确的快递单号");
             }
             else
             {
+                // Both buttons stay off while RunJd_Faka runs, so the list it walks is neither
+                // queried again nor submitted a second time meanwhile.
+                this.btnQuery.Enabled = false;
+                this.btnSubmitToJd.Enabled = false;
                 this.SubmitSmsThread = new Thread(new ThreadStart(this.RunJd_Faka));
                 this.SubmitSmsThread.Start();
             }
@@ -426,6 +432,8 @@ namespace dranevan
             {
                 this.InvokeUnlessClosing(delegate
                 {
+                    this.btnQuery.Enabled = true;
+                    this.btnSubmitToJd.Enabled = true;
                     MessageBox.Show("请先配置京东的发货数据");
                 });
             }
@@ -463,8 +471,9 @@ namespace dranevan
                     string shopName = this.txtDpName.Text;
                     string mobile = "13800000000";
                     jd_faka faka = JdRecin.Jd_Fk(ref token_id, appKey, access_token, appSecret, shangjiaId, dianpuName, dianpuType, saleType, cardNum, expressName, expressCode, outOrderNo, outTradeNo, sign, remark, shopName, mobile);
-                    // A missing response ends the whole run before the list is cleared. Earlier
-                    // successes are already flagged, so a new query will not return them.
+                    // A missing response ends the whole run before the list is cleared, and the
+                    // buttons stay off as the message asks for the window to be opened again.
+                    // Earlier successes are already flagged, so a new query will not return them.
                     if (faka.jingdong_virtual_crabCoupon_getcoupon_responce == null)
                     {
                         this.InvokeUnlessClosing(delegate
@@ -495,6 +504,8 @@ namespace dranevan
                 this.InvokeUnlessClosing(delegate
                 {
                     this.lvCardNo.Items.Clear();
+                    this.btnQuery.Enabled = true;
+                    this.btnSubmitToJd.Enabled = true;
                 });
             }
         }

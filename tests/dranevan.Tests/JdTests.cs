@@ -185,16 +185,23 @@ namespace dranevan.Tests
 
         /// <summary>
         /// 上传数据到京东（窗口显示着）：查出本次的 n 张卡，从种子单号起提交并等提交线程结束；close 时在提交中途关闭窗口。
+        /// again 时先查询两次、先提交一个打错的种子单号（字母 O 当作 0），提交中途再点查询和提交按钮（如用户连点）。
         /// 提交线程改动的文本框在 Mono 下只能由窗口自己的线程改，卡多时才会撞上它的绘制。
         /// </summary>
-        static UpDataToJD SubmitToJd(string c, int n, bool close)
+        static UpDataToJD SubmitToJd(string c, int n, bool close, bool again = false)
         {
             for (int i = 1; i <= n; i++) Card(c + i.ToString("D3"), 0);
             var f = Open<UpDataToJD>("上传数据到京东");
             Range(f, DateTime.Today, DateTime.Today);
             Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
+            if (again) Ui.Run(() => Ui.Click(f, "btnQuery_Click"));
             Assert.Equal(n, Ui.Field<ListView>(f, "lvCardNo").Items.Count);
             Ui.Field<ComboBox>(f, "cbExpress").Text = "圆通快递";
+            if (again)
+            {
+                Ui.Field<TextBox>(f, "txtSeedExpressCode").Text = "00000000012O";
+                Assert.Equal(new[] { "请输入正确的快递单号" }, Ui.Run(() => Ui.Click(f, "btnSubmitToJd_Click")));
+            }
             Ui.Field<TextBox>(f, "txtSeedExpressCode").Text = "000000000123";
             Ui.Run(() =>
             {
@@ -205,6 +212,13 @@ namespace dranevan.Tests
                     Ui.Pump(300);
                     f.Close();
                 }
+                if (again)
+                {
+                    Ui.Field<Button>(f, "btnQuery").PerformClick();
+                    Ui.Field<Button>(f, "btnSubmitToJd").PerformClick();
+                }
+                while (!t.Join(1)) Application.DoEvents();
+                t = Ui.Field<Thread>(f, "SubmitSmsThread");
                 while (!t.Join(1)) Application.DoEvents();
             });
             return f;
@@ -223,6 +237,17 @@ namespace dranevan.Tests
             var sent = Log().Split('\n').Where(l => l.Contains(c) && l.Contains("getcoupon")).ToList();
             Assert.Contains(sent, l => l.Contains("\"expressCode\":\"000000000123\""));
             Assert.Contains(sent, l => l.Contains("\"expressCode\":\"000000000124\""));
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void UpDataToJD_queried_and_submitted_again_sends_each_card_once()
+        {
+            string c = Seed();
+            var f = SubmitToJd(c, 20, false, true);
+            Assert.Equal(20, Log().Split('\n').Count(l => l.Contains(c) && l.Contains("getcoupon")));
+            Assert.Equal(20, Text(f, "txtSuccCard").Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.True(Ui.Field<Button>(f, "btnQuery").Enabled && Ui.Field<Button>(f, "btnSubmitToJd").Enabled);
             Ui.CloseAll();
         }
 
