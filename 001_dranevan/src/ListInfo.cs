@@ -23,6 +23,18 @@ namespace dranevan
             return value == null ? "" : value.Replace("'", "''");
         }
 
+        //预约发货日期为空的订单显示空白
+        private static string ShortDate(string value)
+        {
+            return value == "" ? "" : Convert.ToDateTime(value).ToShortDateString();
+        }
+
+        //导出的值加上双引号，值里的双引号写两次
+        private static string CsvText(string value)
+        {
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
         //增加一个数据行
         private void fillLv(string sales_express_number, string sales_oderinfo_user,
             string sales_orderinfo_address, string sales_orderinfo_phone,
@@ -137,7 +149,7 @@ namespace dranevan
                         ds.Tables[0].Rows[i]["sales_lq_action_pici"].ToString(),
                         ds.Tables[0].Rows[i]["sales_lq_action_date"].ToString(),
                         ds.Tables[0].Rows[i]["sales_submit_order_src"].ToString(),
-                        (Convert.ToDateTime(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString())).ToShortDateString(),
+                        ShortDate(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString()),
                         ds.Tables[0].Rows[i]["sales_is_resend"].ToString()=="1"?"是":"否",
                         ds.Tables[0].Rows[i]["sales_resend_product"].ToString(),
                         ds.Tables[0].Rows[i]["sales_ckr_phone"].ToString()
@@ -221,7 +233,7 @@ namespace dranevan
                            verify_date,
                            verify_action_date,
                            ds.Tables[0].Rows[i]["sales_submit_order_src"].ToString(),
-                        (Convert.ToDateTime(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString())).ToShortDateString(),
+                        ShortDate(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString()),
                         ds.Tables[0].Rows[i]["sales_is_resend"].ToString() == "1" ? "是" : "否",
                         ds.Tables[0].Rows[i]["sales_resend_product"].ToString(),
                         ds.Tables[0].Rows[i]["sales_ckr_phone"].ToString()
@@ -253,7 +265,7 @@ namespace dranevan
                            verify_date,
                            verify_action_date,
                            ds.Tables[0].Rows[i]["sales_submit_order_src"].ToString(),
-                        (Convert.ToDateTime(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString())).ToShortDateString(),
+                        ShortDate(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString()),
                         ds.Tables[0].Rows[i]["sales_is_resend"].ToString() == "1" ? "是" : "否",
                         ds.Tables[0].Rows[i]["sales_resend_product"].ToString(),
                         ds.Tables[0].Rows[i]["sales_ckr_phone"].ToString()
@@ -368,35 +380,36 @@ namespace dranevan
                 // in fillLv means changing this line and the concatenation below.
                 string readLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
                 string LineStr = "";
+                System.IO.StreamWriter strmWri = null;
                 try
                 {
                     String fileName = SaveFileDialog1.FileName;
 
                     // Encoding.Default writes in the system ANSI code page, so the Chinese text
                     // reads correctly on machines with the same locale.
-                    System.IO.StreamWriter strmWri = new System.IO.StreamWriter(fileName, true, System.Text.Encoding.Default);
+                    strmWri = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.Default);
                     strmWri.WriteLine(readLineStr);
                     // Rows are written from top to bottom as shown, which is the reverse of the
                     // order the query returned them in.
                     for (int i = 0; i < lvInfo.Items.Count; i++)
                     {
-                        LineStr = lvInfo.Items[i].SubItems[0].Text
-                            + "," + lvInfo.Items[i].SubItems[1].Text
-                            + "," + lvInfo.Items[i].SubItems[2].Text
-                            + "," + lvInfo.Items[i].SubItems[3].Text
-                            + "," + lvInfo.Items[i].SubItems[4].Text
-                            + "," + lvInfo.Items[i].SubItems[5].Text
-                            + "," + lvInfo.Items[i].SubItems[6].Text
-                            + "," + lvInfo.Items[i].SubItems[7].Text
-                            + "," + lvInfo.Items[i].SubItems[8].Text
-                            + "," + lvInfo.Items[i].SubItems[9].Text
-                            + "," + lvInfo.Items[i].SubItems[10].Text
-                            + "," + lvInfo.Items[i].SubItems[11].Text
-                            + "," + lvInfo.Items[i].SubItems[12].Text
-                            + "," + lvInfo.Items[i].SubItems[13].Text
-                            + "," + lvInfo.Items[i].SubItems[14].Text
-                            + "," + lvInfo.Items[i].SubItems[15].Text
-                            + "," + lvInfo.Items[i].SubItems[16].Text;
+                        LineStr = CsvText(lvInfo.Items[i].SubItems[0].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[1].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[2].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[3].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[4].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[5].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[6].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[7].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[8].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[9].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[10].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[11].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[12].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[13].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[14].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[15].Text)
+                            + "," + CsvText(lvInfo.Items[i].SubItems[16].Text);
                         strmWri.WriteLine(LineStr);
                     }
                     strmWri.Close();//关闭打开的文件　　　　　　　　
@@ -406,6 +419,13 @@ namespace dranevan
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("保存文件错误：\r\n详细错误为：{0}", ex.Message));
+                }
+                finally
+                {
+                    if (strmWri != null)
+                    {
+                        strmWri.Close();
+                    }
                 }
             }
         }
@@ -457,7 +477,7 @@ namespace dranevan
                            verify_date,
                            verify_action_date,
                            ds.Tables[0].Rows[i]["sales_submit_order_src"].ToString(),
-                        (Convert.ToDateTime(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString())).ToShortDateString(),
+                        ShortDate(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString()),
                         ds.Tables[0].Rows[i]["sales_is_resend"].ToString() == "1" ? "是" : "否",
                         ds.Tables[0].Rows[i]["sales_resend_product"].ToString(),
                         ds.Tables[0].Rows[i]["sales_ckr_phone"].ToString()
