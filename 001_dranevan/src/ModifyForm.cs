@@ -47,6 +47,8 @@ namespace dranevan
 
         private void ModifyForm_Load(object sender, EventArgs e)
         {
+            // The designer's placeholder text is no order: empty means no row picked yet.
+            lbGuid.Text = "";
 
         }
 
@@ -68,7 +70,7 @@ namespace dranevan
             // editable-state column and 12 is the guid, and the click and menu handlers read rows
             // by these indexes.
             ListViewItem item = new ListViewItem(new string[] { quanhao, mima, expressnumber, 
-                Convert.ToDateTime(pre_date).ToString(ForSetting.datefmt), is_express, express_date, product_type, order_date,type,ordername,phone,address,guid,which_express_company,order_src,is_resend,resend_product,province,city });
+                pre_date == "" ? "" : Convert.ToDateTime(pre_date).ToString(ForSetting.datefmt), is_express, express_date, product_type, order_date,type,ordername,phone,address,guid,which_express_company,order_src,is_resend,resend_product,province,city });
             lvFh.Items.Add(item);
         }
         #endregion
@@ -118,9 +120,9 @@ namespace dranevan
                 mima = ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString();
                 expressnumber = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
                 #region 处理 预约发货日期
-                // The column must hold a parsable date; an empty value throws here, outside any
-                // try.
-                pre_date = Convert.ToDateTime(ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString()).ToString(ForSetting.datefmt);
+                // An empty value stays empty; any other value must be a parsable date.
+                pre_date = ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString();
+                pre_date = pre_date == "" ? "" : Convert.ToDateTime(pre_date).ToString(ForSetting.datefmt);
                 #endregion
                 is_express = ds.Tables[0].Rows[i]["sales_is_print"].ToString();
                 // A value of "1" means shipped. It also sets the editable state that lvFh_Click
@@ -152,9 +154,10 @@ namespace dranevan
                 fillLv(quanhao, mima, expressnumber, pre_date, is_express, express_date, product_type, order_date,type,ordername,phone,address,guid,which_express_company,order_src,is_resend,resend_product,province,city);
             }
             
-            // Clears the shipped text left from the last row, so the date check reads only what a
-            // row click sets.
+            // Clears the shipped and editable-state texts left from the last row, so the checks read
+            // only what a row click sets.
             is_express = "";
+            type = "";
         }
 
         #endregion
@@ -167,6 +170,7 @@ namespace dranevan
         private void lvFh_Click(object sender, EventArgs e)
         {
             // Index 8 holds 可修改 or 不可修改. Only an editable row fills the edit fields and lbGuid.
+            type = lvFh.SelectedItems[0].SubItems[8].Text.ToString();
             if (lvFh.SelectedItems[0].SubItems[8].Text.ToString() == "可修改")
             {
                 quanhao = lvFh.SelectedItems[0].SubItems[0].Text.ToString();
@@ -186,14 +190,15 @@ namespace dranevan
             }
             else
             {
-                // Emptying the date text makes the date button stop with its "select an order"
-                // prompt.
+                // Emptying the date text and lbGuid makes the date and recipient buttons stop with
+                // their "select an order" prompts.
                 this.txtsales_pre_express_date.Text = "";
                 this.txtsales_oderinfo_user.Text = "";
                 this.txtsales_orderinfo_phone.Text = "";
                 this.txtsales_orderinfo_address.Text = "";
                 is_express = "";
                 which_express_company = "";
+                this.lbGuid.Text = "";
             }
         }
         #endregion
@@ -271,8 +276,8 @@ namespace dranevan
         private void btnModifyOrderPeople_Click(object sender, EventArgs e)
         {
             #region  判断是否为 可修改 
-            // All three checks use state from the last row click or query. Any one of them blocks
-            // the update.
+            // All three checks use state from the last row click. Any one of them blocks the
+            // update.
             if (type == "不可修改" || lbGuid.Text.ToString() == "" || is_express == "已发货")
             {
                 MessageBox.Show("无法修改本订单，可能已经发货！或者请先选择需要修改的订单，谢谢！");
@@ -418,6 +423,7 @@ namespace dranevan
             resend.txtAddress.Text = lvFh.SelectedItems[0].SubItems[11].Text.ToString();
             resend.txtGuid.Text = lvFh.SelectedItems[0].SubItems[12].Text.ToString();
             resend.ShowDialog();
+            resend.Dispose();
         }
         #endregion
     }
