@@ -231,7 +231,8 @@ namespace dranevan
         /// </summary>
         private void CalcTotalPrice()
         {
-            if (lvDetails.Items.Count > 0)
+            // Runs without detail rows too, so a query that finds no orders sets every count to 0.
+            if (lvLq.Items.Count > 0)
             {
                 SortedDictionary<string, decimal> sdbig = new SortedDictionary<string, decimal>();
                 SortedDictionary<string, string>.KeyCollection kc = sdTypePrice.Keys;
