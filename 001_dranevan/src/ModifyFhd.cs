@@ -74,7 +74,10 @@ namespace dranevan
                         this.cbNoNeedOilZone.Items.Remove(set.Tables[0].Rows[j]["noplane_province"].ToString());
                     }
                 }
-                cbNoNeedOilZone.SelectedIndex = 0;
+                if (cbNoNeedOilZone.Items.Count > 0)
+                {
+                    cbNoNeedOilZone.SelectedIndex = 0;
+                }
             }
         }
         /// <summary>
@@ -408,6 +411,10 @@ namespace dranevan
 
         private void btnAddFhZone_Click(object sender, EventArgs e)
         {
+            if (cbFhZone.SelectedItem == null)
+            {
+                return;
+            }
             for (int i = 0; i < lbFhZone.Items.Count; i++)
             {
                 if (lbFhZone.Items[i].ToString() == cbFhZone.SelectedItem.ToString())
@@ -421,6 +428,10 @@ namespace dranevan
 
         private void btnAddZone_Click(object sender, EventArgs e)
         {
+            if (cbNoNeedOilZone.SelectedItem == null)
+            {
+                return;
+            }
             for (int i = 0; i < lbNoOilFeeZone.Items.Count; i++)
             {
                 if (lbNoOilFeeZone.Items[i].ToString() == cbNoNeedOilZone.SelectedItem.ToString())

@@ -70,6 +70,21 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void Edit_shipping_point_that_takes_the_last_free_no_surcharge_province_refreshes_and_opens_again()
+        {
+            SeedShippingPoint();
+            Db.Exec("insert into noplanezone(noplane_province,belong_jxs) values('河北','fhd002'),('广东','fhd002')");
+            var f = EditShippingPoint();
+            var texts = Ui.Run(() => Ui.Click(f, "btnModify_Click"), DialogResult.Yes);
+
+            Assert.Equal(new[] { "您确定要修改信息吗？", "您好，修改成功！" }, texts);
+            Assert.Empty(Ui.Field<ComboBox>(f, "cbNoNeedOilZone").Items);
+            Ui.CloseAll();
+            Assert.Empty(Ui.Field<ComboBox>(Ui.OpenFromMain<ModifyFhd>("修改发货点"), "cbNoNeedOilZone").Items);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void Edit_shipping_point_changes_nothing_locally_when_the_platform_cannot_be_reached()
         {
             SeedShippingPoint();
