@@ -24,6 +24,7 @@ namespace dranevan.Tests
             Db.Reset();
             SeedOrder("g1", "1001", "13900000001", "A", 0);
             SeedOrder("g2", "1002", "13900000002", "A", 0);
+            Db.Exec("update sales set sales_orderinfo_address='苏州路1号,2室' where sales_guid='g2'");
             Db.Exec("insert into verify (verify_barcode,recin_companyid,verify_who_scan,verify_jxs_id,verify_pici,verify_date) values ('1001','1001','jxs1','jxs1','P1',@p0),('1002','1001','jxs2','jxs2','P1',@p0)", Today);
             Db.Exec("insert into zentelix_jxs (jxs_id,recin_companyid,jxs_as_jxs) values ('jxs1','1001',1),('jxs2','1001',1)");
             for (int i = 3; i <= 150; i++)
@@ -56,11 +57,40 @@ namespace dranevan.Tests
             Assert.Equal("name1002", lv.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
 
             string csv = Path.Combine(Path.GetTempPath(), "orders-" + Guid.NewGuid().ToString("N") + ".csv");
+            // 导出到已有的文件：确认覆盖后只留新的内容，带逗号的地址加引号
+            File.WriteAllText(csv, "old\r\n");
             var texts = Ui.Run(() => Ui.Click(f, "btnExport_Click"), null, Ui.FileDialog(csv));
             Assert.Contains("订单报表导出成功！", texts);
             string[] lines = File.ReadAllLines(csv, System.Text.Encoding.Default);
             Assert.Equal(2, lines.Length);
             Assert.Contains("1002", lines[1]);
+            Assert.Contains(",\"苏州路1号,2室\",", lines[1]);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Order_without_pre_ship_date_is_listed_by_card_phone_and_date_range_and_found_for_change()
+        {
+            Db.Reset();
+            SeedOrder("g1", "1001", "13900000001", "A", 0);
+            Db.Exec("update sales set sales_pre_express_date=null");
+            var f = Ui.OpenFromMain<ListInfo>("订单查询");
+            var lv = Ui.Field<ListView>(f, "lvInfo");
+            Ui.Field<TextBox>(f, "txtCardNumber").Text = "1001";
+            Ui.Run(() => Ui.Click(f, "btnQueryAccordCard_Click"));
+            Assert.Equal("", lv.Items.Cast<ListViewItem>().Single().SubItems[14].Text);
+            var texts = Ui.Run(() =>
+            {
+                Ui.Click(f, "btnQuery_Click");
+                while (Ui.Field<Thread>(f, "ThreadShowList").IsAlive) { Ui.Pump(50); }
+            });
+            Assert.Equal(new[] { "查询结束！" }, texts);
+            Assert.Equal("", lv.Items.Cast<ListViewItem>().Single().SubItems[14].Text);
+            Ui.Field<TextBox>(f, "txtPhone").Text = "13900000001";
+            Ui.Run(() => Ui.Click(f, "button1_Click"));
+            Assert.Equal("", lv.Items.Cast<ListViewItem>().Single().SubItems[14].Text);
+            var m = FindOrder("1001");
+            Assert.Equal("", Ui.Field<ListView>(m, "lvFh").Items[0].SubItems[3].Text);
             Ui.CloseAll();
         }
 
@@ -120,6 +150,13 @@ namespace dranevan.Tests
                 return true;
             });
             Assert.Equal("总价格：200", Ui.Field<Label>(f, "lbTotalPrice").Text);
+
+            // A later query without orders counts none of them.
+            Ui.Field<CheckBox>(f, "cbUseDate").Checked = true;
+            Ui.Field<DateTimePicker>(f, "dtpFrom").Value = new DateTime(2000, 1, 1);
+            Ui.Field<DateTimePicker>(f, "dtpTo").Value = new DateTime(2000, 1, 2);
+            Assert.Equal(new[] { "没有对应数据！" }, Ui.Run(() => Ui.Click(f, "btnQuery_Click")));
+            Assert.Equal("总价格：0", Ui.Field<Label>(f, "lbTotalPrice").Text);
             f.Close();
         }
 
@@ -192,6 +229,50 @@ namespace dranevan.Tests
             Assert.Equal(new[] { "无法修改本订单，可能已经发货！或者请先选择需要修改的订单，谢谢！" }, texts);
             Assert.Equal(1, Db.Query("select * from sales where sales_pre_express_date=@p0", Today).Rows.Count);
             f.Close();
+        }
+
+        [Fact]
+        public void Recipient_change_goes_only_to_the_clicked_order_that_can_be_changed()
+        {
+            var f = Ui.OpenFromMain<ModifyForm>("修改订单");
+            var lv = Ui.Field<ListView>(f, "lvFh");
+            Db.Reset();
+            SeedOrder("g1", "1001", "1", "A", 0);
+            SeedOrder("g2", "1001", "2", "A", 1);
+            SeedOrder("g3", "1002", "3", "A", 1);
+            SeedOrder("g4", "1002", "4", "A", 0);
+            Action<string> query = card =>
+            {
+                Ui.Field<TextBox>(f, "txtQueryCardNumber").Text = card;
+                Ui.Click(f, "btnQuery_Click");
+            };
+            Action<string> click = guid =>
+            {
+                foreach (ListViewItem item in lv.Items) { item.Selected = item.SubItems[12].Text == guid; }
+                Ui.Click(f, "lvFh_Click");
+            };
+            Ui.Field<TextBox>(f, "txtProvince").Text = "浙江";
+            Ui.Field<TextBox>(f, "txtCity").Text = "杭州";
+            Ui.Field<TextBox>(f, "new_txtsales_oderinfo_user").Text = "新人";
+            Ui.Field<TextBox>(f, "new_txtsales_orderinfo_phone").Text = "13800000000";
+            Ui.Field<TextBox>(f, "new_txtsales_orderinfo_address").Text = "新地址";
+            const string refused = "无法修改本订单，可能已经发货！或者请先选择需要修改的订单，谢谢！";
+
+            // No row clicked yet; then an editable row clicked and a shipped one after it.
+            query("1002");
+            Assert.Equal(new[] { refused }, Ui.Run(() => Ui.Click(f, "btnModifyOrderPeople_Click")));
+            click("g4");
+            click("g3");
+            Assert.Equal(new[] { refused }, Ui.Run(() => Ui.Click(f, "btnModifyOrderPeople_Click")));
+            Assert.Equal(new object[] { "name1002", "name1002" }, Db.Query("select sales_oderinfo_user from sales where sales_orderinfo_ewm='1002'").Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray());
+
+            // The editable order is changed although the query's last row is shipped.
+            query("1001");
+            click("g1");
+            Assert.Equal(new[] { "更新新发货信息成功，谢谢！" }, Ui.Run(() => Ui.Click(f, "btnModifyOrderPeople_Click")));
+            Assert.Equal("新人", Db.Scalar("select sales_oderinfo_user from sales where sales_guid='g1'"));
+            Assert.Equal("name1001", Db.Scalar("select sales_oderinfo_user from sales where sales_guid='g2'"));
+            Ui.CloseAll();
         }
 
         [Fact]
