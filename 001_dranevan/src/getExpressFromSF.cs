@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using System.Xml;
+using System.Security;
 using System.Runtime.InteropServices;
 using dranevan;
 
@@ -17,9 +18,13 @@ namespace dranevan
         #region 定义用于生成子线程的一个变量
         private Thread sf_thread;
         #endregion
+        // Set when the window closes: the run stops before the next order, saves what it got and
+        // no longer touches the window.
+        private volatile bool closing;
         public getExpressFromSf()
         {
             InitializeComponent();
+            FormClosing += delegate { closing = true; };
         }
         private string GetTomorrow()
         {
@@ -109,7 +114,7 @@ namespace dranevan
                 // before them.
                 if (!GetFhdInfo())
                 {
-                    this.Invoke((MethodInvoker)delegate
+                    InvokeUnlessClosing(delegate
                     {
                         MessageBox.Show(this, "请先配置发件人相关信息");
                     });
@@ -128,7 +133,7 @@ namespace dranevan
                 DataRow[] needsf = ForDbHelper.NeedSend_Sales_DS.Tables[0].Select(toresend);
                 if (needsf.Length == 0)
                 {
-                    this.Invoke((MethodInvoker)delegate
+                    InvokeUnlessClosing(delegate
                     {
                         MessageBox.Show(this, "目前没有需要分配顺丰快递单号的订单，谢谢！");
                     });
@@ -150,6 +155,10 @@ namespace dranevan
                 // digits in yyyyMMddHHmmss form.
                 foreach (DataRow rdr in needsf)
                 {
+                    if (closing)
+                    {
+                        break;
+                    }
                     #region 取得收件人信息
                     //筛选后处理
                     string gid = rdr["sales_guid"].ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -180,7 +189,7 @@ namespace dranevan
                     // success_amount counts attempts, not successes, because it is incremented
                     // before the call. total_sf_amount is only displayed; this class never sets
                     // it.
-                    this.Invoke((MethodInvoker)delegate
+                    InvokeUnlessClosing(delegate
                     {
                         txtResult.Text = String.Format("一共有{0}笔订单，需要同步顺丰电子运单号！\r\n", total_sf_amount) + String.Format("正在同步第{0}笔订单！，卡号：{1}", ++success_amount, rdr["sales_orderinfo_ewm"]);
                     });
@@ -188,7 +197,7 @@ namespace dranevan
                     // to {18}, so adding a field means checking every index. The Head carries the
                     // month code and password, joined by a comma. The orderid sent is gid, not the
                     // bare guid, so every attempt for one sale sends a new id.
-                    request = String.Format("<Request service=\"OrderService\" lang=\"zh-CN\">\n<Head>{0},{1}</Head>\n<Body>\n<Order orderid=\"{2}\" express_type=\"1\"  j_company=\"{3}\"  j_contact=\"{4}\" j_tel=\"{5}\"  j_address=\"{6}\" d_company=\"{7}\" d_contact=\"{8}\" d_tel=\"{9}\" d_address=\"{10}\"  parcel_quantity=\"{11}\"  pay_method=\"1\" custid=\"{12}\"  cargo_total_weight=\"{13}\"  sendstarttime=\"{14}\"  remark=\"{19}\" j_province=\"{15}\"  j_city=\"{16}\" d_province=\"{17}\" d_city=\"{18}\">\n<Cargo name=\"{20}\" unit=\"个\"></Cargo>\n</Order>\n</Body>\n</Request>", sf_monthcode, sf_monthpwd, gid, j_company, j_contact, j_tel, j_address, d_company, d_contact, d_tel, d_address, parcel_quantity, custid, sfweight, sendtime, j_province, j_city, d_province, d_city, ForSetting.companyinfo_sf_remark, d_cargo_name);
+                    request = String.Format("<Request service=\"OrderService\" lang=\"zh-CN\">\n<Head>{0},{1}</Head>\n<Body>\n<Order orderid=\"{2}\" express_type=\"1\"  j_company=\"{3}\"  j_contact=\"{4}\" j_tel=\"{5}\"  j_address=\"{6}\" d_company=\"{7}\" d_contact=\"{8}\" d_tel=\"{9}\" d_address=\"{10}\"  parcel_quantity=\"{11}\"  pay_method=\"1\" custid=\"{12}\"  cargo_total_weight=\"{13}\"  sendstarttime=\"{14}\"  remark=\"{19}\" j_province=\"{15}\"  j_city=\"{16}\" d_province=\"{17}\" d_city=\"{18}\">\n<Cargo name=\"{20}\" unit=\"个\"></Cargo>\n</Order>\n</Body>\n</Request>", SecurityElement.Escape(sf_monthcode), SecurityElement.Escape(sf_monthpwd), SecurityElement.Escape(gid), SecurityElement.Escape(j_company), SecurityElement.Escape(j_contact), SecurityElement.Escape(j_tel), SecurityElement.Escape(j_address), SecurityElement.Escape(d_company), SecurityElement.Escape(d_contact), SecurityElement.Escape(d_tel), SecurityElement.Escape(d_address), parcel_quantity, SecurityElement.Escape(custid), SecurityElement.Escape(sfweight), SecurityElement.Escape(sendtime), SecurityElement.Escape(j_province), SecurityElement.Escape(j_city), SecurityElement.Escape(d_province), SecurityElement.Escape(d_city), SecurityElement.Escape(ForSetting.companyinfo_sf_remark), SecurityElement.Escape(d_cargo_name));
                     string ret = tempsf.sfexpressService(request);
 
                     //调用WebServices
@@ -311,20 +320,29 @@ namespace dranevan
                 }
 
                 // Saving happens once, after every order. An exception in any order jumps to the
-                // catch and skips this call. Rows already changed in this run then stay unsaved in
-                // memory.
+                // catch, which saves the rows already changed in this run, so numbers already given
+                // are not lost.
                 ForDbHelper.UpdateSales();
             }
             catch (Exception ex)
             {
-                this.Invoke((MethodInvoker)delegate
+                string err = ex.Message;
+                try
                 {
-                    MessageBox.Show(this, "错误发生（0x6201609)，您可以将该错误截屏发给瑞信（QQ：123456789）" + ex.Message);
+                    ForDbHelper.UpdateSales();
+                }
+                catch (Exception)
+                {
+                    err += "；保存失败：" + ForDbHelper.DB_ERROR;
+                }
+                InvokeUnlessClosing(delegate
+                {
+                    MessageBox.Show(this, "错误发生（0x6201609)，您可以将该错误截屏发给瑞信（QQ：123456789）" + err);
                 });
                 return;
             }
 
-            this.Invoke((MethodInvoker)delegate
+            InvokeUnlessClosing(delegate
             {
                 MessageBox.Show(this,"同步成功，谢谢！");
             });
@@ -334,12 +352,24 @@ namespace dranevan
         private void FitSf_FromWebService()
         {
             // The form closes after the run whatever the outcome: success, error, nothing to send,
-            // or missing sender info.
+            // or missing sender info, unless the user has closed it already.
             OpNeedSendOrder();
-            this.Invoke((MethodInvoker)delegate
+            InvokeUnlessClosing(delegate
             {
                 Close();
             });
+        }
+
+        /// <summary>
+        /// Runs a change to this window's controls, a message box or Close on the window's own
+        /// thread; once the window is closing nothing is run.
+        /// </summary>
+        private void InvokeUnlessClosing(MethodInvoker action)
+        {
+            if (!closing)
+            {
+                this.Invoke(action);
+            }
         }
 
         private void btnRun_Click(object sender, EventArgs e)

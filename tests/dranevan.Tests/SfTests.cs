@@ -52,17 +52,24 @@ namespace dranevan.Tests
                 .Where(m => m.Success).GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => g.Last().Groups[2].Value);
         }
 
-        [Fact]
-        public void Get_sf_numbers_gives_every_order_without_one_the_stand_ins_number_and_saves_it()
+        // 清空数据库，本公司和 150 笔待取号订单（guid 为返回的前缀加三位序号）
+        static string Seed150PendingOrders(string prefix)
         {
             Db.Reset();
             SeedCompany(Checkword);
-            // 窗口显示着，150 笔订单：取号线程每笔都改动窗口的文本框
-            string run = "SF" + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
+            string run = prefix + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
             for (int i = 0; i < 150; i++)
             {
                 SeedSale(run + i.ToString("D3"), "1001", 0, "张三" + i, "北京市朝阳区建国路" + i + "号");
             }
+            return run;
+        }
+
+        [Fact]
+        public void Get_sf_numbers_gives_every_order_without_one_the_stand_ins_number_and_saves_it()
+        {
+            // 窗口显示着，150 笔订单：取号线程每笔都改动窗口的文本框
+            string run = Seed150PendingOrders("SF");
             SeedSale("done", "1001", 1, "王五", "北京市东城区3号");
             SeedSale("other", "1002", 0, "赵六", "北京市西城区4号");
 
@@ -83,6 +90,38 @@ namespace dranevan.Tests
             }
             Assert.Equal(DBNull.Value, Db.Scalar("select sales_express_number from sales where sales_guid='done'"));
             Assert.Equal(0, Db.Scalar("select sales_is_add_express from sales where sales_guid='other'"));
+        }
+
+        [Fact]
+        public void Names_and_addresses_with_ampersand_quote_or_angle_bracket_reach_sf_as_typed()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            string run = "SQ" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            SeedSale(run, "1001", 0, "张三&李四", "北京市朝阳区建国路1号\"金台\"大厦<A座>");
+
+            Assert.Equal(new[] { "同步成功，谢谢！" }, RunGetExpress().Item2);
+            var row = Db.Query("select * from sales where sales_guid=@p0", run).Rows[0];
+            Assert.Equal(StandInNumbers(run)[run], row["sales_express_number"]);
+            Assert.Equal(1, row["sales_is_getexpress_from_sf"]);
+            string log = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString("http://127.0.0.1:18082/control/log");
+            Assert.Contains("\"DContact\":\"张三&李四\",\"DAddress\":\"北京市朝阳区建国路1号\\\"金台\\\"大厦<A座>\"", log);
+        }
+
+        [Fact]
+        public void Get_sf_numbers_window_closed_mid_run_stops_saves_the_numbers_given_and_the_program_goes_on()
+        {
+            string run = Seed150PendingOrders("SC");
+            var form = Ui.OpenFromMain<getExpressFromSf>("从顺丰获取运单号");
+            Assert.Empty(Ui.CloseWhileRunning(form, "btnRun_Click", "sf_thread", 500));
+            Assert.True(form.IsDisposed);
+            // 替身给出的运单号都存进了各自的订单，其余订单留待下次取号
+            var numbers = StandInNumbers(run);
+            Assert.InRange(numbers.Count, 1, 149);
+            var rows = Db.Query("select * from sales where sales_guid like @p0", run + "%").Rows.Cast<System.Data.DataRow>().ToList();
+            Assert.Equal(numbers.OrderBy(n => n.Key), rows.Where(r => (int)r["sales_is_add_express"] == 1)
+                .Select(r => new System.Collections.Generic.KeyValuePair<string, string>((string)r["sales_guid"], (string)r["sales_express_number"])).OrderBy(n => n.Key));
+            Assert.Equal(150 - numbers.Count, rows.Count(r => (int)r["sales_is_add_express"] == 0));
         }
 
         [Fact]
