@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,6 +15,7 @@ namespace dranevan
         public SfRoute()
         {
             InitializeComponent();
+            FormClosing += delegate { closing = true; };
         }
 
         private bool bSelDate = false;
@@ -21,6 +23,9 @@ namespace dranevan
         private static int index = 0;
 
         private Thread RouteThread;
+
+        // 窗口关闭时置位：路由更新线程查完手上这一笔就停，不再碰窗口
+        private volatile bool closing;
 
         private void fillLv(string sales_express_number,string sales_oderinfo_user,
             string sales_orderinfo_address, string sales_orderinfo_phone, string sales_orderinfo_type,
@@ -148,24 +153,24 @@ namespace dranevan
                 try
                 {
                     string filepath = saveFileDialog1.FileName;//保存路径 
-                    System.IO.StreamWriter sw = new System.IO.StreamWriter(filepath, true, System.Text.Encoding.Default);//创建文件IO 
+                    using System.IO.StreamWriter sw = new System.IO.StreamWriter(filepath, false, System.Text.Encoding.Default);//创建文件IO 
                     sw.WriteLine(strLine);   //第一行输出csv头 
                     //通过表的每行循环 
                     for (int j = 0; j < lvInfo.Items.Count; j++)    //每行 
                     {
-                        tab_Line = lvInfo.Items[j].SubItems[0].Text + ","//编号
-                            + lvInfo.Items[j].SubItems[1].Text + ","//运单号
-                            + lvInfo.Items[j].SubItems[2].Text + ","//订购人
-                            + lvInfo.Items[j].SubItems[3].Text + ","//收货地址
-                            + lvInfo.Items[j].SubItems[4].Text + ","//手机号码
-                            + lvInfo.Items[j].SubItems[5].Text + ","//套餐类型
-                            + lvInfo.Items[j].SubItems[6].Text + ","//礼券卡号
-                            + lvInfo.Items[j].SubItems[7].Text + ","//订单提交日期
-                            + lvInfo.Items[j].SubItems[8].Text + ","//发货日期
-                            + lvInfo.Items[j].SubItems[9].Text + ","//发货与否
-                            + lvInfo.Items[j].SubItems[10].Text + ","//经销商
-                            + lvInfo.Items[j].SubItems[11].Text + ","//券扫描日期
-                            + lvInfo.Items[j].SubItems[12].Text;//券激活日期
+                        tab_Line = "\"" + lvInfo.Items[j].SubItems[0].Text.Replace("\"", "\"\"") + "\","//编号
+                            + "\"" + lvInfo.Items[j].SubItems[1].Text.Replace("\"", "\"\"") + "\","//运单号
+                            + "\"" + lvInfo.Items[j].SubItems[2].Text.Replace("\"", "\"\"") + "\","//订购人
+                            + "\"" + lvInfo.Items[j].SubItems[3].Text.Replace("\"", "\"\"") + "\","//收货地址
+                            + "\"" + lvInfo.Items[j].SubItems[4].Text.Replace("\"", "\"\"") + "\","//手机号码
+                            + "\"" + lvInfo.Items[j].SubItems[5].Text.Replace("\"", "\"\"") + "\","//套餐类型
+                            + "\"" + lvInfo.Items[j].SubItems[6].Text.Replace("\"", "\"\"") + "\","//礼券卡号
+                            + "\"" + lvInfo.Items[j].SubItems[7].Text.Replace("\"", "\"\"") + "\","//订单提交日期
+                            + "\"" + lvInfo.Items[j].SubItems[8].Text.Replace("\"", "\"\"") + "\","//发货日期
+                            + "\"" + lvInfo.Items[j].SubItems[9].Text.Replace("\"", "\"\"") + "\","//发货与否
+                            + "\"" + lvInfo.Items[j].SubItems[10].Text.Replace("\"", "\"\"") + "\","//经销商
+                            + "\"" + lvInfo.Items[j].SubItems[11].Text.Replace("\"", "\"\"") + "\","//券扫描日期
+                            + "\"" + lvInfo.Items[j].SubItems[12].Text.Replace("\"", "\"\"") + "\"";//券激活日期
                         sw.WriteLine(tab_Line);
                     }
                     sw.Close();
@@ -187,11 +192,21 @@ namespace dranevan
             {
                 string code = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthcode"].ToString();
                 string pwd = dzxfh.companyinfo_ds.Tables[0].Rows[0]["companyinfo_sf_monthpwd"].ToString();
-                pbStatus.Maximum = lvInfo.Items.Count;
-                dranevan.sfwb.CommonServiceService ss = new sfwb.CommonServiceService();
-                for (int i = 0; i < lvInfo.Items.Count; i++)
+                // 列表和进度条只在窗口自己的线程上读写：先在那里取出列表中的运单号
+                string[] numbers = null;
+                this.Invoke((MethodInvoker)delegate
                 {
-                    string sfNumber = lvInfo.Items[i].SubItems[1].Text;
+                    pbStatus.Maximum = lvInfo.Items.Count;
+                    numbers = lvInfo.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+                });
+                dranevan.sfwb.CommonServiceService ss = new sfwb.CommonServiceService();
+                for (int i = 0; i < numbers.Length; i++)
+                {
+                    if (closing)
+                    {
+                        break;
+                    }
+                    string sfNumber = numbers[i];
                     if (sfNumber == "")
                     {
                         continue;
@@ -204,15 +219,32 @@ namespace dranevan
                     string cmd = string.Format("update sales set sales_have_router=1,sales_router_msg='{0}',sales_add_router_date='{1}' where sales_express_number='{2}'",
                         rtr, DateTime.Now.ToString(ForSetting.datetimefmt), sfNumber.Replace("'", "''"));
                     ForDbHelper.ExecSqlCmd(cmd);
-                    pbStatus.Value = i + 1;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        pbStatus.Value = i + 1;
+                    });
                     Thread.Sleep(10);
                 }
-                MessageBox.Show("路由更新结束！");
-                pbStatus.Value = 0;
+                if (!closing)
+                {
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show("路由更新结束！");
+                        pbStatus.Value = 0;
+                        btnRoute.Enabled = true;
+                    });
+                }
             }
             catch (Exception ex)
             {
-                MessageBox.Show("错误发生，详细错误：" + ex.Message);
+                if (!closing)
+                {
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show("错误发生，详细错误：" + ex.Message);
+                        btnRoute.Enabled = true;
+                    });
+                }
             }
         }
 
@@ -223,6 +255,8 @@ namespace dranevan
                 MessageBox.Show("请先查出您要更新路由的数据，谢谢！");
                 return;
             }
+            // 更新结束前不能再点，免得两个线程同时更新
+            btnRoute.Enabled = false;
             RouteThread = new Thread(RouteThreadFunc);
             RouteThread.Start();
         }

@@ -212,6 +212,63 @@ namespace dranevan.Tests
         }
 
         [Fact]
+        public void Sf_routes_update_of_150_orders_with_the_window_shown_saves_each_route_and_resets_the_bar()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            for (int i = 0; i < 150; i++)
+            {
+                SeedSale("m" + i.ToString("D3"), "1001", 1, "张三" + i, "北京市朝阳区建国路" + i + "号");
+                Db.Exec("update sales set sales_is_print=1, sales_print_date=@p0, sales_express_number=@p1 where sales_guid=@p2",
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "998000000" + i.ToString("D3"), "m" + i.ToString("D3"));
+            }
+            var form = OpenSfRoute();
+            Ui.Field<DateTimePicker>(form, "dtpFrom").Value = DateTime.Now.AddDays(-1);
+            Ui.Field<DateTimePicker>(form, "dtpTo").Value = DateTime.Now;
+            Ui.Run(() => Ui.Click(form, "btnQuery_Click"));
+            Assert.Equal(150, Ui.Field<ListView>(form, "lvInfo").Items.Count);
+
+            // 更新线程每笔都推进窗口的进度条；像 Windows 下调试时一样，别的线程碰控件就报错
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Assert.Equal(new[] { "路由更新结束！" }, FetchRoutes(form));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+            Assert.Equal(150, Convert.ToInt32(Db.Scalar("select count(*) from sales where sales_have_router=1")));
+            Assert.Equal(0, Ui.Field<ProgressBar>(form, "pbStatus").Value);
+            Assert.True(Ui.Field<Button>(form, "btnRoute").Enabled);
+            Assert.False(form.IsDisposed);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Sf_routes_export_overwrites_the_chosen_file_and_quotes_an_address_with_a_comma()
+        {
+            SeedPrintedSfOrders("东区经销商", "东区经销商");
+            Db.Exec("update sales set sales_orderinfo_address='北京市朝阳区建国路1号,2单元\"东门\"' where sales_guid='r1'");
+            string number = (string)Db.Scalar("select sales_express_number from sales where sales_guid='r1'");
+            var form = OpenSfRoute();
+            Ui.Field<TextBox>(form, "txtQueryCardNumber").Text = "EWMr1";
+            Ui.Run(() => Ui.Click(form, "btnQuerybyTj_Click"));
+
+            // 选中的文件已存在，另存对话框问过覆盖
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sfroute-" + Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllText(csv, "旧的报表\n旧的一行\n", System.Text.Encoding.Default);
+            var texts = Ui.Run(() => Ui.Click(form, "btnExport_Click"), null, Ui.FileDialog(csv));
+            Assert.Contains("订单报表导出成功！", texts);
+            string[] lines = System.IO.File.ReadAllLines(csv, System.Text.Encoding.Default);
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("编号,运单号,订购人,收货地址,", lines[0]);
+            Assert.StartsWith("\"0001\",\"" + number + "\",\"张三\",\"北京市朝阳区建国路1号,2单元\"\"东门\"\"\",\"13800000000\",\"大闸蟹A套餐\",\"EWMr1\",", lines[1]);
+            System.IO.File.Delete(csv);
+            Ui.CloseAll();
+        }
+
+        [Fact]
         public void Sf_routes_lookup_by_card_name_phone_number_and_a_number_sf_never_gave_has_no_route()
         {
             SeedPrintedSfOrders("东区经销商", "东区经销商");
