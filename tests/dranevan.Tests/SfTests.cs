@@ -52,17 +52,24 @@ namespace dranevan.Tests
                 .Where(m => m.Success).GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => g.Last().Groups[2].Value);
         }
 
-        [Fact]
-        public void Get_sf_numbers_gives_every_order_without_one_the_stand_ins_number_and_saves_it()
+        // 清空数据库，本公司和 150 笔待取号订单（guid 为返回的前缀加三位序号）
+        static string Seed150PendingOrders(string prefix)
         {
             Db.Reset();
             SeedCompany(Checkword);
-            // 窗口显示着，150 笔订单：取号线程每笔都改动窗口的文本框
-            string run = "SF" + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
+            string run = prefix + Guid.NewGuid().ToString("N").Substring(0, 8) + "-";
             for (int i = 0; i < 150; i++)
             {
                 SeedSale(run + i.ToString("D3"), "1001", 0, "张三" + i, "北京市朝阳区建国路" + i + "号");
             }
+            return run;
+        }
+
+        [Fact]
+        public void Get_sf_numbers_gives_every_order_without_one_the_stand_ins_number_and_saves_it()
+        {
+            // 窗口显示着，150 笔订单：取号线程每笔都改动窗口的文本框
+            string run = Seed150PendingOrders("SF");
             SeedSale("done", "1001", 1, "王五", "北京市东城区3号");
             SeedSale("other", "1002", 0, "赵六", "北京市西城区4号");
 
@@ -83,6 +90,38 @@ namespace dranevan.Tests
             }
             Assert.Equal(DBNull.Value, Db.Scalar("select sales_express_number from sales where sales_guid='done'"));
             Assert.Equal(0, Db.Scalar("select sales_is_add_express from sales where sales_guid='other'"));
+        }
+
+        [Fact]
+        public void Names_and_addresses_with_ampersand_quote_or_angle_bracket_reach_sf_as_typed()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            string run = "SQ" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            SeedSale(run, "1001", 0, "张三&李四", "北京市朝阳区建国路1号\"金台\"大厦<A座>");
+
+            Assert.Equal(new[] { "同步成功，谢谢！" }, RunGetExpress().Item2);
+            var row = Db.Query("select * from sales where sales_guid=@p0", run).Rows[0];
+            Assert.Equal(StandInNumbers(run)[run], row["sales_express_number"]);
+            Assert.Equal(1, row["sales_is_getexpress_from_sf"]);
+            string log = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString("http://127.0.0.1:18082/control/log");
+            Assert.Contains("\"DContact\":\"张三&李四\",\"DAddress\":\"北京市朝阳区建国路1号\\\"金台\\\"大厦<A座>\"", log);
+        }
+
+        [Fact]
+        public void Get_sf_numbers_window_closed_mid_run_stops_saves_the_numbers_given_and_the_program_goes_on()
+        {
+            string run = Seed150PendingOrders("SC");
+            var form = Ui.OpenFromMain<getExpressFromSf>("从顺丰获取运单号");
+            Assert.Empty(Ui.CloseWhileRunning(form, "btnRun_Click", "sf_thread", 500));
+            Assert.True(form.IsDisposed);
+            // 替身给出的运单号都存进了各自的订单，其余订单留待下次取号
+            var numbers = StandInNumbers(run);
+            Assert.InRange(numbers.Count, 1, 149);
+            var rows = Db.Query("select * from sales where sales_guid like @p0", run + "%").Rows.Cast<System.Data.DataRow>().ToList();
+            Assert.Equal(numbers.OrderBy(n => n.Key), rows.Where(r => (int)r["sales_is_add_express"] == 1)
+                .Select(r => new System.Collections.Generic.KeyValuePair<string, string>((string)r["sales_guid"], (string)r["sales_express_number"])).OrderBy(n => n.Key));
+            Assert.Equal(150 - numbers.Count, rows.Count(r => (int)r["sales_is_add_express"] == 0));
         }
 
         [Fact]
@@ -169,6 +208,63 @@ namespace dranevan.Tests
             Assert.StartsWith("mailno=" + number + ".\r\naccept_time=", shown);
             Assert.Contains(".accept_address=深圳.remark=顺丰速运 已收取快件.opcode=50.\r\n", shown);
             Assert.EndsWith("本条路由信息，操作人员更新日期为：" + row["sales_add_router_date"], shown);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Sf_routes_update_of_150_orders_with_the_window_shown_saves_each_route_and_resets_the_bar()
+        {
+            Db.Reset();
+            SeedCompany(Checkword);
+            for (int i = 0; i < 150; i++)
+            {
+                SeedSale("m" + i.ToString("D3"), "1001", 1, "张三" + i, "北京市朝阳区建国路" + i + "号");
+                Db.Exec("update sales set sales_is_print=1, sales_print_date=@p0, sales_express_number=@p1 where sales_guid=@p2",
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "998000000" + i.ToString("D3"), "m" + i.ToString("D3"));
+            }
+            var form = OpenSfRoute();
+            Ui.Field<DateTimePicker>(form, "dtpFrom").Value = DateTime.Now.AddDays(-1);
+            Ui.Field<DateTimePicker>(form, "dtpTo").Value = DateTime.Now;
+            Ui.Run(() => Ui.Click(form, "btnQuery_Click"));
+            Assert.Equal(150, Ui.Field<ListView>(form, "lvInfo").Items.Count);
+
+            // 更新线程每笔都推进窗口的进度条；像 Windows 下调试时一样，别的线程碰控件就报错
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Assert.Equal(new[] { "路由更新结束！" }, FetchRoutes(form));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+            Assert.Equal(150, Convert.ToInt32(Db.Scalar("select count(*) from sales where sales_have_router=1")));
+            Assert.Equal(0, Ui.Field<ProgressBar>(form, "pbStatus").Value);
+            Assert.True(Ui.Field<Button>(form, "btnRoute").Enabled);
+            Assert.False(form.IsDisposed);
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Sf_routes_export_overwrites_the_chosen_file_and_quotes_an_address_with_a_comma()
+        {
+            SeedPrintedSfOrders("东区经销商", "东区经销商");
+            Db.Exec("update sales set sales_orderinfo_address='北京市朝阳区建国路1号,2单元\"东门\"' where sales_guid='r1'");
+            string number = (string)Db.Scalar("select sales_express_number from sales where sales_guid='r1'");
+            var form = OpenSfRoute();
+            Ui.Field<TextBox>(form, "txtQueryCardNumber").Text = "EWMr1";
+            Ui.Run(() => Ui.Click(form, "btnQuerybyTj_Click"));
+
+            // 选中的文件已存在，另存对话框问过覆盖
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sfroute-" + Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllText(csv, "旧的报表\n旧的一行\n", System.Text.Encoding.Default);
+            var texts = Ui.Run(() => Ui.Click(form, "btnExport_Click"), null, Ui.FileDialog(csv));
+            Assert.Contains("订单报表导出成功！", texts);
+            string[] lines = System.IO.File.ReadAllLines(csv, System.Text.Encoding.Default);
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("编号,运单号,订购人,收货地址,", lines[0]);
+            Assert.StartsWith("\"0001\",\"" + number + "\",\"张三\",\"北京市朝阳区建国路1号,2单元\"\"东门\"\"\",\"13800000000\",\"大闸蟹A套餐\",\"EWMr1\",", lines[1]);
+            System.IO.File.Delete(csv);
             Ui.CloseAll();
         }
 
