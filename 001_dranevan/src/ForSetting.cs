@@ -189,6 +189,15 @@ namespace dranevan
             return true;
         }
 
+        /// <summary>
+        /// One value of a CSV export: in double quotes, with its own double quotes written twice,
+        /// so a comma or quote in the value keeps the columns in place.
+        /// </summary>
+        public static string CsvText(string value)
+        {
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
         public static string GetMd5Hash(string input)
         {
             MD5 md5Hash = MD5.Create();

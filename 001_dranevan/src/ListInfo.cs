@@ -29,12 +29,6 @@ namespace dranevan
             return value == "" ? "" : Convert.ToDateTime(value).ToShortDateString();
         }
 
-        //导出的值加上双引号，值里的双引号写两次
-        private static string CsvText(string value)
-        {
-            return "\"" + value.Replace("\"", "\"\"") + "\"";
-        }
-
         //增加一个数据行
         private void fillLv(string sales_express_number, string sales_oderinfo_user,
             string sales_orderinfo_address, string sales_orderinfo_phone,
@@ -380,36 +374,35 @@ namespace dranevan
                 // in fillLv means changing this line and the concatenation below.
                 string readLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
                 string LineStr = "";
-                System.IO.StreamWriter strmWri = null;
                 try
                 {
                     String fileName = SaveFileDialog1.FileName;
 
                     // Encoding.Default writes in the system ANSI code page, so the Chinese text
                     // reads correctly on machines with the same locale.
-                    strmWri = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.Default);
+                    using System.IO.StreamWriter strmWri = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.Default);
                     strmWri.WriteLine(readLineStr);
                     // Rows are written from top to bottom as shown, which is the reverse of the
                     // order the query returned them in.
                     for (int i = 0; i < lvInfo.Items.Count; i++)
                     {
-                        LineStr = CsvText(lvInfo.Items[i].SubItems[0].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[1].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[2].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[3].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[4].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[5].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[6].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[7].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[8].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[9].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[10].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[11].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[12].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[13].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[14].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[15].Text)
-                            + "," + CsvText(lvInfo.Items[i].SubItems[16].Text);
+                        LineStr = ForSetting.CsvText(lvInfo.Items[i].SubItems[0].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[1].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[2].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[3].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[4].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[5].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[6].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[7].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[8].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[9].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[10].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[11].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[12].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[13].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[14].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[15].Text)
+                            + "," + ForSetting.CsvText(lvInfo.Items[i].SubItems[16].Text);
                         strmWri.WriteLine(LineStr);
                     }
                     strmWri.Close();//关闭打开的文件　　　　　　　　
@@ -419,13 +412,6 @@ namespace dranevan
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("保存文件错误：\r\n详细错误为：{0}", ex.Message));
-                }
-                finally
-                {
-                    if (strmWri != null)
-                    {
-                        strmWri.Close();
-                    }
                 }
             }
         }

@@ -1056,7 +1056,6 @@ namespace dranevan
                         this.Invoke((MethodInvoker)delegate
                         {
                             MessageBox.Show(this, "短信提交失败，请稍后尝试重新上传，谢谢！");
-                            btn_PiciSendSMS.Enabled = true;
                         });
                         return;
                     }
@@ -1093,7 +1092,6 @@ namespace dranevan
                     lbCanSendCount.Text = string.Format("当前账户可发送短信数量：{0}", LeftCount);
                     MessageBox.Show(this, "您好，短信提交成功！");
                     pbSendSms.Value = 0;
-                    btn_PiciSendSMS.Enabled = true;
                 });
             }
             catch (Exception es)
@@ -1102,6 +1100,13 @@ namespace dranevan
                 {
                     lbCanSendCount.Text = "无法获取账户短信数量，请检查网络是否畅通！";
                     MessageBox.Show(this, "请检查您的网络是否畅通");
+                });
+            }
+            finally
+            {
+                // Whatever the outcome, the send button is free again when the run ends.
+                this.Invoke((MethodInvoker)delegate
+                {
                     btn_PiciSendSMS.Enabled = true;
                 });
             }

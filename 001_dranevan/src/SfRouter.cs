@@ -158,19 +158,19 @@ namespace dranevan
                     //通过表的每行循环 
                     for (int j = 0; j < lvInfo.Items.Count; j++)    //每行 
                     {
-                        tab_Line = "\"" + lvInfo.Items[j].SubItems[0].Text.Replace("\"", "\"\"") + "\","//编号
-                            + "\"" + lvInfo.Items[j].SubItems[1].Text.Replace("\"", "\"\"") + "\","//运单号
-                            + "\"" + lvInfo.Items[j].SubItems[2].Text.Replace("\"", "\"\"") + "\","//订购人
-                            + "\"" + lvInfo.Items[j].SubItems[3].Text.Replace("\"", "\"\"") + "\","//收货地址
-                            + "\"" + lvInfo.Items[j].SubItems[4].Text.Replace("\"", "\"\"") + "\","//手机号码
-                            + "\"" + lvInfo.Items[j].SubItems[5].Text.Replace("\"", "\"\"") + "\","//套餐类型
-                            + "\"" + lvInfo.Items[j].SubItems[6].Text.Replace("\"", "\"\"") + "\","//礼券卡号
-                            + "\"" + lvInfo.Items[j].SubItems[7].Text.Replace("\"", "\"\"") + "\","//订单提交日期
-                            + "\"" + lvInfo.Items[j].SubItems[8].Text.Replace("\"", "\"\"") + "\","//发货日期
-                            + "\"" + lvInfo.Items[j].SubItems[9].Text.Replace("\"", "\"\"") + "\","//发货与否
-                            + "\"" + lvInfo.Items[j].SubItems[10].Text.Replace("\"", "\"\"") + "\","//经销商
-                            + "\"" + lvInfo.Items[j].SubItems[11].Text.Replace("\"", "\"\"") + "\","//券扫描日期
-                            + "\"" + lvInfo.Items[j].SubItems[12].Text.Replace("\"", "\"\"") + "\"";//券激活日期
+                        tab_Line = ForSetting.CsvText(lvInfo.Items[j].SubItems[0].Text) + ","//编号
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[1].Text) + ","//运单号
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[2].Text) + ","//订购人
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[3].Text) + ","//收货地址
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[4].Text) + ","//手机号码
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[5].Text) + ","//套餐类型
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[6].Text) + ","//礼券卡号
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[7].Text) + ","//订单提交日期
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[8].Text) + ","//发货日期
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[9].Text) + ","//发货与否
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[10].Text) + ","//经销商
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[11].Text) + ","//券扫描日期
+                            + ForSetting.CsvText(lvInfo.Items[j].SubItems[12].Text);//券激活日期
                         sw.WriteLine(tab_Line);
                     }
                     sw.Close();

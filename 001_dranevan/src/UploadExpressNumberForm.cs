@@ -187,8 +187,6 @@ namespace dranevan
                         this.Invoke((MethodInvoker)delegate
                         {
                             MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
-                            btnUpload.Enabled = true;
-                            btnQuery.Enabled = true;
                         });
                         return;
                     }
@@ -204,8 +202,6 @@ namespace dranevan
                             this.Invoke((MethodInvoker)delegate
                             {
                                 MessageBox.Show(this, "严重错误：0x1E20。请把错误详情告知瑞信，错误详情：" + ForDbHelper.DB_ERROR);
-                                btnUpload.Enabled = true;
-                                btnQuery.Enabled = true;
                             });
                             return;
                         }
@@ -224,8 +220,6 @@ namespace dranevan
                     lvPrint.Items.Clear();
                     MessageBox.Show(this, "您好，快递单号提交成功！");
                     pbUploadExpressNumber.Value = 0;
-                    btnUpload.Enabled = true;
-                    btnQuery.Enabled = true;
                 });
 
             }
@@ -234,6 +228,13 @@ namespace dranevan
                 this.Invoke((MethodInvoker)delegate
                 {
                     MessageBox.Show(this, "请检查您的网络是否畅通，错误信息：" + ee.Message);
+                });
+            }
+            finally
+            {
+                // Whatever the outcome, upload and query are free again when the run ends.
+                this.Invoke((MethodInvoker)delegate
+                {
                     btnUpload.Enabled = true;
                     btnQuery.Enabled = true;
                 });
@@ -303,8 +304,6 @@ namespace dranevan
                         this.Invoke((MethodInvoker)delegate
                         {
                             MessageBox.Show(this, "快递单号上传失败，请稍后尝试重新上传，谢谢！");
-                            btnUpload.Enabled = true;
-                            btnQuery.Enabled = true;
                         });
                         return;
                     }
@@ -338,8 +337,6 @@ namespace dranevan
                     lvPrint.Items.Clear();
                     MessageBox.Show(this, "您好，快递单号提交成功！");
                     pbUploadExpressNumber.Value = 0;
-                    btnUpload.Enabled = true;
-                    btnQuery.Enabled = true;
                 });
 
             }
@@ -348,6 +345,13 @@ namespace dranevan
                 this.Invoke((MethodInvoker)delegate
                 {
                     MessageBox.Show(this, "请检查您的网络是否畅通，错误信息："+ee.Message);
+                });
+            }
+            finally
+            {
+                // Whatever the outcome, upload and query are free again when the run ends.
+                this.Invoke((MethodInvoker)delegate
+                {
                     btnUpload.Enabled = true;
                     btnQuery.Enabled = true;
                 });
