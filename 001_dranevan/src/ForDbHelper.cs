@@ -100,8 +100,8 @@ namespace dranevan
         {
             // The set also admits ';', so an input holding ';' passes this check and its character
             // code joins the check-digit sum.
-            System.Text.RegularExpressions.Regex myRegex2 = new System.Text.RegularExpressions.Regex("^[0-9;]+$");
-            return myRegex2.IsMatch(strcode);
+            System.Text.RegularExpressions.Regex isNumberOrSemicolon = new System.Text.RegularExpressions.Regex("^[0-9;]+$");
+            return isNumberOrSemicolon.IsMatch(strcode);
         }
         /// <summary>
         /// Appends one check digit to a string of at most 15 characters, all digits or ';'. Empty,
@@ -114,15 +114,15 @@ namespace dranevan
                 return "";
             // The sum uses character codes, not digit values, so '0' counts as 48. For "12": 49 +
             // 50 = 99, 99 % 11 = 0, (12 - 0) % 11 = 1, giving "121".
-            int[] a = new int[src.Length];
+            int[] charCodes = new int[src.Length];
             for(int i=0;i<src.Length;i++)
             {
-                a[i]=src[i];
+                charCodes[i]=src[i];
             }
             int sum=0;
-	        for(int j=0; j<a.Length; j++)
+	        for(int j=0; j<charCodes.Length; j++)
             {
-                sum = sum +a[j];
+                sum = sum +charCodes[j];
             }
 	        int k=sum%11;
             // x lies in 0..10. The value 10 has no single digit, so it is written as "7" below.
@@ -151,8 +151,7 @@ namespace dranevan
         /// </summary>
         public static string GetAfterTwoDays()
         {
-            DateTime  dt= DateTime.Now; 
-            return dt.AddDays(2).ToString("yyyy-MM-dd");
+            return DateTime.Now.AddDays(2).ToString("yyyy-MM-dd");
             
         }
         /// <summary>
@@ -529,8 +528,7 @@ namespace dranevan
         /// </summary>
         public static string[] getSplit(string src, string separator)
         {
-            string sr = src;
-            return sr.Split(new string[] { separator }, StringSplitOptions.None);
+            return src.Split(new string[] { separator }, StringSplitOptions.None);
         }
         public static bool WriteToLog(string log_who_op, int log_which_kind_op, string log_cardnumber, string log_pici, string scan_date, string type, string modify_jxs, string modify_type)
         {

@@ -84,11 +84,10 @@ namespace dranevan
                 Console.WriteLine(e.Message);
             }
         }
-        public static byte[] EncodeString(string word, string sdata)
+        public static byte[] EncodeString(string key, string sdata)
         {
             try
             {
-                string key = word;
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] desKey = Encoding.Unicode.GetBytes(key);
                 byte[] PlainText = Encoding.Unicode.GetBytes(sdata);
@@ -98,9 +97,8 @@ namespace dranevan
                 cs.FlushFinalBlock();
                 return ms.ToArray();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string abc = ex.Message;
                 return null;
             }
         }
@@ -118,9 +116,8 @@ namespace dranevan
                 cs.FlushFinalBlock();
                 return Encoding.Unicode.GetString(ms.ToArray());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string abc = ex.Message;
                 return "";
             }
         }
@@ -177,8 +174,7 @@ namespace dranevan
             {
                 client.Send(mailToSend);
             }
-            catch (Exception e) {
-                string c = e.Message;
+            catch (Exception) {
                 return false;
             }
             finally
@@ -307,9 +303,8 @@ namespace dranevan
                     return false;
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                string xxx = err.Message;
                 return false;
             }
             finally
@@ -356,9 +351,8 @@ namespace dranevan
                     return false;
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                string xxx = err.Message;
                 return false;
             }
             finally

@@ -11,7 +11,7 @@ namespace dranevan
     /// 业务参数以 JSON 放在 360buy_param_json，按京东的方式签名：
     /// sign = MD5(app_secret + 按参数名排序的 参数名参数值... + app_secret) 的大写十六进制。
     /// 调用方自己算的 sign 京东不认，这里按 app_secret 重新签名。
-    /// 发出的请求放进 cmd，应答读进 _______.cs 里的类；没有应答或应答不是该方法的（如 error_response）时，
+    /// 发出的请求放进 cmd，应答读进 JdReplies.cs 里的类；没有应答或应答不是该方法的（如 error_response）时，
     /// 返回对象的根属性为 null。接口地址取设置 dranevan_jd_api。
     /// </summary>
     public static class JdRecin

@@ -28,7 +28,7 @@ namespace dranevan
                 // removing one shifts every field after it. The first field is 5 to 9 hex
                 // characters cut from a new GUID, which gives each call a different prefix. The
                 // ninth field is always "1".
-                bool flag = m_zentelix.V84(ForSetting.EncodeString("a#3K", "" +
+                return m_zentelix.V84(ForSetting.EncodeString("a#3K", "" +
                     System.Guid.NewGuid().ToString("N").Substring(0, rd.Next(5, 10))
                     + ForSetting.col_seprater + "" + "alex" + ForSetting.col_seprater + ""
                     + "lin" + ForSetting.col_seprater + "" + jxs_id + ForSetting.col_seprater + ""
@@ -36,11 +36,9 @@ namespace dranevan
                     + jxsname + ForSetting.col_seprater + "" + jxsphone + ForSetting.col_seprater + ""
                     + "1" + ForSetting.col_seprater + "" + is_400 + ForSetting.col_seprater + ""
                     + isjxs + ForSetting.col_seprater + "" + is_opuser  + ""));
-                return flag;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                string message = exception.Message;
             }
             // Reached only when building, encoding or sending the record throws, so any failure is
             // reported as false.

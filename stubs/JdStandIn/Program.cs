@@ -1,7 +1,7 @@
 // Stand-in for JD's open platform (the JSON "routerjson" API that dranevan.JdRecin calls), for
 // tests and tries on this machine only. It is not JD's service and talks to nothing else: it
 // listens on 127.0.0.1, checks each call's signature, keeps each coupon's state in memory and
-// answers in the reply shapes the program reads (_______.cs).
+// answers in the reply shapes the program reads (JdReplies.cs).
 //
 //   dotnet JdStandIn.dll [port]          (default 18083)
 //   POST /routerjson                     form fields app_key, access_token, timestamp, v, method,
