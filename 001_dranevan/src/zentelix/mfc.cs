@@ -226,10 +226,10 @@ namespace dranevan.zentelix {
         }
         
         /// <remarks/>
-        public event V54CompletedEventHandler V54Completed { add { this.c += value; } remove { this.c -= value; } }
+        public event V54CompletedEventHandler V54Completed { add { this.v54Completed += value; } remove { this.v54Completed -= value; } }
         
         /// <remarks/>
-        public event V55CompletedEventHandler V55Completed { add { this.d += value; } remove { this.d -= value; } }
+        public event V55CompletedEventHandler V55Completed { add { this.v55Completed += value; } remove { this.v55Completed -= value; } }
         
         /// <remarks/>
         public event V56CompletedEventHandler V56Completed;
@@ -291,40 +291,40 @@ namespace dranevan.zentelix {
         /// <remarks/>
         public event V81CompletedEventHandler V81Completed;
 
-        private V54CompletedEventHandler c;
+        private V54CompletedEventHandler v54Completed;
         
-        private V55CompletedEventHandler d;
-        private V98CompletedEventHandler bh;
-        private V89CompletedEventHandler bi;
-        private V90CompletedEventHandler bj;
-        private V91CompletedEventHandler bk;
-        private V68CompletedEventHandler bl;
-        private V65CompletedEventHandler bm;
-        private V99CompletedEventHandler bn;
-        private V76CompletedEventHandler bo;
-        private V67CompletedEventHandler bp;
-        private V64CompletedEventHandler bq;
-        private XJ64CompletedEventHandler br;
-        private J64CompletedEventHandler bs;
-        private V69CompletedEventHandler bt;
-        private V71CompletedEventHandler bu;
-        private V73CompletedEventHandler bv;
-        private J101CompletedEventHandler bw;
-        private XV74CompletedEventHandler bx;
-        private A2CompletedEventHandler bz;
-        private V74CompletedEventHandler ca;
-        private V75CompletedEventHandler cb;
-        private V78CompletedEventHandler cc;
-        private V77CompletedEventHandler cd;
-        private V79CompletedEventHandler ce;
-        private V80CompletedEventHandler cf;
-        private V92CompletedEventHandler cg;
-        private V94CompletedEventHandler ch;
-        private V95CompletedEventHandler ci;
-        private V50CompletedEventHandler cj;
-        private V51CompletedEventHandler ck;
-        private V52CompletedEventHandler cl;
-        private V53CompletedEventHandler cm;
+        private V55CompletedEventHandler v55Completed;
+        private V98CompletedEventHandler v98Completed;
+        private V89CompletedEventHandler v89Completed;
+        private V90CompletedEventHandler v90Completed;
+        private V91CompletedEventHandler v91Completed;
+        private V68CompletedEventHandler v68Completed;
+        private V65CompletedEventHandler v65Completed;
+        private V99CompletedEventHandler v99Completed;
+        private V76CompletedEventHandler v76Completed;
+        private V67CompletedEventHandler v67Completed;
+        private V64CompletedEventHandler v64Completed;
+        private XJ64CompletedEventHandler xj64Completed;
+        private J64CompletedEventHandler j64Completed;
+        private V69CompletedEventHandler v69Completed;
+        private V71CompletedEventHandler v71Completed;
+        private V73CompletedEventHandler v73Completed;
+        private J101CompletedEventHandler j101Completed;
+        private XV74CompletedEventHandler xv74Completed;
+        private A2CompletedEventHandler a2Completed;
+        private V74CompletedEventHandler v74Completed;
+        private V75CompletedEventHandler v75Completed;
+        private V78CompletedEventHandler v78Completed;
+        private V77CompletedEventHandler v77Completed;
+        private V79CompletedEventHandler v79Completed;
+        private V80CompletedEventHandler v80Completed;
+        private V92CompletedEventHandler v92Completed;
+        private V94CompletedEventHandler v94Completed;
+        private V95CompletedEventHandler v95Completed;
+        private V50CompletedEventHandler v50Completed;
+        private V51CompletedEventHandler v51Completed;
+        private V52CompletedEventHandler v52Completed;
+        private V53CompletedEventHandler v53Completed;
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/V20", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
