@@ -13,161 +13,161 @@ namespace Update.com.Services.web {
         /// matching completion callback invokes.
         /// </summary>
         public event V98CompletedEventHandler V98Completed {
-            add { this.operationNinetyEightHandler += value; }
-            remove { this.operationNinetyEightHandler -= value; }
+            add { this.v98Completed += value; }
+            remove { this.v98Completed -= value; }
         }
         
         public event V89CompletedEventHandler V89Completed {
-            add { this.operationEightyNineHandler += value; }
-            remove { this.operationEightyNineHandler -= value; }
+            add { this.v89Completed += value; }
+            remove { this.v89Completed -= value; }
         }
         
         public event V90CompletedEventHandler V90Completed {
-            add { this.operationNinetyHandler += value; }
-            remove { this.operationNinetyHandler -= value; }
+            add { this.v90Completed += value; }
+            remove { this.v90Completed -= value; }
         }
         
         public event V91CompletedEventHandler V91Completed {
-            add { this.operationNinetyOneHandler += value; }
-            remove { this.operationNinetyOneHandler -= value; }
+            add { this.v91Completed += value; }
+            remove { this.v91Completed -= value; }
         }
         
         public event V68CompletedEventHandler V68Completed {
-            add { this.operationSixtyEightHandler += value; }
-            remove { this.operationSixtyEightHandler -= value; }
+            add { this.v68Completed += value; }
+            remove { this.v68Completed -= value; }
         }
         
         public event V65CompletedEventHandler V65Completed {
-            add { this.operationSixtyFiveHandler += value; }
-            remove { this.operationSixtyFiveHandler -= value; }
+            add { this.v65Completed += value; }
+            remove { this.v65Completed -= value; }
         }
         
         public event V99CompletedEventHandler V99Completed {
-            add { this.operationNinetyNineHandler += value; }
-            remove { this.operationNinetyNineHandler -= value; }
+            add { this.v99Completed += value; }
+            remove { this.v99Completed -= value; }
         }
         
         public event V76CompletedEventHandler V76Completed {
-            add { this.operationSeventySixHandler += value; }
-            remove { this.operationSeventySixHandler -= value; }
+            add { this.v76Completed += value; }
+            remove { this.v76Completed -= value; }
         }
         
         public event V67CompletedEventHandler V67Completed {
-            add { this.operationSixtySevenHandler += value; }
-            remove { this.operationSixtySevenHandler -= value; }
+            add { this.v67Completed += value; }
+            remove { this.v67Completed -= value; }
         }
         
         public event V64CompletedEventHandler V64Completed {
-            add { this.operationSixtyFourHandler += value; }
-            remove { this.operationSixtyFourHandler -= value; }
+            add { this.v64Completed += value; }
+            remove { this.v64Completed -= value; }
         }
         
         /// <summary>
         /// The XJ, J, XV and A events follow the same add and remove pattern as the V events.
         /// </summary>
         public event XJ64CompletedEventHandler XJ64Completed {
-            add { this.operationXJSixtyFourHandler += value; }
-            remove { this.operationXJSixtyFourHandler -= value; }
+            add { this.xj64Completed += value; }
+            remove { this.xj64Completed -= value; }
         }
         
         public event J64CompletedEventHandler J64Completed {
-            add { this.operationJSixtyFourHandler += value; }
-            remove { this.operationJSixtyFourHandler -= value; }
+            add { this.j64Completed += value; }
+            remove { this.j64Completed -= value; }
         }
         
         public event V69CompletedEventHandler V69Completed {
-            add { this.operationSixtyNineHandler += value; }
-            remove { this.operationSixtyNineHandler -= value; }
+            add { this.v69Completed += value; }
+            remove { this.v69Completed -= value; }
         }
         
         public event V71CompletedEventHandler V71Completed {
-            add { this.operationSeventyOneHandler += value; }
-            remove { this.operationSeventyOneHandler -= value; }
+            add { this.v71Completed += value; }
+            remove { this.v71Completed -= value; }
         }
         
         public event V73CompletedEventHandler V73Completed {
-            add { this.operationSeventyThreeHandler += value; }
-            remove { this.operationSeventyThreeHandler -= value; }
+            add { this.v73Completed += value; }
+            remove { this.v73Completed -= value; }
         }
         
         public event J101CompletedEventHandler J101Completed {
-            add { this.operationJOneHundredOneHandler += value; }
-            remove { this.operationJOneHundredOneHandler -= value; }
+            add { this.j101Completed += value; }
+            remove { this.j101Completed -= value; }
         }
         
         public event XV74CompletedEventHandler XV74Completed {
-            add { this.operationXVSeventyFourHandler += value; }
-            remove { this.operationXVSeventyFourHandler -= value; }
+            add { this.xv74Completed += value; }
+            remove { this.xv74Completed -= value; }
         }
         
         public event A2CompletedEventHandler A2Completed {
-            add { this.operationATwoHandler += value; }
-            remove { this.operationATwoHandler -= value; }
+            add { this.a2Completed += value; }
+            remove { this.a2Completed -= value; }
         }
         
         public event V74CompletedEventHandler V74Completed {
-            add { this.operationSeventyFourHandler += value; }
-            remove { this.operationSeventyFourHandler -= value; }
+            add { this.v74Completed += value; }
+            remove { this.v74Completed -= value; }
         }
         
         public event V75CompletedEventHandler V75Completed {
-            add { this.operationSeventyFiveHandler += value; }
-            remove { this.operationSeventyFiveHandler -= value; }
+            add { this.v75Completed += value; }
+            remove { this.v75Completed -= value; }
         }
         
         public event V78CompletedEventHandler V78Completed {
-            add { this.operationSeventyEightHandler += value; }
-            remove { this.operationSeventyEightHandler -= value; }
+            add { this.v78Completed += value; }
+            remove { this.v78Completed -= value; }
         }
         
         public event V77CompletedEventHandler V77Completed {
-            add { this.operationSeventySevenHandler += value; }
-            remove { this.operationSeventySevenHandler -= value; }
+            add { this.v77Completed += value; }
+            remove { this.v77Completed -= value; }
         }
         
         public event V79CompletedEventHandler V79Completed {
-            add { this.operationSeventyNineHandler += value; }
-            remove { this.operationSeventyNineHandler -= value; }
+            add { this.v79Completed += value; }
+            remove { this.v79Completed -= value; }
         }
         
         public event V80CompletedEventHandler V80Completed {
-            add { this.operationEightyHandler += value; }
-            remove { this.operationEightyHandler -= value; }
+            add { this.v80Completed += value; }
+            remove { this.v80Completed -= value; }
         }
         
         public event V92CompletedEventHandler V92Completed {
-            add { this.operationNinetyTwoHandler += value; }
-            remove { this.operationNinetyTwoHandler -= value; }
+            add { this.v92Completed += value; }
+            remove { this.v92Completed -= value; }
         }
         
         public event V94CompletedEventHandler V94Completed {
-            add { this.operationNinetyFourHandler += value; }
-            remove { this.operationNinetyFourHandler -= value; }
+            add { this.v94Completed += value; }
+            remove { this.v94Completed -= value; }
         }
         
         public event V95CompletedEventHandler V95Completed {
-            add { this.operationNinetyFiveHandler += value; }
-            remove { this.operationNinetyFiveHandler -= value; }
+            add { this.v95Completed += value; }
+            remove { this.v95Completed -= value; }
         }
         
         public event V50CompletedEventHandler V50Completed {
-            add { this.operationFiftyHandler += value; }
-            remove { this.operationFiftyHandler -= value; }
+            add { this.v50Completed += value; }
+            remove { this.v50Completed -= value; }
         }
         
         public event V51CompletedEventHandler V51Completed {
-            add { this.operationFiftyOneHandler += value; }
-            remove { this.operationFiftyOneHandler -= value; }
+            add { this.v51Completed += value; }
+            remove { this.v51Completed -= value; }
         }
         
         public event V52CompletedEventHandler V52Completed {
-            add { this.operationFiftyTwoHandler += value; }
-            remove { this.operationFiftyTwoHandler -= value; }
+            add { this.v52Completed += value; }
+            remove { this.v52Completed -= value; }
         }
         
         public event V53CompletedEventHandler V53Completed {
-            add { this.operationFiftyThreeHandler += value; }
-            remove { this.operationFiftyThreeHandler -= value; }
+            add { this.v53Completed += value; }
+            remove { this.v53Completed -= value; }
         }
         
         /// <summary>
@@ -211,11 +211,11 @@ namespace Update.com.Services.web {
         private void OnV54OperationCompleted(object arg) {
             // With no subscriber the outcome is dropped, including any error, and nothing reports
             // it.
-            if ((this.operationFiftyFourHandler != null)) {
+            if ((this.v54Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed on unchanged. Handlers should
                 // check Error and Cancelled before using the result.
-                this.operationFiftyFourHandler(this, new V54CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.v54Completed(this, new V54CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -248,9 +248,9 @@ namespace Update.com.Services.web {
         /// Raised only when someone has subscribed. Otherwise the outcome is dropped, as with V54.
         /// </summary>
         private void OnV55OperationCompleted(object arg) {
-            if ((this.operationFiftyFiveHandler != null)) {
+            if ((this.v55Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.operationFiftyFiveHandler(this, new V55CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.v55Completed(this, new V55CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }
