@@ -44,7 +44,7 @@ static class Program
         // NoticeJxsPrint.cs: ..., company, batch of 7-field records joined by _*(_ and ended by _&$_
         ["V30"] = new("m&8R", H("company", "records"), UpRd, UpCol,
             new[] { "guid", "express_number", "express_company", "jxs_id", "yjd_code", "weight", "sf_mdd_code" }),
-        // actionForm.cs (action "1") / reAction.cs (action "0"); cards joined by _()_ with a trailing one
+        // actionForm.cs (action "1") / ReAction.cs (action "0"); cards joined by _()_ with a trailing one
         ["J85X"] = new("*=xU", H("action", "jxs_id", "type", "pici", "company", "cards", "yxq_flag",
             "end_date", "datezone_flag", "from_month", "to_month")),
         // ModifyForm.cs: prefix, "jordan", "lee", card
