@@ -54,7 +54,7 @@ namespace dranevan
             {
                 string actionedBarcodeArr = "";
                 string actionFailBarcodeArr = "";
-                Random r = new Random();
+                Random random = new Random();
                 //数据表中的所有批次数据条数
                 DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
                 //每次处理向服务器发送数量
@@ -64,7 +64,7 @@ namespace dranevan
                 int count = All;
                 //每50条记录处理网络
                 int startIndex = 0;
-                zentelix.mfc m = new zentelix.mfc();
+                zentelix.mfc service = new zentelix.mfc();
                 string outParam = "";
                 while (count > 0)
                 {
@@ -107,7 +107,7 @@ namespace dranevan
                     // characters, since Next excludes its upper bound. The fourth is "0" here and
                     // "1" in actionForm. Dealer, type and batch come from the first row only, so
                     // every row of the batch is taken to share them.
-                    string paramStr = Guid.NewGuid().ToString("N").Substring(0, r.Next(4, 13)) + ForSetting.col_seprater +
+                    string paramStr = Guid.NewGuid().ToString("N").Substring(0, random.Next(4, 13)) + ForSetting.col_seprater +
                                       "jordan" + ForSetting.col_seprater +
                                       "lee" + ForSetting.col_seprater +
                                       "0" + ForSetting.col_seprater +
@@ -124,7 +124,7 @@ namespace dranevan
 
                     outParam = "";
                     
-                    if (m.J85X(ForSetting.EncodeString("*=xU", paramStr), ref outParam))
+                    if (service.J85X(ForSetting.EncodeString("*=xU", paramStr), ref outParam))
                     {
                         if (outParam != "")
                         {
@@ -138,9 +138,9 @@ namespace dranevan
                                     actionFailBarcodeArr += failstr + "\r\n";
                                     // The lookup covers the whole table by card number, not only
                                     // this batch.
-                                    DataRow[] r1 = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
-                                    r1[0]["verify_action_status"] = 0 - 2;
-                                    r1[0]["verify_action_date"] = DateTime.Now.ToString();
+                                    DataRow[] failRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
+                                    failRows[0]["verify_action_status"] = 0 - 2;
+                                    failRows[0]["verify_action_date"] = DateTime.Now.ToString();
                                 }
                             }
                         }
@@ -229,9 +229,9 @@ namespace dranevan
             // This uses the same filter as the worker, so the list shown matches the rows that
             // will be processed.
             DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
-            foreach (DataRow r in foundRows)
+            foreach (DataRow row in foundRows)
             {
-                barcodeArr += r["verify_barcode"] + "\r\n";
+                barcodeArr += row["verify_barcode"] + "\r\n";
                 this.txtResult.Text = barcodeArr;
             }
             msg = "";

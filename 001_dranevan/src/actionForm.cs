@@ -54,9 +54,9 @@ namespace dranevan
             // This uses the same filter as the worker, so the list shown matches the rows to be
             // processed.
             DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
-            foreach (DataRow r in foundRows)
+            foreach (DataRow row in foundRows)
             {
-                barcodeArr += r["verify_barcode"] + "\r\n";
+                barcodeArr += row["verify_barcode"] + "\r\n";
                 this.txtResult.Text = barcodeArr;
             }
             msg = "";
@@ -185,7 +185,7 @@ namespace dranevan
             {
                 string actionedBarcodeArr = "";
                 string actionFailBarcodeArr = "";
-                Random r = new Random();
+                Random random = new Random();
                 //数据表中的所有批次数据条数
                 DataRow[] foundRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_pici='{0}'", pici_name.Replace("'", "''")));
                 //每次处理向服务器发送数量
@@ -195,7 +195,7 @@ namespace dranevan
                 int count = All;
                 //每50条记录处理网络
                 int startIndex = 0;
-                zentelix.mfc m = new zentelix.mfc();
+                zentelix.mfc service = new zentelix.mfc();
                 string outParam = "";
                 while (count > 0)
                 {
@@ -245,7 +245,7 @@ namespace dranevan
                     // "0" in ReAction. Dealer, type and batch come from the first row only, so
                     // every row of the batch is taken to share them. Within a chunk, card numbers
                     // are joined by sms_col_seprater, with one after the last.
-                    string paramStr = Guid.NewGuid().ToString("N").Substring(0, r.Next(4, 13)) + ForSetting.col_seprater +
+                    string paramStr = Guid.NewGuid().ToString("N").Substring(0, random.Next(4, 13)) + ForSetting.col_seprater +
                                       "jordan" + ForSetting.col_seprater +
                                       "lee" + ForSetting.col_seprater +
                                       "1" + ForSetting.col_seprater +
@@ -264,7 +264,7 @@ namespace dranevan
                     // The payload is encoded with ForSetting.EncodeString before sending. outParam
                     // returns the failed card numbers, one per line, and is empty when none in
                     // this chunk failed.
-                    if (m.J85X(ForSetting.EncodeString("*=xU", paramStr), ref outParam))
+                    if (service.J85X(ForSetting.EncodeString("*=xU", paramStr), ref outParam))
                     {
                         if (outParam != "")
                         {
@@ -278,9 +278,9 @@ namespace dranevan
                                     actionFailBarcodeArr += failstr + "\r\n";
                                     // The lookup covers the whole table by card number, not only
                                     // this batch.
-                                    DataRow[] r1 = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
-                                    r1[0]["verify_action_status"] = 0 - 1;
-                                    r1[0]["verify_action_date"] = DateTime.Now.ToString();
+                                    DataRow[] failRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
+                                    failRows[0]["verify_action_status"] = 0 - 1;
+                                    failRows[0]["verify_action_date"] = DateTime.Now.ToString();
                                 }
                             }
                         }
