@@ -77,14 +77,14 @@ namespace dranevan
 	        // empty one.
 	        string safePici = (pici ?? "").Replace("'", "''");
 	        string sql = string.Format("select * from verify where verify_action_status>0 and verify_pici='{0}'", safePici);
-	        DataSet ds2 = ForDbHelper.getDataSet(sql);
-	        if (ds2 != null)
+	        DataSet ds = ForDbHelper.getDataSet(sql);
+	        if (ds != null)
 	        {
-	            if (ds2.Tables[0].Rows.Count > 0)
+	            if (ds.Tables[0].Rows.Count > 0)
 	            {
-	                for (int i = 0; i < ds2.Tables[0].Rows.Count; i++)
+	                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
 	                {
-	                    retNullify += ds2.Tables[0].Rows[i]["verify_barcode"].ToString() + "\r\n";
+	                    retNullify += ds.Tables[0].Rows[i]["verify_barcode"].ToString() + "\r\n";
 	                }
 	            }
 	        }
