@@ -134,7 +134,7 @@ namespace dranevan
             this.Name = "ShowDetails";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "数据详情";
-            this.Load += new System.EventHandler(this.action_Load);
+            this.Load += new System.EventHandler(this.ShowDetails_Load);
             this.cmsOpCard.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

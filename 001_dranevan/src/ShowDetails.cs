@@ -27,7 +27,7 @@ namespace dranevan
             // passes through as null, and string.Format then renders it as an empty literal.
             return value == null ? null : value.Replace("'", "''");
         }
-        private void action_Load(object sender, EventArgs e)
+        private void ShowDetails_Load(object sender, EventArgs e)
         {
             string lqStatus;
             int i = 0;
@@ -83,15 +83,15 @@ namespace dranevan
         }
         private string Combination_Data(DataSet dataset)
         {
-            string insertindexs = "";
-            int num = dataset.Tables[0].Rows.Count;
+            string barcodes = "";
+            int rowCount = dataset.Tables[0].Rows.Count;
             // A separator follows every barcode, including the last, so two rows give
             // "a<sep>b<sep>". An empty table gives "".
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                insertindexs += dataset.Tables[0].Rows[i]["verify_barcode"].ToString() + ForSetting.sms_col_seprater;
+                barcodes += dataset.Tables[0].Rows[i]["verify_barcode"].ToString() + ForSetting.sms_col_seprater;
             }
-            return insertindexs;
+            return barcodes;
         }
         private bool IsInOrderTable(string lqCard, ref string ret)
         {
@@ -311,13 +311,13 @@ namespace dranevan
             // still reaches this prompt with only the heading.
             if (MessageBox.Show(seleted, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                string r = "";
+                string barcode = "";
                 foreach (ListViewItem lvit in this.lvLq.SelectedItems)
                 {
-                    r = lvit.SubItems[1].Text.ToString();
+                    barcode = lvit.SubItems[1].Text.ToString();
                     // The statement also requires status 0 and recin_companyid equal to the login
                     // name, so the database-side condition holds even if the list is stale.
-                    sqlcmd = string.Format("delete from verify where recin_companyid='{0}' and verify_barcode='{1}' and verify_action_status=0", EscapeSql(config_login.admin_login_name), EscapeSql(r));
+                    sqlcmd = string.Format("delete from verify where recin_companyid='{0}' and verify_barcode='{1}' and verify_action_status=0", EscapeSql(config_login.admin_login_name), EscapeSql(barcode));
                     // Deletion stops at the first failure. Rows already deleted stay deleted and
                     // stay off the list.
                     if (!ForDbHelper.ExecSqlCmd(sqlcmd))
