@@ -1013,7 +1013,7 @@ namespace dranevan
                 {
                     btn_PiciSendSMS.Enabled = false;
                 });
-                zentelix.mfc zz = new zentelix.mfc();
+                zentelix.mfc service = new zentelix.mfc();
                 string onebatch = "";
                 int onesendCount = 200;
                 int allcount= global_list.Count;
@@ -1037,8 +1037,8 @@ namespace dranevan
                     }
                     else
                     {
-                        int jj = allcount - offset;
-                        for (int x = 0; x < jj; x++)
+                        int remaining = allcount - offset;
+                        for (int x = 0; x < remaining; x++)
                         {
                             guids.Add(global_list[offset].guid);
                             onebatch += global_list[offset].sms;
@@ -1046,9 +1046,9 @@ namespace dranevan
                         }
                     }
 
-                    Random r = new Random();
+                    Random random = new Random();
                     // The prefix length here is 6 to 11 characters.
-                    if (!zz.J72X_NEW(ForSetting.EncodeString("kL)6", Guid.NewGuid().ToString("N").Substring(0, r.Next(6, 12)) + ForSetting.col_seprater + "alex" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name + ForSetting.col_seprater + onebatch)))
+                    if (!service.J72X_NEW(ForSetting.EncodeString("kL)6", Guid.NewGuid().ToString("N").Substring(0, random.Next(6, 12)) + ForSetting.col_seprater + "alex" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name + ForSetting.col_seprater + onebatch)))
                     {
                         // Returning here stops the remaining batches. The batches already
                         // accepted are saved first, so they are not sent again.
@@ -1061,14 +1061,14 @@ namespace dranevan
                     }
 
                     //修改数据库，此处一次性提交效率要高一些
-                    string fa = "";
+                    string filter = "";
                     // Only rows loaded into SMS_NeedSend_Sales_DS by Thread_Send_SMS can be
                     // marked. A guid with no matching row is skipped.
                     for (int i = 0; i < guids.Count; i++)
                     {
                         //sales_guid
-                        fa = string.Format("sales_guid='{0}'",EscapeSqlText(guids[i]));
-                        DataRow[] drs= ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Select(fa);
+                        filter = string.Format("sales_guid='{0}'",EscapeSqlText(guids[i]));
+                        DataRow[] drs= ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Select(filter);
                         if (drs.Length > 0) {
                             drs[0]["sales_is_submit_sms"] = 1;
                             drs[0]["sales_submit_sms_date"]= DateTime.Now.ToString();
@@ -1126,32 +1126,32 @@ namespace dranevan
         //取消发送
         private void delRd_Click(object sender, EventArgs e)
         {
-            string sql = "";
-            foreach (ListViewItem i in lvLq.SelectedItems)
+            string prompt = "";
+            foreach (ListViewItem item in lvLq.SelectedItems)
             {
-                sql = sql + i.SubItems[1].Text.ToString() + "\r\n";
+                prompt = prompt + item.SubItems[1].Text.ToString() + "\r\n";
             }
             //不要显示太多，以免占用更多的界面空间
-            if (sql.Length > 100)
+            if (prompt.Length > 100)
             {
                 // Only the first 100 characters of the voucher list are shown.
-                sql = sql.Substring(0, 100) + "此处省略显示...";
+                prompt = prompt.Substring(0, 100) + "此处省略显示...";
             }
 
-            sql = "您要取消发送短信的订单券号如下：\r\n" + sql;
-            if (MessageBox.Show(sql, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)== System.Windows.Forms.DialogResult.Yes)
+            prompt = "您要取消发送短信的订单券号如下：\r\n" + prompt;
+            if (MessageBox.Show(prompt, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)== System.Windows.Forms.DialogResult.Yes)
             {
-                foreach (ListViewItem i in lvLq.SelectedItems)
+                foreach (ListViewItem item in lvLq.SelectedItems)
                 {
                     // Cancelling sets sales_is_submit_sms to 1 in the loaded DataSet, so the
                     // record drops out of "未发送" queries without being sent. The change is saved
                     // after the loop.
-                    DataRow[] drs = ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Select(string.Format("sales_guid='{0}'", EscapeSqlText(i.SubItems[7].Text.ToString())));
+                    DataRow[] drs = ForDbHelper.SMS_NeedSend_Sales_DS.Tables[0].Select(string.Format("sales_guid='{0}'", EscapeSqlText(item.SubItems[7].Text.ToString())));
                     if (drs.Length > 0)
                     {
                         drs[0]["sales_is_submit_sms"] = 1;
                     }
-                    lvLq.Items.Remove(i);
+                    lvLq.Items.Remove(item);
 
 
                 }
@@ -1172,21 +1172,21 @@ namespace dranevan
         private void RemoveExpress_Click(object sender, EventArgs e)
         {
             string sql = "";
-            string ss;
+            string guid;
             string com;
-            foreach (ListViewItem i in lvLq.SelectedItems)
+            foreach (ListViewItem item in lvLq.SelectedItems)
             {
-                sql = sql + i.SubItems[1].Text.ToString() + "\r\n";
+                sql = sql + item.SubItems[1].Text.ToString() + "\r\n";
             }
 
             sql = "您要重新设置快递单号的订单券号如下：\r\n" + sql;
             if (MessageBox.Show(sql, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
             {
-                foreach (ListViewItem i in lvLq.SelectedItems)
+                foreach (ListViewItem item in lvLq.SelectedItems)
                 {
-                    ss = i.SubItems[7].Text.ToString();
+                    guid = item.SubItems[7].Text.ToString();
                     //首先获取原始的速递公司
-                    com = i.SubItems[8].Text.ToString();
+                    com = item.SubItems[8].Text.ToString();
                     // For "京东", the order moves to "顺丰" and its number is released in
                     // zentelix_jd_express. Other companies blank the number and release it in
                     // local_express. Either way, print and SMS flags reset so the order can be
@@ -1194,7 +1194,7 @@ namespace dranevan
                     switch (com) { 
                         case "京东":
                             //1将sales中的 is_add_jd_express 置为 0
-                            sql = string.Format("update sales set sales_express_company='顺丰', sales_is_add_jd_express=0, sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(ss));
+                            sql = string.Format("update sales set sales_express_company='顺丰', sales_is_add_jd_express=0, sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(guid));
                             // The sales row is reset first. If that fails, nothing else is done
                             // for this or later items.
                             if (!ForDbHelper.ExecSqlCmd(sql))
@@ -1204,9 +1204,9 @@ namespace dranevan
                             }
                             // A ListViewItem keeps its SubItems after removal, so SubItems[2] is
                             // still readable below.
-                            lvLq.Items.Remove(i);
+                            lvLq.Items.Remove(item);
 
-                            sql = string.Format("update zentelix_jd_express set jd_is_used=0,jd_is_pre_used=0,jd_pre_used_times=0 where jd_express_number='{0}'", EscapeSqlText(i.SubItems[2].Text.ToString()));
+                            sql = string.Format("update zentelix_jd_express set jd_is_used=0,jd_is_pre_used=0,jd_pre_used_times=0 where jd_express_number='{0}'", EscapeSqlText(item.SubItems[2].Text.ToString()));
                             if (!ForDbHelper.ExecSqlCmd(sql))
                             {
                                 MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -1219,16 +1219,16 @@ namespace dranevan
 
                         default:
                             //将“sales”表中的 单号置为空，打印状态设置为 0
-                            sql = string.Format("update sales set sales_express_number=' ',sales_is_print=0,sales_is_add_express=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(ss));
+                            sql = string.Format("update sales set sales_express_number=' ',sales_is_print=0,sales_is_add_express=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(guid));
                             if (!ForDbHelper.ExecSqlCmd(sql))
                             {
                                 MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
                                 return;
                             }
-                            lvLq.Items.Remove(i);
+                            lvLq.Items.Remove(item);
 
                             //在“local_express”表中，将订单使用的单号绑定启用：local_express_is_used置为0
-                            sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", EscapeSqlText(i.SubItems[2].Text.ToString()));
+                            sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", EscapeSqlText(item.SubItems[2].Text.ToString()));
                             if (!ForDbHelper.ExecSqlCmd(sql))
                             {
                                 MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -1246,33 +1246,33 @@ namespace dranevan
         }
         private void RePrint_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string sql = "";
-            string ss;
+            string prompt = "";
+            string guid;
             string com;
             string sql_sales;
-            foreach (ListViewItem i in lvLq.SelectedItems)
+            foreach (ListViewItem item in lvLq.SelectedItems)
             {
-                sql = sql + i.SubItems[1].Text.ToString() + "\r\n";
+                prompt = prompt + item.SubItems[1].Text.ToString() + "\r\n";
             }
 
-            sql = "您要不改变单号，重新打印的订单券号如下：\r\n" + sql;
-            if (MessageBox.Show(sql, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
+            prompt = "您要不改变单号，重新打印的订单券号如下：\r\n" + prompt;
+            if (MessageBox.Show(prompt, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
             {
-                foreach (ListViewItem i in lvLq.SelectedItems)
+                foreach (ListViewItem item in lvLq.SelectedItems)
                 {
-                    ss = i.SubItems[7].Text.ToString();
+                    guid = item.SubItems[7].Text.ToString();
                     //首先获取原始的速递公司
-                    com = i.SubItems[8].Text.ToString();
+                    com = item.SubItems[8].Text.ToString();
                     // Both branches reset only the print and SMS flags, so the order is printed
                     // again with its existing number and company.
                     switch (com)
                     {
                         case "京东":
                             //1将sales中的 is 保持不变，设置打印状态为 0
-                            sql_sales = string.Format("update sales set sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(ss));
+                            sql_sales = string.Format("update sales set sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(guid));
                             break;
                         default:
-                            sql_sales = string.Format("update sales set sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(ss));
+                            sql_sales = string.Format("update sales set sales_is_print=0, sales_is_submit_sms=0,sales_submit_sms_date='{0}' where sales_guid='{1}'", DateTime.Now.ToString(ForSetting.datetimefmt), EscapeSqlText(guid));
                             break;
                     }
                     if (!ForDbHelper.ExecSqlCmd(sql_sales))
@@ -1281,7 +1281,7 @@ namespace dranevan
                         return;
                     }
                     // Removed because queries here list only printed orders.
-                    lvLq.Items.Remove(i);
+                    lvLq.Items.Remove(item);
                 }
             }
         }
@@ -1317,19 +1317,19 @@ namespace dranevan
         private void button1_Click(object sender, EventArgs e)
         {
             string sql = "";
-            string cs = txtQueryCardNumber.Text.Trim();
-            if (cs == "")
+            string queryText = txtQueryCardNumber.Text.Trim();
+            if (queryText == "")
             {
                 MessageBox.Show(this,"请先输入查询条件");
                 return;
             }
             if (rbPeople.Checked)
             {
-                sql = string.Format("select * from sales where recin_companyid='{0}' and sales_is_print=1 and sales_oderinfo_user='{1}'", EscapeSqlText(config_login.admin_login_name),cs.Replace("'", "''"));
+                sql = string.Format("select * from sales where recin_companyid='{0}' and sales_is_print=1 and sales_oderinfo_user='{1}'", EscapeSqlText(config_login.admin_login_name),queryText.Replace("'", "''"));
             }
             else if (rbLqNumber.Checked)
             {
-                sql = string.Format("select * from sales where recin_companyid='{0}' and sales_is_print=1 and sales_orderinfo_ewm='{1}'",EscapeSqlText(config_login.admin_login_name),cs.Replace("'", "''"));
+                sql = string.Format("select * from sales where recin_companyid='{0}' and sales_is_print=1 and sales_orderinfo_ewm='{1}'",EscapeSqlText(config_login.admin_login_name),queryText.Replace("'", "''"));
             }
 
             index = 0;
