@@ -139,7 +139,7 @@ namespace dranevan
                                     // The lookup covers the whole table by card number, not only
                                     // this batch.
                                     DataRow[] failRows = ForDbHelper.VERIFY_verify_DS.Tables[0].Select(string.Format("verify_barcode='{0}'", failstr));
-                                    failRows[0]["verify_action_status"] = 0 - 2;
+                                    failRows[0]["verify_action_status"] = -2;
                                     failRows[0]["verify_action_date"] = DateTime.Now.ToString();
                                 }
                             }
