@@ -106,10 +106,10 @@ namespace dranevan
         /// The array order must match the column order of lvFh. The booking date is reformatted to
         /// a date only, so it must parse as a date.
         /// </summary>
-        private void fillForShow(string group, string id, string sales_express_number, string sales_oderinfo_user, string sales_orderinfo_address, string sales_orderinfo_phone, string sales_orderinfo_type, string sales_orderinfo_ipaddress, string sales_orderinfo_ewm, string sales_orderinfo_fwm, string sales_orderinfo_date, string sales_pre_express_date, string which_kind_of_express)
+        private void fillForShow(string id, string group, string sales_express_number, string sales_oderinfo_user, string sales_orderinfo_address, string sales_orderinfo_phone, string sales_orderinfo_type, string sales_orderinfo_ipaddress, string sales_orderinfo_ewm, string sales_orderinfo_fwm, string sales_orderinfo_date, string sales_pre_express_date, string express_company)
         {
-            System.Windows.Forms.ListViewItem listview = new System.Windows.Forms.ListViewItem(new string[] { group, id, sales_express_number, sales_oderinfo_user, sales_orderinfo_address , sales_orderinfo_phone , sales_orderinfo_type ,Convert.ToDateTime(sales_pre_express_date).ToString(ForSetting.datefmt),
-            sales_orderinfo_ewm,sales_orderinfo_fwm,sales_orderinfo_date,sales_orderinfo_ipaddress,which_kind_of_express});
+            System.Windows.Forms.ListViewItem listview = new System.Windows.Forms.ListViewItem(new string[] { id, group, sales_express_number, sales_oderinfo_user, sales_orderinfo_address , sales_orderinfo_phone , sales_orderinfo_type ,Convert.ToDateTime(sales_pre_express_date).ToString(ForSetting.datefmt),
+            sales_orderinfo_ewm,sales_orderinfo_fwm,sales_orderinfo_date,sales_orderinfo_ipaddress,express_company});
             lvFh.Items.Add(listview);
         }
         /// <summary>

@@ -57,45 +57,45 @@ namespace dranevan
             lvFh.Items.Clear();
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
-                int fph = 1;
+                int group = 1;
                 index = 0;
-                string fphString;
+                string groupName;
                 // This seeds the comparison for row 1. It is read only after the empty check
                 // above, so Rows[0] always exists here.
-                string preOrderNum = ds.Tables[0].Rows[0]["sales_express_number"].ToString();  //首单
-                fphString = string.Format("打印组{0}", fph);
-                string orderNumber;
+                string currentExpress = ds.Tables[0].Rows[0]["sales_express_number"].ToString();  //首单
+                groupName = string.Format("打印组{0}", group);
+                string nextExpress;
 
                 // The first row always opens 打印组1 with sequence 0001. The loop below starts at row
                 // 1 because row 0 is already shown here.
-                fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                 for (int i = 1; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    orderNumber = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
+                    nextExpress = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
                     // A row stays in the current print group only when its waybill number is
                     // exactly the successor of the previous row's number. Any gap, for example
                     // 1001, 1002, 1005, starts a new group, so 1005 opens 打印组2. This relies on the
                     // query ordering by batch date, then waybill number.
-                    if (orderNumber == sf_express.Gen_Next_St_ExpressNumber(preOrderNum))
+                    if (nextExpress == sf_express.Gen_Next_St_ExpressNumber(currentExpress))
                     {
-                        fphString = string.Format("打印组{0}", fph);
+                        groupName = string.Format("打印组{0}", group);
 
-                        fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                        fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                     }
                     else
                     {
                         // A break in the number sequence starts a new print group, and the
                         // in-group counter restarts so the first row of each group is numbered
                         // 0001.
-                        fph++;
-                        fphString = string.Format("打印组{0}", fph);
+                        group++;
+                        groupName = string.Format("打印组{0}", group);
                         index = 0;
-                        fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                        fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                     }
                     // Each comparison uses the number just read, not the group's first number, so
                     // a group can be any length as long as no number is skipped.
-                    preOrderNum = orderNumber;
-                    orderNumber = "";
+                    currentExpress = nextExpress;
+                    nextExpress = "";
                 }
             }
             else
