@@ -315,33 +315,31 @@ namespace dranevan
         /// </summary>
         private void 导出选定的订单ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string cl = "";
+            string csv = "";
             foreach (ListViewItem lv in lvFh.SelectedItems)
             {
-                cl = cl + lv.SubItems[8].Text.ToString() + ",顺丰,填入运单号," + lv.SubItems[3].Text.ToString() + "," + lv.SubItems[4].Text.ToString() + "," + lv.SubItems[5].Text.ToString() + "," + lv.SubItems[6].Text.ToString() + "," + lv.SubItems[7].Text.ToString() + "," + lv.SubItems[10].Text.ToString() + "\r\n";
+                csv = csv + lv.SubItems[8].Text.ToString() + ",顺丰,填入运单号," + lv.SubItems[3].Text.ToString() + "," + lv.SubItems[4].Text.ToString() + "," + lv.SubItems[5].Text.ToString() + "," + lv.SubItems[6].Text.ToString() + "," + lv.SubItems[7].Text.ToString() + "," + lv.SubItems[10].Text.ToString() + "\r\n";
             }
-            string st = DateTime.Now.ToString(ForSetting.datetimefmt);
-            string sql = st + "导出的订单.csv";
-            sql = sql.Replace("-", "");
-            sql = sql.Replace(":", "");
+            string filename = DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的订单.csv";
+            filename = filename.Replace("-", "");
+            filename = filename.Replace(":", "");
             SaveFileDialog dlg = new SaveFileDialog();
 
             dlg.Filter = "导出的订单|*.csv";
             dlg.RestoreDirectory = true;
-            dlg.FileName = sql;
+            dlg.FileName = filename;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    string ms = dlg.FileName;
-                    StreamWriter es = new StreamWriter(ms, false, Encoding.Default);
-                    es.WriteLine(cl);
-                    es.Close();
+                    StreamWriter writer = new StreamWriter(dlg.FileName, false, Encoding.Default);
+                    writer.WriteLine(csv);
+                    writer.Close();
                     MessageBox.Show("数据保存成功！");
                 }
-                catch (Exception we)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(string.Format("保存文件错误：\r\n" + "详细错误为：{0}", we.Message));
+                    MessageBox.Show(string.Format("保存文件错误：\r\n" + "详细错误为：{0}", ex.Message));
                 }
             }
         }
@@ -358,17 +356,17 @@ namespace dranevan
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     //获取文件路径
-                    string scr = dlg.FileName;
+                    string path = dlg.FileName;
                     //获取文件流
-                    using StreamReader input = new StreamReader(scr, Encoding.Default);
+                    using StreamReader input = new StreamReader(path, Encoding.Default);
                     while (!input.EndOfStream)
                     {
-                        string text = input.ReadLine();
+                        string line = input.ReadLine();
                         //最后几行空行
-                        if (text == "")
+                        if (line == "")
                         { break; }
-                        string[] t = text.Split(',');
-                        sql = string.Format("update sales set sales_is_print=1,sales_print_date='{0}',sales_express_number='{1}',sales_express_company='{2}',sales_is_add_express=1 where  sales_orderinfo_ewm='{3}'", DateTime.Now.ToString(ForSetting.datetimefmt), t[2].Replace("'", "''"), t[1].Replace("'", "''"), t[0].Replace("'", "''"));
+                        string[] fields = line.Split(',');
+                        sql = string.Format("update sales set sales_is_print=1,sales_print_date='{0}',sales_express_number='{1}',sales_express_company='{2}',sales_is_add_express=1 where  sales_orderinfo_ewm='{3}'", DateTime.Now.ToString(ForSetting.datetimefmt), fields[2].Replace("'", "''"), fields[1].Replace("'", "''"), fields[0].Replace("'", "''"));
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show(sql + "错误1755-1600" + ForDbHelper.DB_ERROR);
@@ -376,9 +374,9 @@ namespace dranevan
                     }
                 }
             }
-            catch (Exception ab)
+            catch (Exception ex)
             {
-                MessageBox.Show(ab.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
