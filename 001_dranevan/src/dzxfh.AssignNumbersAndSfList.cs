@@ -63,9 +63,9 @@ namespace dranevan
                 // above), nothing is assigned at all, and the message asks for the missing ones.
                 if (count < allneed)
                 {
-                    string t = string.Format("需要分配运单号的新订单数量为：{0}，目前空白单号为：{1}\r\n所以还缺空白运单号数量为：{2}，请先添加新的空白快递单号，然后分配，谢谢！",  allneed,count, allneed - count);
+                    string info = string.Format("需要分配运单号的新订单数量为：{0}，目前空白单号为：{1}\r\n所以还缺空白运单号数量为：{2}，请先添加新的空白快递单号，然后分配，谢谢！",  allneed,count, allneed - count);
                     
-                    MessageBox.Show(t, "请添加新单号", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(info, "请添加新单号", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
             }
@@ -441,8 +441,8 @@ namespace dranevan
                 // shortfall.
                 if (count < allneed)
                 {
-                    string t = string.Format("需要分配{3}运单号的新订单数量为：{0}，目前空白单号为：{1}\r\n所以还缺空白运单号数量为：{2}，请先添加新的空白快递单号，然后分配，谢谢！", allneed, count, allneed - count, ForDbHelper.getDefineExpress());
-                    MessageBox.Show(t, "请添加新单号", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    string info = string.Format("需要分配{3}运单号的新订单数量为：{0}，目前空白单号为：{1}\r\n所以还缺空白运单号数量为：{2}，请先添加新的空白快递单号，然后分配，谢谢！", allneed, count, allneed - count, ForDbHelper.getDefineExpress());
+                    MessageBox.Show(info, "请添加新单号", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
             }

@@ -106,8 +106,8 @@ namespace dranevan
 
         private void btnFpExpress_Click(object sender, EventArgs e)
         {
-            expresskind sf = new expresskind();
-            DialogResult result = sf.ShowDialog();
+            expresskind dlg = new expresskind();
+            DialogResult result = dlg.ShowDialog();
             if (result != System.Windows.Forms.DialogResult.OK)
             {
                 MessageBox.Show("未分配快递单号。");
@@ -224,10 +224,10 @@ namespace dranevan
             //查询快递待发货今日数据统计
             List<string> dateList = new List<string>();
             List<string> typeList = new List<string>();
-            Dictionary<string, string> folderDic = new Dictionary<string, string>();
+            Dictionary<string, string> countByDateAndType = new Dictionary<string, string>();
 
-            string queryDate = string.Format("select distinct sales_pre_express_date from sales where sales_is_print=0");
-            DataSet ds = ForDbHelper.getDataSet(queryDate);
+            string sql = string.Format("select distinct sales_pre_express_date from sales where sales_is_print=0");
+            DataSet ds = ForDbHelper.getDataSet(sql);
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -238,8 +238,8 @@ namespace dranevan
                 }
             }
 
-            queryDate = string.Format("select distinct sales_orderinfo_type from sales where sales_is_print=0");
-            ds = ForDbHelper.getDataSet(queryDate);
+            sql = string.Format("select distinct sales_orderinfo_type from sales where sales_is_print=0");
+            ds = ForDbHelper.getDataSet(sql);
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -254,14 +254,14 @@ namespace dranevan
             {
                 for (int j = 0; j < typeList.Count; j++)
                 {
-                    queryDate = string.Format("select sales_guid from sales where sales_pre_express_date=#{0}# and sales_orderinfo_type='{1}' and sales_is_print=0", dateList[i], EscapeSql(typeList[j]));
-                    ds = ForDbHelper.getDataSet(queryDate);
+                    sql = string.Format("select sales_guid from sales where sales_pre_express_date=#{0}# and sales_orderinfo_type='{1}' and sales_is_print=0", dateList[i], EscapeSql(typeList[j]));
+                    ds = ForDbHelper.getDataSet(sql);
                     if (ds != null && ds.Tables[0].Rows.Count != 0)
                     {
                         // Date and type are joined with col_seprater into one key and split again
                         // below. A type that contains the separator would split into extra parts,
-                        // and only k[0] and k[1] would be used.
-                        folderDic[dateList[i] + ForSetting.col_seprater + typeList[j]] = ds.Tables[0].Rows.Count.ToString();
+                        // and only parts[0] and parts[1] would be used.
+                        countByDateAndType[dateList[i] + ForSetting.col_seprater + typeList[j]] = ds.Tables[0].Rows.Count.ToString();
                     }
                 }
             }
@@ -270,10 +270,10 @@ namespace dranevan
             // fillUnPackageData start at 0001 on every query.
             UnPackageCount = 0;
             lvToday.Items.Clear();
-            foreach (KeyValuePair<string, string> kv in folderDic)
+            foreach (KeyValuePair<string, string> kv in countByDateAndType)
             {
-                string[] k = kv.Key.Split(new string[] { ForSetting.col_seprater }, StringSplitOptions.None);
-                fillUnPackageData(k[0], k[1], kv.Value);
+                string[] parts = kv.Key.Split(new string[] { ForSetting.col_seprater }, StringSplitOptions.None);
+                fillUnPackageData(parts[0], parts[1], kv.Value);
             }
         }
         private void btnQueryAll_Click(object sender, EventArgs e)

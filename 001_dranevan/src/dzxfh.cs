@@ -485,10 +485,10 @@ namespace dranevan
             cbkindType.SelectedIndex = 0;
 
             DateTime currentTime = System.DateTime.Now;
-            DateTime time1 = currentTime.Date;
-            string jintian_s = time1.ToString();
-            time1 = DateTime.Now.Date;
-            string mingtian_s = time1.AddDays(1).ToString();
+            DateTime today = currentTime.Date;
+            string jintian_s = today.ToString();
+            today = DateTime.Now.Date;
+            string mingtian_s = today.AddDays(1).ToString();
 
 
             // 获取发货人信息
@@ -518,10 +518,10 @@ namespace dranevan
 
             string strSql = "";
 
-            DateTime time1 = DateTime.Now.Date;
-            string jintian_s = time1.ToString(ForSetting.datefmt);
-            time1 = DateTime.Now.Date;
-            string mingtian_s = time1.AddDays(1).ToString(ForSetting.datefmt);
+            DateTime today = DateTime.Now.Date;
+            string jintian_s = today.ToString(ForSetting.datefmt);
+            today = DateTime.Now.Date;
+            string mingtian_s = today.AddDays(1).ToString(ForSetting.datefmt);
 
             // Selects waybills printed from 00:00 today up to, but not including, 00:00 tomorrow,
             // newest first. The # delimiters mark date literals in this SQL dialect.
@@ -607,7 +607,7 @@ namespace dranevan
         /// </summary>
         void FitRepeatSf()
         {
-            string[] express_int = null;
+            string[] express_number = null;
             string[] express_date = null;
             int u_expresscount = 0;
             int u_repeat = 0;
@@ -633,13 +633,13 @@ namespace dranevan
                 if (newexpressdata != null && newexpressdata.Tables[0].Rows.Count > 0)
                 {
                     u_expresscount = newexpressdata.Tables[0].Rows.Count;
-                    express_int = new string[u_expresscount];
+                    express_number = new string[u_expresscount];
                     express_date = new string[u_expresscount];
 
 
                     for (int j = 0; j < u_expresscount; j++)
                     {
-                        express_int[j] = newexpressdata.Tables[0].Rows[j]["local_express_number"].ToString();
+                        express_number[j] = newexpressdata.Tables[0].Rows[j]["local_express_number"].ToString();
                         express_date[j] = Convert.ToDateTime(newexpressdata.Tables[0].Rows[j]["local_express_date"].ToString()).ToString(ForSetting.datetimefmt);
                     }
                 }
@@ -671,7 +671,7 @@ namespace dranevan
                         strSql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}'" +
                             ",sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where " +
                             "sales_oderinfo_user='{3}' and sales_orderinfo_address='{4}' and " +
-                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_pre_express_date<#{6}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
+                            "sales_orderinfo_phone='{5}' and sales_is_add_express=0 and sales_pre_express_date<#{6}#", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[u_repeat]), express_date[u_repeat],
                             SqlText(user_name), SqlText(user_addr), SqlText(user_phone),
                             GetTomorrow());
                         if (!ForDbHelper.ExecSqlCmd(strSql))
@@ -679,7 +679,7 @@ namespace dranevan
                             MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
                             return;
                         }
-                        strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]));
+                        strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[u_repeat]));
 
                         if (!ForDbHelper.ExecSqlCmd(strSql))
                         {
@@ -724,14 +724,14 @@ namespace dranevan
 
                                     strSql = string.Format("update sales set sales_is_add_express=1" +
                                         ",sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where sales_guid='{3}'",
-                                        DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]), express_date[u_repeat],
+                                        DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[u_repeat]), express_date[u_repeat],
                                         SqlText(orders[0]));
                                     if (!ForDbHelper.ExecSqlCmd(strSql))
                                     {
                                         MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
                                         return;
                                     }
-                                    strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[u_repeat]));
+                                    strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[u_repeat]));
 
                                     if (!ForDbHelper.ExecSqlCmd(strSql))
                                     {
@@ -767,7 +767,7 @@ namespace dranevan
         {
             System.Windows.Forms.MessageBox.Show("您好，为了保证能够批量打印快递单。\r\n对于不是预约今天需要发货的订单，系统不为其分配单号！", "友情提醒", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            string[] express_int = null;
+            string[] express_number = null;
             string[] express_date = null;
             int u_expresscount = 0;
             int u_repeat = 0;
@@ -830,14 +830,14 @@ namespace dranevan
 
             }
 
-            express_int = new string[u_repeat];
+            express_number = new string[u_repeat];
             express_date = new string[u_repeat];
 
 
 
             for (int j = 0; j < u_repeat; j++)
             {
-                express_int[j] = sds.Tables[0].Rows[j]["local_express_number"].ToString();
+                express_number[j] = sds.Tables[0].Rows[j]["local_express_number"].ToString();
                 express_date[j] = sds.Tables[0].Rows[j]["local_express_date"].ToString();
             }
             // Order k is paired with number k. The sales row is written first; if the
@@ -848,14 +848,14 @@ namespace dranevan
 
                 // 更新销售订单单号字段
                 strSql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}' where sales_guid='{3}'",
-                DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[k]), SqlText(express_date[k]), SqlText(aduGuid[k]));
+                DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[k]), SqlText(express_date[k]), SqlText(aduGuid[k]));
                 if (!ForDbHelper.ExecSqlCmd(strSql))
                 {
                     MessageBox.Show("请联系苏州瑞信，顺丰运单号和订单绑定时发生错误，信息：" + ForDbHelper.DB_ERROR);
                     return;
                 }
                 // 更新快递单号是否使用字段
-                strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_int[k]));
+                strSql = string.Format("update local_express set local_express_is_used=1,local_express_used_date='{0}' where local_express_number='{1}' and local_express_company='顺丰'", DateTime.Now.ToString(ForSetting.datetimefmt), SqlText(express_number[k]));
                 ForDbHelper.ExecSqlCmd(strSql);
             }
 
