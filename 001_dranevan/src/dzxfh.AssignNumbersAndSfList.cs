@@ -87,8 +87,7 @@ namespace dranevan
             // message and leaves its number unused, and the loop goes on to the next pair.
             for (int i = 0; i < allneed; i++)
             {
-                string str = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where sales_guid='{3}'";
-                sql = string.Format(str, System.DateTime.Now.ToString(ForSetting.datetimefmt), express[i], express_dates[i], guids[i]);
+                sql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='顺丰' where sales_guid='{3}'", System.DateTime.Now.ToString(ForSetting.datetimefmt), express[i], express_dates[i], guids[i]);
                 if (!ForDbHelper.ExecSqlCmd(sql))
                 {
                     MessageBox.Show("顺丰单号与订单绑定时，发生错误！信息：" + ForDbHelper.DB_ERROR);
@@ -162,7 +161,7 @@ namespace dranevan
                 index = 0;
                 string nextExpress;
                 string currentExpress = ds.Tables[0].Rows[0]["sales_express_number"].ToString();
-                { string str = "打印组{0}"; string tt = string.Format(str, group); fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[0]["sales_express_company"].ToString()); }
+                fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[0]["sales_express_company"].ToString());
                 for (int i = 1; i < ds.Tables[0].Rows.Count; i++)
                 {
                     nextExpress = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
@@ -172,13 +171,13 @@ namespace dranevan
                     // successors, so the second one starts a new group.
                     if (nextExpress == sf_express.Gen_Next_Sf_ExpressNumber(currentExpress))
                     {
-                        { string str = "打印组{0}"; string tt = string.Format(str, group); fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[i]["sales_express_company"].ToString()); }
+                        fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[i]["sales_express_company"].ToString());
                     }
                     else
                     {
                         // A new group restarts its position count at 0001.
                         group++;
-                        { string str = "打印组{0}"; string tt = string.Format(str, group); index = 0; fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[i]["sales_express_company"].ToString()); }
+                        index = 0; fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ds.Tables[0].Rows[i]["sales_express_company"].ToString());
                     }
                     // The comparison always uses the row just shown, not the first row of the
                     // group.
@@ -227,7 +226,7 @@ namespace dranevan
                 index = 0;
                 string nextExpress;
                 string currentExpress = ds.Tables[0].Rows[0]["sales_express_number"].ToString();
-                { string str = "打印组{0}"; string tt = string.Format(str, group); fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name); }
+                fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name);
                 for (int i = 1; i < ds.Tables[0].Rows.Count; i++)
                 {
                     nextExpress = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
@@ -235,12 +234,12 @@ namespace dranevan
                     // for how a break starts a new group.
                     if (nextExpress == sf_express.Gen_Next_Sf_ExpressNumber(currentExpress))
                     {
-                        { string str = "打印组{0}"; string tt = string.Format(str, group); fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name); }
+                        fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name);
                     }
                     else
                     {
                         group++;
-                        { string str = "打印组{0}"; string tt = string.Format(str, group); index = 0; fillForShow((++index).ToString("D4"), tt, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name); }
+                        index = 0; fillForShow((++index).ToString("D4"), string.Format("打印组{0}", group), ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForSetting.sf_express_name);
                     }
                     currentExpress = nextExpress;
                     nextExpress = "";
@@ -318,8 +317,7 @@ namespace dranevan
                     // filter.
                     if (repeatcount <= num_of_each_group)//用同一个运单号绑定所有单号
                     {
-                        string str2 = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{7}' where sales_oderinfo_user='{3}' and sales_orderinfo_address='{4}' and sales_orderinfo_phone='{5}' and sales_is_add_express=0  and sales_pre_express_date<#{6}#";
-                        sql = string.Format(str2, System.DateTime.Now.ToString(ForSetting.datetimefmt), expressnumbers[currentneednumber], expressnumber_dates[currentneednumber], name, address, phone,GetTomorrow(),ForDbHelper.getDefineExpress());
+                        sql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{7}' where sales_oderinfo_user='{3}' and sales_orderinfo_address='{4}' and sales_orderinfo_phone='{5}' and sales_is_add_express=0  and sales_pre_express_date<#{6}#", System.DateTime.Now.ToString(ForSetting.datetimefmt), expressnumbers[currentneednumber], expressnumber_dates[currentneednumber], name, address, phone,GetTomorrow(),ForDbHelper.getDefineExpress());
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
@@ -364,8 +362,7 @@ namespace dranevan
                                 // which leaves it in the same state.
                                 for (int j = 0; j < num_of_each_group;j++ )
                                 {
-                                    string str2 = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{4}' where sales_guid='{3}'";
-                                    sql = string.Format(str2, System.DateTime.Now.ToString(ForSetting.datetimefmt), expressnumbers[currentneednumber], expressnumber_dates[currentneednumber], notAssignguids[0], ForDbHelper.getDefineExpress());
+                                    sql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{4}' where sales_guid='{3}'", System.DateTime.Now.ToString(ForSetting.datetimefmt), expressnumbers[currentneednumber], expressnumber_dates[currentneednumber], notAssignguids[0], ForDbHelper.getDefineExpress());
                                     if (!ForDbHelper.ExecSqlCmd(sql))
                                     {
                                         MessageBox.Show("更新合并打印数据库时失败！错误为：" + ForDbHelper.DB_ERROR);
@@ -463,8 +460,7 @@ namespace dranevan
             // unused, and the remaining pairs are still processed.
             for (int i = 0; i < allneed; i++)
             {
-                string str = "update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{3}' where sales_guid='{4}'";
-                sql = string.Format(str, DateTime.Now.ToString(ForSetting.datetimefmt), express[i], express_dates[i], ForDbHelper.getDefineExpress(), guids[i]);
+                sql = string.Format("update sales set sales_is_add_express=1,sales_add_express_date='{0}',sales_express_number='{1}',sales_express_pici_date='{2}',sales_express_company='{3}' where sales_guid='{4}'", DateTime.Now.ToString(ForSetting.datetimefmt), express[i], express_dates[i], ForDbHelper.getDefineExpress(), guids[i]);
                 if (!ForDbHelper.ExecSqlCmd(sql))
                 {
                     MessageBox.Show("单号与订单绑定时，发生错误！信息：" + ForDbHelper.DB_ERROR);

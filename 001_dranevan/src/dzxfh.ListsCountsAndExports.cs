@@ -291,9 +291,7 @@ namespace dranevan
                 MessageBox.Show("请先查询出要导出的结果");
                 return;
             }
-            string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
-            string filename = t2.ToString() + "导出的待发货清单报表.csv";
+            string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的待发货清单报表.csv";
             // Dashes and colons that datetimefmt may produce are stripped. Colons are not valid in
             // Windows file names.
             filename = filename.Replace("-", "");
@@ -312,10 +310,9 @@ namespace dranevan
                 string lines = "";
                 try
                 {
-                    string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
                     //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
-                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
+                    using StreamWriter writer = new StreamWriter(dlg.FileName, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvToday.Items.Count; i++)
@@ -344,9 +341,7 @@ namespace dranevan
                 MessageBox.Show("请先查询出要导出的结果");
                 return;
             }
-            string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
-            string filename = t2.ToString() + "导出的已打印清单.csv";
+            string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的已打印清单.csv";
             filename = filename.Replace("-", "");
             filename = filename.Replace(":", "");
 
@@ -363,10 +358,9 @@ namespace dranevan
                 string lines = "";
                 try
                 {
-                    string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
                     //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
-                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
+                    using StreamWriter writer = new StreamWriter(dlg.FileName, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvPrint.Items.Count; i++)
@@ -398,11 +392,9 @@ namespace dranevan
                 DataSet ds = ForDbHelper.getDataSet(sql);
                 if (ds != null && ds.Tables[0].Rows.Count != 0)
                 {
-                    string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
                     // The picked day is placed in the file name. The replaces below also strip the
                     // dashes from that date.
-                    string filename = t2.ToString() + "打印日期：" + dtpDayFrom.Value.ToString(ForSetting.datefmt) + "已打印的订单.csv";
+                    string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "打印日期：" + dtpDayFrom.Value.ToString(ForSetting.datefmt) + "已打印的订单.csv";
                     filename = filename.Replace("-", "");
                     filename = filename.Replace(":", "");
 

@@ -234,23 +234,23 @@ namespace dranevan
             foreach (ListViewItem vi in lvFh.SelectedItems)
             {
                 //订单单号
-                usrInfo += vi.SubItems[8].Text.ToString() + "\r\n";
+                usrInfo += vi.SubItems[8].Text + "\r\n";
             }
             usrInfo = "您要移除顺丰运单单号的订单券号如下：\r\n" + usrInfo;
             if (MessageBox.Show(usrInfo, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 foreach (ListViewItem vi in lvFh.SelectedItems)
                 {
-                    if (vi.SubItems[2].Text.ToString() != "" && ForSetting.VerifyNumber(vi.SubItems[2].Text.ToString()))
+                    if (vi.SubItems[2].Text != "" && ForSetting.VerifyNumber(vi.SubItems[2].Text))
                     {
-                        sql = string.Format("update sales set sales_express_number=' ',sales_is_add_express=0 where sales_express_number='{0}'", vi.SubItems[2].Text.ToString());
+                        sql = string.Format("update sales set sales_express_number=' ',sales_is_add_express=0 where sales_express_number='{0}'", vi.SubItems[2].Text);
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
                             return;
                         }
 
-                        sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", vi.SubItems[2].Text.ToString());
+                        sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", vi.SubItems[2].Text);
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -271,14 +271,14 @@ namespace dranevan
             foreach (ListViewItem vi in lvFh.SelectedItems)
             {
                 //订单单号
-                usrInfo += vi.SubItems[8].Text.ToString() + "\r\n";
+                usrInfo += vi.SubItems[8].Text + "\r\n";
             }
             usrInfo = "您要设置为已打印状态订单券号如下：\r\n" + usrInfo;
             if (MessageBox.Show(usrInfo, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 foreach (ListViewItem vi in lvFh.SelectedItems)
                 {
-                    sql = string.Format("update sales set sales_is_print=1,sales_is_add_express=1,sales_print_date='{2}' where sales_orderinfo_ewm='{0}' and sales_orderinfo_date=#{1}#", vi.SubItems[8].Text.ToString().Replace("'", "''"), vi.SubItems[10].Text.ToString().Replace("#", ""), System.DateTime.Now.ToString());
+                    sql = string.Format("update sales set sales_is_print=1,sales_is_add_express=1,sales_print_date='{2}' where sales_orderinfo_ewm='{0}' and sales_orderinfo_date=#{1}#", vi.SubItems[8].Text.Replace("'", "''"), vi.SubItems[10].Text.Replace("#", ""), System.DateTime.Now.ToString());
                     if (!ForDbHelper.ExecSqlCmd(sql))
                     {
                         MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -304,7 +304,7 @@ namespace dranevan
             string order_number = "";
             foreach (ListViewItem lv in lvFh.SelectedItems)
             {
-                order_number = order_number + lv.SubItems[8].Text.ToString() + "\r\n";
+                order_number = order_number + lv.SubItems[8].Text + "\r\n";
             }
             FpDy f = new FpDy();
             f.op_ordernumber = order_number;
@@ -318,7 +318,7 @@ namespace dranevan
             string csv = "";
             foreach (ListViewItem lv in lvFh.SelectedItems)
             {
-                csv = csv + lv.SubItems[8].Text.ToString() + ",顺丰,填入运单号," + lv.SubItems[3].Text.ToString() + "," + lv.SubItems[4].Text.ToString() + "," + lv.SubItems[5].Text.ToString() + "," + lv.SubItems[6].Text.ToString() + "," + lv.SubItems[7].Text.ToString() + "," + lv.SubItems[10].Text.ToString() + "\r\n";
+                csv = csv + lv.SubItems[8].Text + ",顺丰,填入运单号," + lv.SubItems[3].Text + "," + lv.SubItems[4].Text + "," + lv.SubItems[5].Text + "," + lv.SubItems[6].Text + "," + lv.SubItems[7].Text + "," + lv.SubItems[10].Text + "\r\n";
             }
             string filename = DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的订单.csv";
             filename = filename.Replace("-", "");

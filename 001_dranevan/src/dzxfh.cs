@@ -193,7 +193,7 @@ namespace dranevan
 
                 try
                 {
-                    string code = txtFirstExpressNumber.Text.ToString().Trim();
+                    string code = txtFirstExpressNumber.Text.Trim();
                     // 检查输入的单号是否正确
                     if (!ForSetting.VerifyString(code))
                     {
@@ -202,7 +202,7 @@ namespace dranevan
                     }
                     // Int32.Parse throws on text that is not a number. That exception reaches the
                     // outer catch, which shows the input error message.
-                    count = Int32.Parse(txtExpressNumber.Text.ToString());
+                    count = Int32.Parse(txtExpressNumber.Text);
                     if (count <= 0)
                     {
                         MessageBox.Show("请输入正确的打印数量，数量不可以小于1，谢谢！");
@@ -288,14 +288,14 @@ namespace dranevan
                 {
                     try
                     {
-                        string code = txtFirstExpressNumber.Text.ToString().Trim();
+                        string code = txtFirstExpressNumber.Text.Trim();
                         // 检查输入的单号是否正确
                         if (!ForSetting.VerifyString(code))
                         {
                             MessageBox.Show("请输入或选择正确的快递单号，本快递单号不能打印！");
                             return;
                         }
-                        count = Int32.Parse(txtExpressNumber.Text.ToString());
+                        count = Int32.Parse(txtExpressNumber.Text);
                         if (count <= 0)
                         {
                             MessageBox.Show("请输入正确的打印数量，数量不可以小于1，谢谢！");
@@ -571,17 +571,14 @@ namespace dranevan
         private string GetToday()
         {
             // Uses the short date pattern of the current culture, not ForSetting.datefmt.
-            string today = (System.DateTime.Now).ToString("d");
-            return today;
+            return System.DateTime.Now.ToString("d");
         }
 
         private string GetTomorrow()
         {
-            string tomorrow;
             // This cutoff is the current date plus two days, formatted with datefmt. The queries
             // use it as an exclusive upper bound on sales_pre_express_date.
-            tomorrow = (System.DateTime.Now).AddDays(2).ToString(ForSetting.datefmt);
-            return tomorrow;
+            return System.DateTime.Now.AddDays(2).ToString(ForSetting.datefmt);
         }
         private int GetBlankExpressNumber()
         {
