@@ -263,9 +263,9 @@ namespace dranevan
 
                         }
                     }
-                    catch (Exception ebb)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(ebb.Message);
+                        MessageBox.Show(ex.Message);
                     }
                     finally
                     {
@@ -347,9 +347,9 @@ namespace dranevan
 
                             }
                         }
-                        catch (Exception ebb)
+                        catch (Exception ex)
                         {
-                            MessageBox.Show(ebb.Message);
+                            MessageBox.Show(ex.Message);
                         }
                         finally
                         {
