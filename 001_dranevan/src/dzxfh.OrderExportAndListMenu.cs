@@ -234,23 +234,23 @@ namespace dranevan
             foreach (ListViewItem vi in lvFh.SelectedItems)
             {
                 //订单单号
-                usrInfo += vi.SubItems[8].Text.ToString() + "\r\n";
+                usrInfo += vi.SubItems[8].Text + "\r\n";
             }
             usrInfo = "您要移除顺丰运单单号的订单券号如下：\r\n" + usrInfo;
             if (MessageBox.Show(usrInfo, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 foreach (ListViewItem vi in lvFh.SelectedItems)
                 {
-                    if (vi.SubItems[2].Text.ToString() != "" && ForSetting.VerifyNumber(vi.SubItems[2].Text.ToString()))
+                    if (vi.SubItems[2].Text != "" && ForSetting.VerifyNumber(vi.SubItems[2].Text))
                     {
-                        sql = string.Format("update sales set sales_express_number=' ',sales_is_add_express=0 where sales_express_number='{0}'", vi.SubItems[2].Text.ToString());
+                        sql = string.Format("update sales set sales_express_number=' ',sales_is_add_express=0 where sales_express_number='{0}'", vi.SubItems[2].Text);
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
                             return;
                         }
 
-                        sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", vi.SubItems[2].Text.ToString());
+                        sql = string.Format("update local_express set local_express_is_used=0 where local_express_number='{0}'", vi.SubItems[2].Text);
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -271,14 +271,14 @@ namespace dranevan
             foreach (ListViewItem vi in lvFh.SelectedItems)
             {
                 //订单单号
-                usrInfo += vi.SubItems[8].Text.ToString() + "\r\n";
+                usrInfo += vi.SubItems[8].Text + "\r\n";
             }
             usrInfo = "您要设置为已打印状态订单券号如下：\r\n" + usrInfo;
             if (MessageBox.Show(usrInfo, "请先确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 foreach (ListViewItem vi in lvFh.SelectedItems)
                 {
-                    sql = string.Format("update sales set sales_is_print=1,sales_is_add_express=1,sales_print_date='{2}' where sales_orderinfo_ewm='{0}' and sales_orderinfo_date=#{1}#", vi.SubItems[8].Text.ToString().Replace("'", "''"), vi.SubItems[10].Text.ToString().Replace("#", ""), System.DateTime.Now.ToString());
+                    sql = string.Format("update sales set sales_is_print=1,sales_is_add_express=1,sales_print_date='{2}' where sales_orderinfo_ewm='{0}' and sales_orderinfo_date=#{1}#", vi.SubItems[8].Text.Replace("'", "''"), vi.SubItems[10].Text.Replace("#", ""), System.DateTime.Now.ToString());
                     if (!ForDbHelper.ExecSqlCmd(sql))
                     {
                         MessageBox.Show("错误信息：" + ForDbHelper.DB_ERROR);
@@ -304,7 +304,7 @@ namespace dranevan
             string order_number = "";
             foreach (ListViewItem lv in lvFh.SelectedItems)
             {
-                order_number = order_number + lv.SubItems[8].Text.ToString() + "\r\n";
+                order_number = order_number + lv.SubItems[8].Text + "\r\n";
             }
             FpDy f = new FpDy();
             f.op_ordernumber = order_number;
@@ -315,33 +315,31 @@ namespace dranevan
         /// </summary>
         private void 导出选定的订单ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string cl = "";
+            string csv = "";
             foreach (ListViewItem lv in lvFh.SelectedItems)
             {
-                cl = cl + lv.SubItems[8].Text.ToString() + ",顺丰,填入运单号," + lv.SubItems[3].Text.ToString() + "," + lv.SubItems[4].Text.ToString() + "," + lv.SubItems[5].Text.ToString() + "," + lv.SubItems[6].Text.ToString() + "," + lv.SubItems[7].Text.ToString() + "," + lv.SubItems[10].Text.ToString() + "\r\n";
+                csv = csv + lv.SubItems[8].Text + ",顺丰,填入运单号," + lv.SubItems[3].Text + "," + lv.SubItems[4].Text + "," + lv.SubItems[5].Text + "," + lv.SubItems[6].Text + "," + lv.SubItems[7].Text + "," + lv.SubItems[10].Text + "\r\n";
             }
-            string st = DateTime.Now.ToString(ForSetting.datetimefmt);
-            string sql = st + "导出的订单.csv";
-            sql = sql.Replace("-", "");
-            sql = sql.Replace(":", "");
+            string filename = DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的订单.csv";
+            filename = filename.Replace("-", "");
+            filename = filename.Replace(":", "");
             SaveFileDialog dlg = new SaveFileDialog();
 
             dlg.Filter = "导出的订单|*.csv";
             dlg.RestoreDirectory = true;
-            dlg.FileName = sql;
+            dlg.FileName = filename;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    string ms = dlg.FileName;
-                    StreamWriter es = new StreamWriter(ms, false, Encoding.Default);
-                    es.WriteLine(cl);
-                    es.Close();
+                    StreamWriter writer = new StreamWriter(dlg.FileName, false, Encoding.Default);
+                    writer.WriteLine(csv);
+                    writer.Close();
                     MessageBox.Show("数据保存成功！");
                 }
-                catch (Exception we)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(string.Format("保存文件错误：\r\n" + "详细错误为：{0}", we.Message));
+                    MessageBox.Show(string.Format("保存文件错误：\r\n" + "详细错误为：{0}", ex.Message));
                 }
             }
         }
@@ -358,17 +356,17 @@ namespace dranevan
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     //获取文件路径
-                    string scr = dlg.FileName;
+                    string path = dlg.FileName;
                     //获取文件流
-                    using StreamReader input = new StreamReader(scr, Encoding.Default);
+                    using StreamReader input = new StreamReader(path, Encoding.Default);
                     while (!input.EndOfStream)
                     {
-                        string text = input.ReadLine();
+                        string line = input.ReadLine();
                         //最后几行空行
-                        if (text == "")
+                        if (line == "")
                         { break; }
-                        string[] t = text.Split(',');
-                        sql = string.Format("update sales set sales_is_print=1,sales_print_date='{0}',sales_express_number='{1}',sales_express_company='{2}',sales_is_add_express=1 where  sales_orderinfo_ewm='{3}'", DateTime.Now.ToString(ForSetting.datetimefmt), t[2].Replace("'", "''"), t[1].Replace("'", "''"), t[0].Replace("'", "''"));
+                        string[] fields = line.Split(',');
+                        sql = string.Format("update sales set sales_is_print=1,sales_print_date='{0}',sales_express_number='{1}',sales_express_company='{2}',sales_is_add_express=1 where  sales_orderinfo_ewm='{3}'", DateTime.Now.ToString(ForSetting.datetimefmt), fields[2].Replace("'", "''"), fields[1].Replace("'", "''"), fields[0].Replace("'", "''"));
                         if (!ForDbHelper.ExecSqlCmd(sql))
                         {
                             MessageBox.Show(sql + "错误1755-1600" + ForDbHelper.DB_ERROR);
@@ -376,9 +374,9 @@ namespace dranevan
                     }
                 }
             }
-            catch (Exception ab)
+            catch (Exception ex)
             {
-                MessageBox.Show(ab.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -57,45 +57,45 @@ namespace dranevan
             lvFh.Items.Clear();
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
-                int fph = 1;
+                int group = 1;
                 index = 0;
-                string fphString;
+                string groupName;
                 // This seeds the comparison for row 1. It is read only after the empty check
                 // above, so Rows[0] always exists here.
-                string preOrderNum = ds.Tables[0].Rows[0]["sales_express_number"].ToString();  //首单
-                fphString = string.Format("打印组{0}", fph);
-                string orderNumber;
+                string currentExpress = ds.Tables[0].Rows[0]["sales_express_number"].ToString();  //首单
+                groupName = string.Format("打印组{0}", group);
+                string nextExpress;
 
                 // The first row always opens 打印组1 with sequence 0001. The loop below starts at row
                 // 1 because row 0 is already shown here.
-                fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[0]["sales_express_number"].ToString(), ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[0]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[0]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                 for (int i = 1; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    orderNumber = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
+                    nextExpress = ds.Tables[0].Rows[i]["sales_express_number"].ToString();
                     // A row stays in the current print group only when its waybill number is
                     // exactly the successor of the previous row's number. Any gap, for example
                     // 1001, 1002, 1005, starts a new group, so 1005 opens 打印组2. This relies on the
                     // query ordering by batch date, then waybill number.
-                    if (orderNumber == sf_express.Gen_Next_St_ExpressNumber(preOrderNum))
+                    if (nextExpress == sf_express.Gen_Next_St_ExpressNumber(currentExpress))
                     {
-                        fphString = string.Format("打印组{0}", fph);
+                        groupName = string.Format("打印组{0}", group);
 
-                        fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                        fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                     }
                     else
                     {
                         // A break in the number sequence starts a new print group, and the
                         // in-group counter restarts so the first row of each group is numbered
                         // 0001.
-                        fph++;
-                        fphString = string.Format("打印组{0}", fph);
+                        group++;
+                        groupName = string.Format("打印组{0}", group);
                         index = 0;
-                        fillForShow((++index).ToString("D4"), fphString, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
+                        fillForShow((++index).ToString("D4"), groupName, ds.Tables[0].Rows[i]["sales_express_number"].ToString(), ds.Tables[0].Rows[i]["sales_oderinfo_user"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_address"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_phone"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_type"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ipaddress"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_ewm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_fwm"].ToString(), ds.Tables[0].Rows[i]["sales_orderinfo_date"].ToString(), ds.Tables[0].Rows[i]["sales_pre_express_date"].ToString(), ForDbHelper.getDefineExpress());
                     }
                     // Each comparison uses the number just read, not the group's first number, so
                     // a group can be any length as long as no number is skipped.
-                    preOrderNum = orderNumber;
-                    orderNumber = "";
+                    currentExpress = nextExpress;
+                    nextExpress = "";
                 }
             }
             else
@@ -106,8 +106,8 @@ namespace dranevan
 
         private void btnFpExpress_Click(object sender, EventArgs e)
         {
-            expresskind sf = new expresskind();
-            DialogResult result = sf.ShowDialog();
+            expresskind dlg = new expresskind();
+            DialogResult result = dlg.ShowDialog();
             if (result != System.Windows.Forms.DialogResult.OK)
             {
                 MessageBox.Show("未分配快递单号。");
@@ -224,10 +224,10 @@ namespace dranevan
             //查询快递待发货今日数据统计
             List<string> dateList = new List<string>();
             List<string> typeList = new List<string>();
-            Dictionary<string, string> folderDic = new Dictionary<string, string>();
+            Dictionary<string, string> countByDateAndType = new Dictionary<string, string>();
 
-            string queryDate = string.Format("select distinct sales_pre_express_date from sales where sales_is_print=0");
-            DataSet ds = ForDbHelper.getDataSet(queryDate);
+            string sql = string.Format("select distinct sales_pre_express_date from sales where sales_is_print=0");
+            DataSet ds = ForDbHelper.getDataSet(sql);
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -238,8 +238,8 @@ namespace dranevan
                 }
             }
 
-            queryDate = string.Format("select distinct sales_orderinfo_type from sales where sales_is_print=0");
-            ds = ForDbHelper.getDataSet(queryDate);
+            sql = string.Format("select distinct sales_orderinfo_type from sales where sales_is_print=0");
+            ds = ForDbHelper.getDataSet(sql);
             if (ds != null && ds.Tables[0].Rows.Count != 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -254,14 +254,14 @@ namespace dranevan
             {
                 for (int j = 0; j < typeList.Count; j++)
                 {
-                    queryDate = string.Format("select sales_guid from sales where sales_pre_express_date=#{0}# and sales_orderinfo_type='{1}' and sales_is_print=0", dateList[i], EscapeSql(typeList[j]));
-                    ds = ForDbHelper.getDataSet(queryDate);
+                    sql = string.Format("select sales_guid from sales where sales_pre_express_date=#{0}# and sales_orderinfo_type='{1}' and sales_is_print=0", dateList[i], EscapeSql(typeList[j]));
+                    ds = ForDbHelper.getDataSet(sql);
                     if (ds != null && ds.Tables[0].Rows.Count != 0)
                     {
                         // Date and type are joined with col_seprater into one key and split again
                         // below. A type that contains the separator would split into extra parts,
-                        // and only k[0] and k[1] would be used.
-                        folderDic[dateList[i] + ForSetting.col_seprater + typeList[j]] = ds.Tables[0].Rows.Count.ToString();
+                        // and only parts[0] and parts[1] would be used.
+                        countByDateAndType[dateList[i] + ForSetting.col_seprater + typeList[j]] = ds.Tables[0].Rows.Count.ToString();
                     }
                 }
             }
@@ -270,10 +270,10 @@ namespace dranevan
             // fillUnPackageData start at 0001 on every query.
             UnPackageCount = 0;
             lvToday.Items.Clear();
-            foreach (KeyValuePair<string, string> kv in folderDic)
+            foreach (KeyValuePair<string, string> kv in countByDateAndType)
             {
-                string[] k = kv.Key.Split(new string[] { ForSetting.col_seprater }, StringSplitOptions.None);
-                fillUnPackageData(k[0], k[1], kv.Value);
+                string[] parts = kv.Key.Split(new string[] { ForSetting.col_seprater }, StringSplitOptions.None);
+                fillUnPackageData(parts[0], parts[1], kv.Value);
             }
         }
         private void btnQueryAll_Click(object sender, EventArgs e)
@@ -291,9 +291,7 @@ namespace dranevan
                 MessageBox.Show("请先查询出要导出的结果");
                 return;
             }
-            string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
-            string filename = t2.ToString() + "导出的待发货清单报表.csv";
+            string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的待发货清单报表.csv";
             // Dashes and colons that datetimefmt may produce are stripped. Colons are not valid in
             // Windows file names.
             filename = filename.Replace("-", "");
@@ -312,10 +310,9 @@ namespace dranevan
                 string lines = "";
                 try
                 {
-                    string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
                     //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
-                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
+                    using StreamWriter writer = new StreamWriter(dlg.FileName, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvToday.Items.Count; i++)
@@ -344,9 +341,7 @@ namespace dranevan
                 MessageBox.Show("请先查询出要导出的结果");
                 return;
             }
-            string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
-            string filename = t2.ToString() + "导出的已打印清单.csv";
+            string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "导出的已打印清单.csv";
             filename = filename.Replace("-", "");
             filename = filename.Replace(":", "");
 
@@ -363,10 +358,9 @@ namespace dranevan
                 string lines = "";
                 try
                 {
-                    string pathstr = dlg.FileName;
                     //StreamWriter写入流，写入对象，进行文件写入
                     //false表示 如果文件存在则覆盖原内容，如果文件路径不存在的时候则进行创建文件；出错时using也关闭文件
-                    using StreamWriter writer = new StreamWriter(@pathstr, false, System.Text.Encoding.Default);
+                    using StreamWriter writer = new StreamWriter(dlg.FileName, false, System.Text.Encoding.Default);
                     writer.WriteLine(line);
 
                     for (int i = 0; i < lvPrint.Items.Count; i++)
@@ -398,11 +392,9 @@ namespace dranevan
                 DataSet ds = ForDbHelper.getDataSet(sql);
                 if (ds != null && ds.Tables[0].Rows.Count != 0)
                 {
-                    string t2 = System.DateTime.Now.ToString(ForSetting.datetimefmt);
-
                     // The picked day is placed in the file name. The replaces below also strip the
                     // dashes from that date.
-                    string filename = t2.ToString() + "打印日期：" + dtpDayFrom.Value.ToString(ForSetting.datefmt) + "已打印的订单.csv";
+                    string filename = System.DateTime.Now.ToString(ForSetting.datetimefmt) + "打印日期：" + dtpDayFrom.Value.ToString(ForSetting.datefmt) + "已打印的订单.csv";
                     filename = filename.Replace("-", "");
                     filename = filename.Replace(":", "");
 
