@@ -7,11 +7,12 @@ source stubs/start.sh
 export DISPLAY="${DISPLAY:-:99}"
 dotnet build tests/dranevan.Tests/dranevan.Tests.csproj -c Release -nologo -v q
 runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-# Mono 的文件对话框在 ~/.mono/mwf_config 里记住上次的文件夹；那个文件夹已删除时，下一个对话框会卡住
-rm -f "$HOME/.mono/mwf_config"
 # 测试共用一个数据库：同一台机器上的测试运行依次进行
 exec 9>/tmp/dranevan-tests.lock
 flock 9
+# Mono 的文件对话框在 ~/.mono/mwf_config 里记住上次的文件夹；那个文件夹已删除时，下一个对话框会卡住。
+# 拿到锁以后再删，前一次运行留下的记录才不会带进来
+rm -f "$HOME/.mono/mwf_config"
 set +e
 mono "$runner" tests/dranevan.Tests/bin/Release/net48/dranevan.Tests.dll -parallel none -noshadow "$@" | tee /tmp/dranevan-tests.log
 rc=${PIPESTATUS[0]}
