@@ -521,7 +521,7 @@ namespace dranevan
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "订单数据查询";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ListInfo_FormClosing);
-            this.Load += new System.EventHandler(this.upload_Load);
+            this.Load += new System.EventHandler(this.ListInfo_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);

@@ -94,7 +94,7 @@ namespace dranevan
             cbJxs.SelectedIndex = 0;
         }
 
-        private void upload_Load(object sender, EventArgs e)
+        private void ListInfo_Load(object sender, EventArgs e)
         {
             this.fillcbLqJxs();
         }
@@ -372,7 +372,7 @@ namespace dranevan
             {
                 // The header names 17 fields to match SubItems 0 to 16. Changing the column order
                 // in fillLv means changing this line and the concatenation below.
-                string readLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
+                string headLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
                 string LineStr = "";
                 try
                 {
@@ -381,7 +381,7 @@ namespace dranevan
                     // Encoding.Default writes in the system ANSI code page, so the Chinese text
                     // reads correctly on machines with the same locale.
                     using System.IO.StreamWriter strmWri = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.Default);
-                    strmWri.WriteLine(readLineStr);
+                    strmWri.WriteLine(headLineStr);
                     // Rows are written from top to bottom as shown, which is the reverse of the
                     // order the query returned them in.
                     for (int i = 0; i < lvInfo.Items.Count; i++)
