@@ -360,8 +360,7 @@ namespace dranevan
                 return;
             }
             // The file name starts with the current time formatted by ForSetting.datetimefilename.
-            string DateTime2String = DateTime.Now.ToString(ForSetting.datetimefilename);
-            String filename = DateTime2String + "订单报表.csv";
+            String filename = DateTime.Now.ToString(ForSetting.datetimefilename) + "订单报表.csv";
 
             SaveFileDialog SaveFileDialog1 = new SaveFileDialog();
             SaveFileDialog1.Filter = "订单报表|*.csv";
@@ -560,8 +559,7 @@ namespace dranevan
         {
             // Copying the batch number of the clicked row lets btnQPici list the whole batch
             // without retyping it.
-            string _select_pc = lvVerfiyList.SelectedItems[0].SubItems[7].Text.ToString();
-            txtVerifyPici.Text = _select_pc;
+            txtVerifyPici.Text = lvVerfiyList.SelectedItems[0].SubItems[7].Text.ToString();
         }
 
         private void btnQPici_Click(object sender, EventArgs e)
