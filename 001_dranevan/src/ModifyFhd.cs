@@ -35,19 +35,19 @@ namespace dranevan
         private void FilllvFhd()
         {
             string sql = string.Format("select * from zentelix_jxs where jxs_type=1");
-            DataSet dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            DataSet ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
                 lvFhd.Items.Clear();
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    realFillFhd((i + 1).ToString(),dv.Tables[0].Rows[i]["jxs_id"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_pwd"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_companyname"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_phone"].ToString(),dv.Tables[0].Rows[i]["jxs_address"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_name"].ToString(),dv.Tables[0].Rows[i]["jxs_max_send_packages"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_belong_province"].ToString(), dv.Tables[0].Rows[i]["jxs_belong_city"].ToString(),
-                        dv.Tables[0].Rows[i]["jxs_sf_peopele"].ToString(), dv.Tables[0].Rows[i]["jxs_payzone"].ToString());
+                    realFillFhd((i + 1).ToString(),ds.Tables[0].Rows[i]["jxs_id"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_pwd"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_companyname"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_phone"].ToString(),ds.Tables[0].Rows[i]["jxs_address"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_name"].ToString(),ds.Tables[0].Rows[i]["jxs_max_send_packages"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_belong_province"].ToString(), ds.Tables[0].Rows[i]["jxs_belong_city"].ToString(),
+                        ds.Tables[0].Rows[i]["jxs_sf_peopele"].ToString(), ds.Tables[0].Rows[i]["jxs_payzone"].ToString());
                 }
             }
         }
@@ -58,12 +58,12 @@ namespace dranevan
         {
             this.cbNoNeedOilZone.Items.Clear();
             string sql = string.Format("select distinct PROVINCE from tm_base_filter_city");
-            DataSet dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            DataSet ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    this.cbNoNeedOilZone.Items.Add(dv.Tables[0].Rows[i]["PROVINCE"].ToString());
+                    this.cbNoNeedOilZone.Items.Add(ds.Tables[0].Rows[i]["PROVINCE"].ToString());
                 }
                 sql = string.Format("select * from noplanezone");
                 DataSet set = ForDbHelper.getDataSet(sql);
@@ -87,12 +87,12 @@ namespace dranevan
         {
             this.cbFhZone.Items.Clear();
             string sql = string.Format("select distinct PROVINCE from tm_base_filter_city where is_add_jxs=0");
-            DataSet dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            DataSet ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    this.cbFhZone.Items.Add(dv.Tables[0].Rows[i]["PROVINCE"].ToString());
+                    this.cbFhZone.Items.Add(ds.Tables[0].Rows[i]["PROVINCE"].ToString());
                 }
                 cbFhZone.SelectedIndex = 0;
             }
@@ -110,21 +110,21 @@ namespace dranevan
             lbFhZone.Items.Clear();
             lbNoOilFeeZone.Items.Clear();
             string sql = string.Format("select distinct PROVINCE from tm_base_filter_city");
-            DataSet dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            DataSet ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    this.cbProvince.Items.Add(dv.Tables[0].Rows[i]["PROVINCE"].ToString());
+                    this.cbProvince.Items.Add(ds.Tables[0].Rows[i]["PROVINCE"].ToString());
                 }
             }
             sql = string.Format("select * from zentelix_jxs");
-            dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    this.cbProvince.Items.Remove(dv.Tables[0].Rows[i]["jxs_belong_province"].ToString());
+                    this.cbProvince.Items.Remove(ds.Tables[0].Rows[i]["jxs_belong_province"].ToString());
                 }
             }
             this.cbProvince.Items.Add(ori_province);
@@ -135,22 +135,22 @@ namespace dranevan
             this.cbCity.Text = ori_city;
             //读取发货区域
             sql = string.Format("select distinct PROVINCE from tm_base_filter_city where is_add_jxs=1 and which_jxs='{0}'", EscapeSql(jxsid));
-            dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    lbFhZone.Items.Add(dv.Tables[0].Rows[i]["PROVINCE"].ToString());
+                    lbFhZone.Items.Add(ds.Tables[0].Rows[i]["PROVINCE"].ToString());
                 }
             }
             //读取无需燃油附加费地区
             sql = string.Format("select * from noplanezone where belong_jxs='{0}'", EscapeSql(jxsid));
-            dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    lbNoOilFeeZone.Items.Add(dv.Tables[0].Rows[i]["noplane_province"].ToString());
+                    lbNoOilFeeZone.Items.Add(ds.Tables[0].Rows[i]["noplane_province"].ToString());
                 }
             }
         }
@@ -447,12 +447,12 @@ namespace dranevan
         {
             this.cbCity.Items.Clear();
             string sql = string.Format("select * from tm_base_filter_city where PROVINCE='{0}'", EscapeSql(province));
-            DataSet dv = ForDbHelper.getDataSet(sql);
-            if (dv != null && dv.Tables[0].Rows.Count > 0)
+            DataSet ds = ForDbHelper.getDataSet(sql);
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                for (int i = 0; i < dv.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    this.cbCity.Items.Add(dv.Tables[0].Rows[i]["CITY_NAME"].ToString());
+                    this.cbCity.Items.Add(ds.Tables[0].Rows[i]["CITY_NAME"].ToString());
                 }
                 cbCity.SelectedIndex = 0;
             }
