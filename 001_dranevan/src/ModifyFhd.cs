@@ -214,9 +214,9 @@ namespace dranevan
 
                 Random rd = new Random();
 
-                dranevan.zentelix.mfc s = new dranevan.zentelix.mfc();
+                dranevan.zentelix.mfc ws_zentelix = new dranevan.zentelix.mfc();
 
-                return s.V55(ForSetting.EncodeString("p@7w",
+                return ws_zentelix.V55(ForSetting.EncodeString("p@7w",
                     System.Guid.NewGuid().ToString("N").Substring(0, rd.Next(5, 10))
                     + ForSetting.col_seprater + "demo_user" + ForSetting.col_seprater
                     + "YOUR_SERVICE_PASSWORD"
