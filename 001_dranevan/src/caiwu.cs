@@ -50,27 +50,27 @@ namespace dranevan
                 SortedDictionary<string, string>.KeyCollection kc = sdTypePrice.Keys;
                 string[] keys = new string[sdTypePrice.Keys.Count];
                 int n = 0;
-                foreach (string s in kc)
+                foreach (string lqType in kc)
                 {
-                    keys[n++] = s;
+                    keys[n++] = lqType;
                 }
                 string sql;
                 DataSet ds = null;
-                // Keys are copied into an array first because assigning sdTypePrice[s] while
+                // Keys are copied into an array first because assigning sdTypePrice[lqType] while
                 // enumerating its own Keys would invalidate the enumerator and throw.
-                foreach (string s in keys)
+                foreach (string lqType in keys)
                 {
-                    sql = string.Format("select * from zentelix_quan where quan_type='{0}'", s.Replace("'", "''"));
+                    sql = string.Format("select * from zentelix_quan where quan_type='{0}'", lqType.Replace("'", "''"));
                     ds = ForDbHelper.getDataSet(sql);
                     if (ds != null && ds.Tables[0].Rows.Count > 0)
                     {
                         // Only the first matching row's price is used; a type with no row gets the
                         // placeholder price, which the totals skip.
-                        sdTypePrice[s] = ds.Tables[0].Rows[0]["quan_price"].ToString();
+                        sdTypePrice[lqType] = ds.Tables[0].Rows[0]["quan_price"].ToString();
                     }
                     else
                     {
-                        sdTypePrice[s] = "点击修改此价格";
+                        sdTypePrice[lqType] = "点击修改此价格";
                     }
                 }
                 foreach (KeyValuePair<string, string> kv in sdTypePrice)
@@ -192,15 +192,15 @@ namespace dranevan
         /// </summary>
         private void ShowTotalPrice()
         {
-            decimal d=0;
+            decimal total=0;
             for (int i = 0; i < lvLq.Items.Count; i++)
             {
                 if (lvLq.Items[i].SubItems[4].Text != "后面动态统计")
                 {
-                    d += decimal.Parse(lvLq.Items[i].SubItems[4].Text);
+                    total += decimal.Parse(lvLq.Items[i].SubItems[4].Text);
                 } 
             }
-            lbTotalPrice.Text = string.Format("总价格：{0}", d);
+            lbTotalPrice.Text = string.Format("总价格：{0}", total);
         }
 
         /// <summary>
@@ -234,17 +234,17 @@ namespace dranevan
             // Runs without detail rows too, so a query that finds no orders sets every count to 0.
             if (lvLq.Items.Count > 0)
             {
-                SortedDictionary<string, decimal> sdbig = new SortedDictionary<string, decimal>();
+                SortedDictionary<string, decimal> sdTypeTotal = new SortedDictionary<string, decimal>();
                 SortedDictionary<string, string>.KeyCollection kc = sdTypePrice.Keys;
-                foreach (string i in kc)
+                foreach (string lqType in kc)
                 {
-                    sdbig[i] = 0;
+                    sdTypeTotal[lqType] = 0;
                 }
                 for (int i = 0; i < lvDetails.Items.Count; i++)
                 {
                     if (lvDetails.Items[i].SubItems[7].Text != "点击修改此价格")
                     {
-                        sdbig[lvDetails.Items[i].SubItems[6].Text] += decimal.Parse(lvDetails.Items[i].SubItems[7].Text);
+                        sdTypeTotal[lvDetails.Items[i].SubItems[6].Text] += decimal.Parse(lvDetails.Items[i].SubItems[7].Text);
                     }
                 }
                 // Rows still priced with the placeholder keep their previous count and total text.
@@ -252,8 +252,8 @@ namespace dranevan
                 {
                     if (lvLq.Items[i].SubItems[2].Text != "点击修改此价格")
                     {
-                        lvLq.Items[i].SubItems[3].Text = (sdbig[lvLq.Items[i].SubItems[1].Text] / decimal.Parse(lvLq.Items[i].SubItems[2].Text)).ToString();
-                        lvLq.Items[i].SubItems[4].Text = sdbig[lvLq.Items[i].SubItems[1].Text].ToString();
+                        lvLq.Items[i].SubItems[3].Text = (sdTypeTotal[lvLq.Items[i].SubItems[1].Text] / decimal.Parse(lvLq.Items[i].SubItems[2].Text)).ToString();
+                        lvLq.Items[i].SubItems[4].Text = sdTypeTotal[lvLq.Items[i].SubItems[1].Text].ToString();
                     }
                 }
             }
