@@ -47,10 +47,9 @@ namespace dranevan
             if (sdTypePrice.Count > 0)
             {
                 index = 0;
-                SortedDictionary<string, string>.KeyCollection kc = sdTypePrice.Keys;
                 string[] keys = new string[sdTypePrice.Keys.Count];
                 int n = 0;
-                foreach (string lqType in kc)
+                foreach (string lqType in sdTypePrice.Keys)
                 {
                     keys[n++] = lqType;
                 }
@@ -235,8 +234,7 @@ namespace dranevan
             if (lvLq.Items.Count > 0)
             {
                 SortedDictionary<string, decimal> sdTypeTotal = new SortedDictionary<string, decimal>();
-                SortedDictionary<string, string>.KeyCollection kc = sdTypePrice.Keys;
-                foreach (string lqType in kc)
+                foreach (string lqType in sdTypePrice.Keys)
                 {
                     sdTypeTotal[lqType] = 0;
                 }
