@@ -127,11 +127,11 @@ namespace dranevan
             FillPici();
         }
 
-        private static void AddTo(Control parent, Control c, int x, int y, int width)
+        private static void AddTo(Control parent, Control control, int x, int y, int width)
         {
-            c.Location = new System.Drawing.Point(x, y);
-            c.Width = width;
-            parent.Controls.Add(c);
+            control.Location = new System.Drawing.Point(x, y);
+            control.Width = width;
+            parent.Controls.Add(control);
         }
 
         /// <summary>
