@@ -94,7 +94,7 @@ namespace dranevan
             cbJxs.SelectedIndex = 0;
         }
 
-        private void upload_Load(object sender, EventArgs e)
+        private void ListInfo_Load(object sender, EventArgs e)
         {
             this.fillcbLqJxs();
         }
@@ -360,8 +360,7 @@ namespace dranevan
                 return;
             }
             // The file name starts with the current time formatted by ForSetting.datetimefilename.
-            string DateTime2String = DateTime.Now.ToString(ForSetting.datetimefilename);
-            String filename = DateTime2String + "订单报表.csv";
+            String filename = DateTime.Now.ToString(ForSetting.datetimefilename) + "订单报表.csv";
 
             SaveFileDialog SaveFileDialog1 = new SaveFileDialog();
             SaveFileDialog1.Filter = "订单报表|*.csv";
@@ -372,7 +371,7 @@ namespace dranevan
             {
                 // The header names 17 fields to match SubItems 0 to 16. Changing the column order
                 // in fillLv means changing this line and the concatenation below.
-                string readLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
+                string headLineStr = "编号,运单号,订购人,收货地址,手机号码,套餐类型,礼券卡号,订单提交日期,发货日期,发货与否,经销商,券扫描日期,券激活日期,来源,预约发货日期,是否补发,补发的产品";
                 string LineStr = "";
                 try
                 {
@@ -381,7 +380,7 @@ namespace dranevan
                     // Encoding.Default writes in the system ANSI code page, so the Chinese text
                     // reads correctly on machines with the same locale.
                     using System.IO.StreamWriter strmWri = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.Default);
-                    strmWri.WriteLine(readLineStr);
+                    strmWri.WriteLine(headLineStr);
                     // Rows are written from top to bottom as shown, which is the reverse of the
                     // order the query returned them in.
                     for (int i = 0; i < lvInfo.Items.Count; i++)
@@ -560,8 +559,7 @@ namespace dranevan
         {
             // Copying the batch number of the clicked row lets btnQPici list the whole batch
             // without retyping it.
-            string _select_pc = lvVerfiyList.SelectedItems[0].SubItems[7].Text.ToString();
-            txtVerifyPici.Text = _select_pc;
+            txtVerifyPici.Text = lvVerfiyList.SelectedItems[0].SubItems[7].Text.ToString();
         }
 
         private void btnQPici_Click(object sender, EventArgs e)
