@@ -4,7 +4,7 @@
 // OrderService requests (checks the monthly account in <Head>, gives each new orderid a new waybill
 // number and remembers it) and answers RouteService for the numbers it gave out, with route entries
 // built from the order it took and the time passed since. Replies have the <Response> shape that
-// getExpressFromSF.cs and SfRouter.cs parse.
+// getExpressFromSf.cs and SfRoute.cs parse.
 //
 //   dotnet SfStandIn.dll [port]                 (default 18082)
 //   POST /bsp-oisp/ws/expressService            SOAP 1.1 sfexpressService(arg0) -> return
