@@ -99,7 +99,7 @@ namespace dranevan
                     custid;
 
                 int parcel_quantity = 0;
-                int success_amount = 0;
+                int attempt_amount = 0;
 
                 #region 取得新建时间
                 // Taken once before the loop, so all orders in one run share the same express
@@ -153,7 +153,7 @@ namespace dranevan
 
                 // gid adds the current time to the second, so abc becomes abc_ followed by 14
                 // digits in yyyyMMddHHmmss form.
-                foreach (DataRow rdr in needsf)
+                foreach (DataRow row in needsf)
                 {
                     if (closing)
                     {
@@ -161,18 +161,18 @@ namespace dranevan
                     }
                     #region 取得收件人信息
                     //筛选后处理
-                    string gid = rdr["sales_guid"].ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string orderid = rdr["sales_guid"].ToString();
-                    d_province = rdr["sales_d_province"].ToString();
-                    d_city = rdr["sales_d_city"].ToString();
+                    string gid = row["sales_guid"].ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                    string orderid = row["sales_guid"].ToString();
+                    d_province = row["sales_d_province"].ToString();
+                    d_city = row["sales_d_city"].ToString();
 
-                    d_company = rdr["sales_oderinfo_user"].ToString();
-                    d_contact = rdr["sales_oderinfo_user"].ToString();
-                    d_tel = rdr["sales_orderinfo_phone"].ToString();
-                    d_address = rdr["sales_orderinfo_address"].ToString();
+                    d_company = row["sales_oderinfo_user"].ToString();
+                    d_contact = row["sales_oderinfo_user"].ToString();
+                    d_tel = row["sales_orderinfo_phone"].ToString();
+                    d_address = row["sales_orderinfo_address"].ToString();
 
                     string sf_remark = ForSetting.companyinfo_sf_remark;
-                    d_cargo_name = rdr["sales_orderinfo_type"].ToString();
+                    d_cargo_name = row["sales_orderinfo_type"].ToString();
                     DateTime sendstarttime_d = DateTime.Now;
                     sendtime = sendstarttime_d.ToString(ForSetting.datetimefmt);
                     // Each order is always one parcel.
@@ -186,12 +186,12 @@ namespace dranevan
                     #endregion
 
                     #region 组装请求并调用Webservice
-                    // success_amount counts attempts, not successes, because it is incremented
-                    // before the call. total_sf_amount is only displayed; this class never sets
+                    // attempt_amount is incremented before the call, so it counts attempts, not
+                    // successes. total_sf_amount is only displayed; this class never sets
                     // it.
                     InvokeUnlessClosing(delegate
                     {
-                        txtResult.Text = String.Format("一共有{0}笔订单，需要同步顺丰电子运单号！\r\n", total_sf_amount) + String.Format("正在同步第{0}笔订单！，卡号：{1}", ++success_amount, rdr["sales_orderinfo_ewm"]);
+                        txtResult.Text = String.Format("一共有{0}笔订单，需要同步顺丰电子运单号！\r\n", total_sf_amount) + String.Format("正在同步第{0}笔订单！，卡号：{1}", ++attempt_amount, row["sales_orderinfo_ewm"]);
                     });
                     // Placeholders go by number, not position: remark is {19} but sits before {15}
                     // to {18}, so adding a field means checking every index. The Head carries the
@@ -263,36 +263,36 @@ namespace dranevan
                                 // the next run.
                                 if (filter_result_again == "1")
                                 {
-                                    rdr["sales_express_company"] = "顺丰";
-                                    rdr["sales_is_add_express"] = 1;
-                                    rdr["sales_add_express_date"] = add_date;
-                                    rdr["sales_express_number"] = "人工确认";
-                                    rdr["sf_mdd_code"] = destcode;
-                                    rdr["sales_is_getexpress_from_sf"] = 1;
-                                    rdr["sales_yjd_code"] = origincode;
-                                    rdr["sales_weight"] = sfweight;
+                                    row["sales_express_company"] = "顺丰";
+                                    row["sales_is_add_express"] = 1;
+                                    row["sales_add_express_date"] = add_date;
+                                    row["sales_express_number"] = "人工确认";
+                                    row["sf_mdd_code"] = destcode;
+                                    row["sales_is_getexpress_from_sf"] = 1;
+                                    row["sales_yjd_code"] = origincode;
+                                    row["sales_weight"] = sfweight;
                                 }
                                 else if (filter_result_again == "2")
                                 {
-                                    rdr["sales_express_company"] = "顺丰";
-                                    rdr["sales_is_add_express"] = 1;
-                                    rdr["sales_add_express_date"] = add_date;
-                                    rdr["sales_express_number"] = mailno;
-                                    rdr["sf_mdd_code"] = destcode;
-                                    rdr["sales_is_getexpress_from_sf"] = 1;
-                                    rdr["sales_yjd_code"] = origincode;
-                                    rdr["sales_weight"] = sfweight;
+                                    row["sales_express_company"] = "顺丰";
+                                    row["sales_is_add_express"] = 1;
+                                    row["sales_add_express_date"] = add_date;
+                                    row["sales_express_number"] = mailno;
+                                    row["sf_mdd_code"] = destcode;
+                                    row["sales_is_getexpress_from_sf"] = 1;
+                                    row["sales_yjd_code"] = origincode;
+                                    row["sales_weight"] = sfweight;
                                 }
                                 else if (filter_result_again == "3")
                                 {
-                                    rdr["sales_express_company"] = "顺丰";
-                                    rdr["sales_is_add_express"] = 1;
-                                    rdr["sales_add_express_date"] = add_date;
-                                    rdr["sales_express_number"] = "不可以派送";
-                                    rdr["sf_mdd_code"] = destcode;
-                                    rdr["sales_is_getexpress_from_sf"] = 1;
-                                    rdr["sales_yjd_code"] = origincode;
-                                    rdr["sales_weight"] = sfweight;
+                                    row["sales_express_company"] = "顺丰";
+                                    row["sales_is_add_express"] = 1;
+                                    row["sales_add_express_date"] = add_date;
+                                    row["sales_express_number"] = "不可以派送";
+                                    row["sf_mdd_code"] = destcode;
+                                    row["sales_is_getexpress_from_sf"] = 1;
+                                    row["sales_yjd_code"] = origincode;
+                                    row["sales_weight"] = sfweight;
                                 }
                                 #endregion
                                 #endregion
@@ -304,15 +304,15 @@ namespace dranevan
                         // apart.
                         if (node.Name == "ERROR")
                         {
-                            rdr["sales_express_company"] = "顺丰";
+                            row["sales_express_company"] = "顺丰";
                             mailno = node.InnerText;
-                            rdr["sales_is_add_express"] = 1;
-                            rdr["sales_add_express_date"] = add_date;
-                            rdr["sales_express_number"] = mailno;
-                            rdr["sf_mdd_code"] = destcode;
-                            rdr["sales_is_getexpress_from_sf"] = 2;
-                            rdr["sales_yjd_code"] = origincode;
-                            rdr["sales_weight"] = sfweight;
+                            row["sales_is_add_express"] = 1;
+                            row["sales_add_express_date"] = add_date;
+                            row["sales_express_number"] = mailno;
+                            row["sf_mdd_code"] = destcode;
+                            row["sales_is_getexpress_from_sf"] = 2;
+                            row["sales_yjd_code"] = origincode;
+                            row["sales_weight"] = sfweight;
                         }
                     }//end foreach
                     //处理webservice返回数据结束
