@@ -29,8 +29,7 @@ namespace dranevan
         private string GetTomorrow()
         {
             string tomorrow;
-            DateTime dt = DateTime.Now;
-            tomorrow = dt.AddDays(2).ToString(ForSetting.datefmt);
+            tomorrow = DateTime.Now.AddDays(2).ToString(ForSetting.datefmt);
             return tomorrow;
         }
 
@@ -105,8 +104,7 @@ namespace dranevan
                 // Taken once before the loop, so all orders in one run share the same express
                 // date.
                 string add_date;
-                DateTime now = DateTime.Now;
-                add_date = now.ToString(ForSetting.datetimefmt);
+                add_date = DateTime.Now.ToString(ForSetting.datetimefmt);
                 #endregion
 
                 #region 取得发件人信息并检查发件人信息
@@ -162,7 +160,6 @@ namespace dranevan
                     #region 取得收件人信息
                     //筛选后处理
                     string gid = row["sales_guid"].ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string orderid = row["sales_guid"].ToString();
                     d_province = row["sales_d_province"].ToString();
                     d_city = row["sales_d_city"].ToString();
 
@@ -171,10 +168,8 @@ namespace dranevan
                     d_tel = row["sales_orderinfo_phone"].ToString();
                     d_address = row["sales_orderinfo_address"].ToString();
 
-                    string sf_remark = ForSetting.companyinfo_sf_remark;
                     d_cargo_name = row["sales_orderinfo_type"].ToString();
-                    DateTime sendstarttime_d = DateTime.Now;
-                    sendtime = sendstarttime_d.ToString(ForSetting.datetimefmt);
+                    sendtime = DateTime.Now.ToString(ForSetting.datetimefmt);
                     // Each order is always one parcel.
                     parcel_quantity = 1;
                     // sfweight starts empty, so every order is always sent with weight 2.
