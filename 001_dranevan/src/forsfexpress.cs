@@ -22,7 +22,7 @@ namespace dranevan
             Font printFont_Big = new Font("宋体", 13, FontStyle.Bold);
             Font printFont_Xbig = new Font("宋体", 13, FontStyle.Regular);
             Brush printBrush = new SolidBrush(Color.Black);
-            Pen whitePen = new Pen(Color.Black);
+            Pen blackPen = new Pen(Color.Black);
             System.Drawing.Point l_point = new Point(10, 10);
 
             try
@@ -107,7 +107,7 @@ namespace dranevan
             }
             finally
             {
-                printFont_Small.Dispose(); printFont_Middle.Dispose(); printFont_Big.Dispose(); printFont_Xbig.Dispose(); printBrush.Dispose(); whitePen.Dispose();
+                printFont_Small.Dispose(); printFont_Middle.Dispose(); printFont_Big.Dispose(); printFont_Xbig.Dispose(); printBrush.Dispose(); blackPen.Dispose();
             }
 
             SF_CurrentPage++;
@@ -239,10 +239,10 @@ namespace dranevan
             dc.AllowDBNull = false;
             dc.Caption = "sales_send_sms";
             dc.ColumnName = "sales_send_sms";
-            dc.DefaultValue = (int)0;
+            dc.DefaultValue = 0;
             dtnew.Columns.Add(dc);
 
-            string new_expressnumber = FirstExpressNumber.ToString();
+            string new_expressnumber = FirstExpressNumber;
             string sqlcmd = "";
             for (int i = 0; i < ExpressCount; i++)
             {
