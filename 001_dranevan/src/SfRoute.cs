@@ -199,7 +199,7 @@ namespace dranevan
                     pbStatus.Maximum = lvInfo.Items.Count;
                     numbers = lvInfo.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
                 });
-                dranevan.sfwb.CommonServiceService ss = new sfwb.CommonServiceService();
+                dranevan.sfwb.CommonServiceService sfService = new sfwb.CommonServiceService();
                 for (int i = 0; i < numbers.Length; i++)
                 {
                     if (closing)
@@ -214,10 +214,10 @@ namespace dranevan
                     string sfexpressrequestxml = string.Format("<Request service=\"RouteService\" lang=\"zh-CN\">\n"
                     + "<Head>{0},{1}</Head>\n" + "<Body>\n" + "<RouteRequest tracking_type=\"1\" method_type=\"1\" tracking_number=\"{2}\"/>\n"
                     + "</Body>\n" + "</Request>", code, pwd, sfNumber);
-                    string rtr = ss.sfexpressService(sfexpressrequestxml);
-                    rtr = rtr.Replace("'", "\"");
+                    string routeReply = sfService.sfexpressService(sfexpressrequestxml);
+                    routeReply = routeReply.Replace("'", "\"");
                     string cmd = string.Format("update sales set sales_have_router=1,sales_router_msg='{0}',sales_add_router_date='{1}' where sales_express_number='{2}'",
-                        rtr, DateTime.Now.ToString(ForSetting.datetimefmt), sfNumber.Replace("'", "''"));
+                        routeReply, DateTime.Now.ToString(ForSetting.datetimefmt), sfNumber.Replace("'", "''"));
                     ForDbHelper.ExecSqlCmd(cmd);
                     this.Invoke((MethodInvoker)delegate
                     {
@@ -329,7 +329,7 @@ namespace dranevan
                 xmltmp.XmlResolver = null;
                 xmltmp.LoadXml(ori_msg);
                 int head = 0;//0为ERR,1为OK
-                string rt = "";
+                string routeText = "";
                 foreach (XmlNode xn in xmltmp.DocumentElement.ChildNodes)
                 {
                     if (xn.Name == "Head")
@@ -352,23 +352,22 @@ namespace dranevan
                         xmldoc.LoadXml(xn.InnerXml);
                         if (head == 1)
                         {
-                            XmlElement xe = (XmlElement)xmldoc.DocumentElement;
-                            foreach (XmlAttribute xmlattr in xe.Attributes)
+                            foreach (XmlAttribute xmlattr in xmldoc.DocumentElement.Attributes)
                             {
                                 if (xmlattr.Name == "mailno")
                                 {
-                                    rt += xmlattr.Name + "=" + xmlattr.Value + ".\r\n";
+                                    routeText += xmlattr.Name + "=" + xmlattr.Value + ".\r\n";
                                 }
                             }
                             foreach (XmlElement item in xmldoc.DocumentElement)
                             {
                                 foreach (XmlAttribute xmlattr in item.Attributes)
                                 {
-                                    rt += xmlattr.Name + "=" + xmlattr.Value + ".";
+                                    routeText += xmlattr.Name + "=" + xmlattr.Value + ".";
                                 }
-                                rt += "\r\n";
+                                routeText += "\r\n";
                             }
-                            return rt;
+                            return routeText;
                         }
                     }
                 }
@@ -391,11 +390,11 @@ namespace dranevan
                 {
                     MessageBox.Show("您好，本条记录尚未更新路由信息，请先更新！");
                 }
-                string rt = getRouterMsg(ds.Tables[0].Rows[0]["sales_router_msg"].ToString());
-                if (rt == "") {
-                    rt = "没有路由信息，请重新更新路由！";
+                string routeText = getRouterMsg(ds.Tables[0].Rows[0]["sales_router_msg"].ToString());
+                if (routeText == "") {
+                    routeText = "没有路由信息，请重新更新路由！";
                 }
-                this.rtbResult.Text = rt;
+                this.rtbResult.Text = routeText;
                 rtbResult.Text += "\r\n本条路由信息，操作人员更新日期为：";
                 rtbResult.Text += ds.Tables[0].Rows[0]["sales_add_router_date"].ToString(); ;
             }
