@@ -376,7 +376,7 @@ namespace dranevan
             this.Name = "SfRoute";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "路由查询";
-            this.Load += new System.EventHandler(this.upload_Load);
+            this.Load += new System.EventHandler(this.SfRoute_Load);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.groupBox4.ResumeLayout(false);

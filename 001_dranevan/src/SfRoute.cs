@@ -57,7 +57,7 @@ namespace dranevan
             cbJxs.SelectedIndex = 0;
         }
 
-        private void upload_Load(object sender, EventArgs e)
+        private void SfRoute_Load(object sender, EventArgs e)
         {
             fillcbLqJxs();
         }
