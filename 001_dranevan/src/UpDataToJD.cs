@@ -43,7 +43,7 @@ namespace dranevan
         private ListView lvCardNo;
         private ListView lvJxs;
         private CheckBox lururq;
-        private Thread SubmitSmsThread;
+        private Thread SubmitToJdThread;
         private TextBox txtDplx;
         private TextBox txtDpid;
         private TextBox txtDpName;
@@ -122,8 +122,8 @@ namespace dranevan
                 // queried again nor submitted a second time meanwhile.
                 this.btnQuery.Enabled = false;
                 this.btnSubmitToJd.Enabled = false;
-                this.SubmitSmsThread = new Thread(new ThreadStart(this.RunJd_Faka));
-                this.SubmitSmsThread.Start();
+                this.SubmitToJdThread = new Thread(new ThreadStart(this.RunJd_Faka));
+                this.SubmitToJdThread.Start();
             }
         }
 
@@ -143,16 +143,16 @@ namespace dranevan
         /// </summary>
         public static string Gen_Next_Define_ExpressNumber(string SeedCode)
         {
-            double num = double.Parse(SeedCode);
-            num += 1.0;
-            string str = num.ToString();
-            if (str.Length < 12)
+            double number = double.Parse(SeedCode);
+            number += 1.0;
+            string digits = number.ToString();
+            if (digits.Length < 12)
             {
                 // For "124" this builds "{0:D9}"; formatting 0 with it yields nine zeros.
-                string format = "{" + string.Format("0:D{0}", 12 - str.Length) + "}";
-                return (string.Format(format, 0) + str);
+                string format = "{" + string.Format("0:D{0}", 12 - digits.Length) + "}";
+                return (string.Format(format, 0) + digits);
             }
-            return str;
+            return digits;
         }
 
         private void lururq_CheckedChanged(object sender, EventArgs e)
@@ -440,7 +440,7 @@ namespace dranevan
             else
             {
                 string access_token = jdSetting.access_token;
-                string text = this.txtSeedExpressCode.Text;
+                string nextExpressCode = this.txtSeedExpressCode.Text;
                 string token_id = "";
                 string appKey = jdSetting.app_key;
                 string appSecret = jdSetting.app_secret;
@@ -461,10 +461,10 @@ namespace dranevan
                     }
                     string cardNum = this.lvCardNo.Items[i].SubItems[1].Text.ToString();
                     string expressName = this.cbExpress.Text;
-                    string expressCode = text;
+                    string expressCode = nextExpressCode;
                     // The current number is used first, then advanced, so the first card gets the
                     // seed itself.
-                    text = Gen_Next_Define_ExpressNumber(text);
+                    nextExpressCode = Gen_Next_Define_ExpressNumber(nextExpressCode);
                     string outTradeNo = DateTime.Now.ToString("yyyyMMddHHmmssffff");
                     string sign = "YOUR_SIGN";
                     string remark = "";
@@ -530,20 +530,20 @@ namespace dranevan
                 index = 0;
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
-                    string str = dataSet.Tables[0].Rows[i]["jxs_which_jd_type"].ToString();
-                    if (str == "1")
+                    string jdType = dataSet.Tables[0].Rows[i]["jxs_which_jd_type"].ToString();
+                    if (jdType == "1")
                     {
-                        str = "POP";
+                        jdType = "POP";
                     }
-                    else if (str == "2")
+                    else if (jdType == "2")
                     {
-                        str = "自营";
+                        jdType = "自营";
                     }
                     else
                     {
-                        str = "未知";
+                        jdType = "未知";
                     }
-                    this.fillLv(str, dataSet.Tables[0].Rows[i]["jxs_jd_sjid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpname"].ToString());
+                    this.fillLv(jdType, dataSet.Tables[0].Rows[i]["jxs_jd_sjid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpname"].ToString());
                 }
             }
         }

@@ -206,7 +206,7 @@ namespace dranevan.Tests
             Ui.Run(() =>
             {
                 Ui.Click(f, "btnSubmitToJd_Click");
-                var t = Ui.Field<Thread>(f, "SubmitSmsThread");
+                var t = Ui.Field<Thread>(f, "SubmitToJdThread");
                 if (close)
                 {
                     Ui.Pump(300);
@@ -218,7 +218,7 @@ namespace dranevan.Tests
                     Ui.Field<Button>(f, "btnSubmitToJd").PerformClick();
                 }
                 while (!t.Join(1)) Application.DoEvents();
-                t = Ui.Field<Thread>(f, "SubmitSmsThread");
+                t = Ui.Field<Thread>(f, "SubmitToJdThread");
                 while (!t.Join(1)) Application.DoEvents();
             });
             return f;
