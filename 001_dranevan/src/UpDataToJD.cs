@@ -163,8 +163,7 @@ namespace dranevan
 
         private void fillCardNo(string cardno)
         {
-            string[] items = new string[] { (++index).ToString("D4"), cardno };
-            ListViewItem item = new ListViewItem(items);
+            ListViewItem item = new ListViewItem(new string[] { (++index).ToString("D4"), cardno });
             // Each card is inserted at the top, so the newest row is first and 0001 ends up last.
             this.lvCardNo.Items.Insert(0, item);
         }
@@ -213,9 +212,7 @@ namespace dranevan
             this.label6 = new Label();
             this.label7 = new Label();
             base.SuspendLayout();
-            ListView.ColumnHeaderCollection columns = this.lvJxs.Columns;
-            ColumnHeader[] values = new ColumnHeader[] { this.columnHeader1, this.columnHeader7, this.columnHeader2, this.columnHeader5, this.columnHeader6 };
-            columns.AddRange(values);
+            this.lvJxs.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader7, this.columnHeader2, this.columnHeader5, this.columnHeader6 });
             this.lvJxs.FullRowSelect = true;
             this.lvJxs.GridLines = true;
             this.lvJxs.Location = new Point(12, 0x1c);
@@ -287,9 +284,7 @@ namespace dranevan
             this.btnQuery.Text = "查询";
             this.btnQuery.UseVisualStyleBackColor = true;
             this.btnQuery.Click += new EventHandler(this.btnQuery_Click);
-            ListView.ColumnHeaderCollection values2 = this.lvCardNo.Columns;
-            ColumnHeader[] headerArray2 = new ColumnHeader[] { this.columnHeader3, this.columnHeader4 };
-            values2.AddRange(headerArray2);
+            this.lvCardNo.Columns.AddRange(new ColumnHeader[] { this.columnHeader3, this.columnHeader4 });
             this.lvCardNo.FullRowSelect = true;
             this.lvCardNo.GridLines = true;
             this.lvCardNo.Location = new Point(0x12, 0x125);
@@ -302,9 +297,7 @@ namespace dranevan
             this.columnHeader4.Text = "卡号";
             this.columnHeader4.Width = 100;
             this.cbExpress.FormattingEnabled = true;
-            ComboBox.ObjectCollection items = this.cbExpress.Items;
-            object[] objArray3 = new object[] { "圆通快递", "申通快递", "中通快递" };
-            items.AddRange(objArray3);
+            this.cbExpress.Items.AddRange(new object[] { "圆通快递", "申通快递", "中通快递" });
             this.cbExpress.Location = new Point(0xc6, 0x13f);
             this.cbExpress.Name = "cbExpress";
             this.cbExpress.Size = new Size(0x87, 20);
@@ -523,7 +516,7 @@ namespace dranevan
         {
             // Only shops with a type above 0 are listed. Type 1 shows as POP, type 2 as 自营, and
             // any other value as 未知.
-            string cmdText = string.Format("select * from zentelix_jxs where jxs_which_jd_type>0", new object[0]);
+            string cmdText = string.Format("select * from zentelix_jxs where jxs_which_jd_type>0");
             DataSet dataSet = ForDbHelper.getDataSet(cmdText);
             if ((dataSet != null) && (dataSet.Tables[0].Rows.Count != 0))
             {
