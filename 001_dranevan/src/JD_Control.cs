@@ -228,16 +228,15 @@ namespace dranevan
                         consigneeName = ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString();
                         consigneePhone = ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString();
                         string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
-                        string tmpstr = timestamp.ToString();
                         // The sign is the uppercase MD5 of its own DateTime.Now reading, not of
-                        // tmpstr, so the two can differ when the second ticks over between calls.
+                        // timestamp, so the two can differ when the second ticks over between calls.
                         sign = ForSetting.GetMd5Hash(DateTime.Now.ToString("yyyyMMddHHmmss")).ToUpper();
 
                        
 
                         jd_yuyue retval = JdRecin.jd_yuyue_upload(access_token, app_key, app_secret, yuyuehao, dealerId,
                                                                 dealerName, finishedDate, operateType, logistics, shipDate,
-                                                                consigneeName, consigneePhone, tmpstr, sign, ref cmd);
+                                                                consigneeName, consigneePhone, timestamp, sign, ref cmd);
 
                         // A response with a non-zero code, or none, leaves the card unmarked and
                         // lists it as failed.
@@ -292,23 +291,21 @@ namespace dranevan
                         consigneeName = ds.Tables[0].Rows[0]["sales_oderinfo_user"].ToString();
                         consigneePhone = ds.Tables[0].Rows[0]["sales_orderinfo_phone"].ToString();
                         string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
-                        string tmpstr = timestamp.ToString();
                         sign = ForSetting.GetMd5Hash(DateTime.Now.ToString("yyyyMMddHHmmss")).ToUpper();
 
                         string fahuoLogisticsCode = ds.Tables[0].Rows[0]["sales_express_company"].ToString();
                         string fahuoLogisticsNo = ds.Tables[0].Rows[0]["sales_express_number"].ToString();
                         string fahuo_unOrderType = "";
                         string fahuo_unDriverCount = "1";
-                        // The timestamp is read again, so tmpstr sent here is later than the one
+                        // The timestamp is read again, so the one sent here is later than the one
                         // read above.
                         timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
-                        tmpstr = timestamp.ToString();
 
 
                         jd_yuyue_fahuo retval = JdRecin.jd_yuyuefahuo_upload(access_token, app_key, app_secret, yuyuehao,
                                                             dealerName, dealerId, fahuoLogisticsCode, fahuoLogisticsNo,
                                                             logistics, fahuo_unOrderType, shipDate, consigneeName,
-                                                            consigneePhone, fahuo_unDriverCount, tmpstr, sign, ref cmd);
+                                                            consigneePhone, fahuo_unDriverCount, timestamp, sign, ref cmd);
 
                         if (retval.jingdong_virtual_crabCoupon_deliverycoupon_responce != null)
                         {
