@@ -200,7 +200,7 @@ namespace dranevan
             //表格初始化
             this.lvNoticeList.Items.Clear();
             string sql;
-            int have_update_express_count = 0;
+            int need_to_update_count = 0;
             int today_count = 0;
 
 
@@ -222,11 +222,11 @@ namespace dranevan
                     // A null result counts as zero.
                     if (ds != null)
                     {
-                        have_update_express_count = ds.Tables[0].Rows.Count;
+                        need_to_update_count = ds.Tables[0].Rows.Count;
                     }
                     else
                     {
-                        have_update_express_count = 0;
+                        need_to_update_count = 0;
                     }
                     
                     //获取每一个经销商今天已经打印了的发货清单数量
@@ -242,7 +242,7 @@ namespace dranevan
                     }
 
                     //将信息填入表格
-                    fillForShow((i+1).ToString(),dsjxs.Tables[0].Rows[i]["jxs_id"].ToString(),have_update_express_count.ToString(),today_count.ToString(),dsjxs.Tables[0].Rows[i]["jxs_max_send_packages"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_name"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_phone"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_address"].ToString());
+                    fillForShow((i+1).ToString(),dsjxs.Tables[0].Rows[i]["jxs_id"].ToString(),need_to_update_count.ToString(),today_count.ToString(),dsjxs.Tables[0].Rows[i]["jxs_max_send_packages"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_name"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_phone"].ToString(),dsjxs.Tables[0].Rows[i]["jxs_address"].ToString());
                 }
             }
         }
@@ -274,14 +274,14 @@ namespace dranevan
                     // SubItems[4] is the daily-maximum column and SubItems[3] is today's notified
                     // count, following the column order in InitializeComponent. A blank or
                     // non-numeric cell makes int.Parse throw, and the catch below reports it.
-                    int need_to_update_count = int.Parse(lvNoticeList.Items[i].SubItems[4].Text.ToString());    //最大限量是执行一天的上限
+                    int max_update_count = int.Parse(lvNoticeList.Items[i].SubItems[4].Text.ToString());    //最大限量是执行一天的上限
                     int have_update_count = int.Parse(lvNoticeList.Items[i].SubItems[3].Text.ToString());
 
-                    if (need_to_update_count > have_update_count)
+                    if (max_update_count > have_update_count)
                     {
                         // This is the quota left for today. For example, a maximum of 50 with 47
                         // already sent today selects at most 3 waybills.
-                        int per_jxs_build = need_to_update_count - have_update_count;
+                        int per_jxs_build = max_update_count - have_update_count;
 
                         // This uses the same filter as the pending count in show_list. The oldest
                         // waybills are taken first, limited to today's remaining quota.
