@@ -163,15 +163,13 @@ namespace dranevan
         {
             // GetToday and GetTomorrow use the same ForSetting.datefmt, so together they bound a
             // one-day window inside the #...# date literals.
-            string todaystr = System.DateTime.Now.ToString(ForSetting.datefmt);
-            return todaystr;
+            return System.DateTime.Now.ToString(ForSetting.datefmt);
         }
         
 
         private string GetTomorrow()
         {           
-            string tomorrowstr = System.DateTime.Now.AddDays(1).ToString(ForSetting.datefmt);
-            return tomorrowstr;
+            return System.DateTime.Now.AddDays(1).ToString(ForSetting.datefmt);
         }
 
         private void fillForShow(string id,string jxs_id,string need_to_update_count, string have_update_count, string max_update_count,string jxs_name,string jxs_phone,string jxs_addr)
