@@ -141,25 +141,25 @@ namespace dranevan
                 });
                 zentelix.mfc ws_zentelix = new zentelix.mfc();
             
-                string expressnumber = "";
+                string upload_str = "";
                 // Batches hold at most 20 records; 45 records go as 20, 20 and 5. With an empty
                 // list the loop still runs once and sends a request with no records.
                 int unit_submit_count = 20;
 
                 int total_count = express_list.Count;
                 int next = 0;
-                List<string> tmp_guid = new List<string>();
+                List<string> batch_guids = new List<string>();
                 do
                 {
-                    tmp_guid.Clear();
-                    expressnumber = "";
+                    batch_guids.Clear();
+                    upload_str = "";
 
                     if (total_count - next > unit_submit_count)
                     {
                         for (int j = 0; j < unit_submit_count; j++)
                         {
-                            tmp_guid.Add(express_list[next].guid);
-                            expressnumber += express_list[next].guid + ForSetting.upload_express_col_seprater
+                            batch_guids.Add(express_list[next].guid);
+                            upload_str += express_list[next].guid + ForSetting.upload_express_col_seprater
                                 + express_list[next].expressnumber + ForSetting.upload_express_rd_seprater;
                             next++;
                         }
@@ -169,8 +169,8 @@ namespace dranevan
                         int remain = total_count - next;
                         for (int j = 0; j < remain; j++)
                         {
-                            tmp_guid.Add(express_list[next].guid);
-                            expressnumber += express_list[next].guid + ForSetting.upload_express_col_seprater
+                            batch_guids.Add(express_list[next].guid);
+                            upload_str += express_list[next].guid + ForSetting.upload_express_col_seprater
                                 + express_list[next].expressnumber + ForSetting.upload_express_rd_seprater;
                             next++;
                         }
@@ -180,7 +180,7 @@ namespace dranevan
                     
                     bool result = ws_zentelix.V50(ForSetting.EncodeString("e$2T", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
                         "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name +
-                        ForSetting.col_seprater + expressnumber));
+                        ForSetting.col_seprater + upload_str));
 
                     if (!result)
                     {
@@ -191,11 +191,11 @@ namespace dranevan
                         return;
                     }
 
-                    for (int k = 0; k < tmp_guid.Count; k++)
+                    for (int k = 0; k < batch_guids.Count; k++)
                     {
                         string sql_cmd = "";
                         sql_cmd = String.Format("update sales set sales_is_uploadexpress=1,sales_uploadexpress_date='{0}' where sales_guid='{1}'",
-                            System.DateTime.Now.ToString(ForSetting.datetimefmt), tmp_guid[k]);
+                            System.DateTime.Now.ToString(ForSetting.datetimefmt), batch_guids[k]);
                         bool r1 = ForDbHelper.ExecSqlCmd(sql_cmd);
                         if (!r1)
                         {
@@ -254,23 +254,23 @@ namespace dranevan
                 });
                 zentelix.mfc ws_zentelix = new zentelix.mfc();
 
-                string expressnumber = "";
+                string upload_str = "";
                 int unit_submit_count = 20;
 
                 int total_count = express_list.Count;
                 int next = 0;
-                List<string> tmp_guid = new List<string>();
+                List<string> batch_guids = new List<string>();
                 do
                 {
-                    tmp_guid.Clear();
-                    expressnumber = "";
+                    batch_guids.Clear();
+                    upload_str = "";
 
                     if (total_count - next > unit_submit_count)
                     {
                         for (int j = 0; j < unit_submit_count; j++)
                         {
-                            tmp_guid.Add(express_list[next].guid);
-                            expressnumber += express_list[next].guid + ForSetting.upload_express_col_seprater
+                            batch_guids.Add(express_list[next].guid);
+                            upload_str += express_list[next].guid + ForSetting.upload_express_col_seprater
                                 + express_list[next].expressnumber + ForSetting.upload_express_rd_seprater;
                             next++;
                         }
@@ -280,8 +280,8 @@ namespace dranevan
                         int remain = total_count - next;
                         for (int j = 0; j < remain; j++)
                         {
-                            tmp_guid.Add(express_list[next].guid);
-                            expressnumber += express_list[next].guid + ForSetting.upload_express_col_seprater
+                            batch_guids.Add(express_list[next].guid);
+                            upload_str += express_list[next].guid + ForSetting.upload_express_col_seprater
                                 + express_list[next].expressnumber + ForSetting.upload_express_rd_seprater;
                             next++;
                         }
@@ -294,7 +294,7 @@ namespace dranevan
                     // name, then the batch records.
                     bool result = ws_zentelix.V50(ForSetting.EncodeString("e$2T", Guid.NewGuid().ToString("N").Substring(0, rd.Next(6, 12)) + ForSetting.col_seprater + 
                         "jordan" + ForSetting.col_seprater + "lee" + ForSetting.col_seprater + config_login.admin_login_name +
-                        ForSetting.col_seprater + expressnumber));
+                        ForSetting.col_seprater + upload_str));
 
                     // A rejected batch ends the run here. The batches already accepted are written
                     // back first, so they are marked uploaded in the database.
@@ -308,16 +308,16 @@ namespace dranevan
                         return;
                     }
 
-                    for (int k = 0; k < tmp_guid.Count; k++)
+                    for (int k = 0; k < batch_guids.Count; k++)
                     {
                         // Only the first row with this guid in the loaded set is marked.
-                        DataRow[] tmp_row = ForDbHelper.UPLOAD_EXPRESS_NeedSend_Sales_DS.Tables[0].Select(String.Format("sales_guid='{0}'", tmp_guid[k]));
-                        if (tmp_row.Length > 0)
+                        DataRow[] guid_rows = ForDbHelper.UPLOAD_EXPRESS_NeedSend_Sales_DS.Tables[0].Select(String.Format("sales_guid='{0}'", batch_guids[k]));
+                        if (guid_rows.Length > 0)
                         {
-                            tmp_row[0]["sales_is_uploadexpress"] = 1;
+                            guid_rows[0]["sales_is_uploadexpress"] = 1;
                             // This date uses the current culture's default format, not
                             // datetimefmt.
-                            tmp_row[0]["sales_uploadexpress_date"] = System.DateTime.Now.ToString();
+                            guid_rows[0]["sales_uploadexpress_date"] = System.DateTime.Now.ToString();
                         }
                     }
 
