@@ -196,8 +196,7 @@ namespace dranevan
                         string sql_cmd = "";
                         sql_cmd = String.Format("update sales set sales_is_uploadexpress=1,sales_uploadexpress_date='{0}' where sales_guid='{1}'",
                             System.DateTime.Now.ToString(ForSetting.datetimefmt), batch_guids[k]);
-                        bool r1 = ForDbHelper.ExecSqlCmd(sql_cmd);
-                        if (!r1)
+                        if (!ForDbHelper.ExecSqlCmd(sql_cmd))
                         {
                             this.Invoke((MethodInvoker)delegate
                             {
