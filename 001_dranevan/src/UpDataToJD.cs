@@ -43,7 +43,7 @@ namespace dranevan
         private ListView lvCardNo;
         private ListView lvJxs;
         private CheckBox lururq;
-        private Thread SubmitSmsThread;
+        private Thread SubmitToJdThread;
         private TextBox txtDplx;
         private TextBox txtDpid;
         private TextBox txtDpName;
@@ -122,8 +122,8 @@ namespace dranevan
                 // queried again nor submitted a second time meanwhile.
                 this.btnQuery.Enabled = false;
                 this.btnSubmitToJd.Enabled = false;
-                this.SubmitSmsThread = new Thread(new ThreadStart(this.RunJd_Faka));
-                this.SubmitSmsThread.Start();
+                this.SubmitToJdThread = new Thread(new ThreadStart(this.RunJd_Faka));
+                this.SubmitToJdThread.Start();
             }
         }
 
@@ -143,16 +143,16 @@ namespace dranevan
         /// </summary>
         public static string Gen_Next_Define_ExpressNumber(string SeedCode)
         {
-            double num = double.Parse(SeedCode);
-            num += 1.0;
-            string str = num.ToString();
-            if (str.Length < 12)
+            double number = double.Parse(SeedCode);
+            number += 1.0;
+            string digits = number.ToString();
+            if (digits.Length < 12)
             {
                 // For "124" this builds "{0:D9}"; formatting 0 with it yields nine zeros.
-                string format = "{" + string.Format("0:D{0}", 12 - str.Length) + "}";
-                return (string.Format(format, 0) + str);
+                string format = "{" + string.Format("0:D{0}", 12 - digits.Length) + "}";
+                return (string.Format(format, 0) + digits);
             }
-            return str;
+            return digits;
         }
 
         private void lururq_CheckedChanged(object sender, EventArgs e)
@@ -163,8 +163,7 @@ namespace dranevan
 
         private void fillCardNo(string cardno)
         {
-            string[] items = new string[] { (++index).ToString("D4"), cardno };
-            ListViewItem item = new ListViewItem(items);
+            ListViewItem item = new ListViewItem(new string[] { (++index).ToString("D4"), cardno });
             // Each card is inserted at the top, so the newest row is first and 0001 ends up last.
             this.lvCardNo.Items.Insert(0, item);
         }
@@ -213,9 +212,7 @@ namespace dranevan
             this.label6 = new Label();
             this.label7 = new Label();
             base.SuspendLayout();
-            ListView.ColumnHeaderCollection columns = this.lvJxs.Columns;
-            ColumnHeader[] values = new ColumnHeader[] { this.columnHeader1, this.columnHeader7, this.columnHeader2, this.columnHeader5, this.columnHeader6 };
-            columns.AddRange(values);
+            this.lvJxs.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader7, this.columnHeader2, this.columnHeader5, this.columnHeader6 });
             this.lvJxs.FullRowSelect = true;
             this.lvJxs.GridLines = true;
             this.lvJxs.Location = new Point(12, 0x1c);
@@ -287,9 +284,7 @@ namespace dranevan
             this.btnQuery.Text = "查询";
             this.btnQuery.UseVisualStyleBackColor = true;
             this.btnQuery.Click += new EventHandler(this.btnQuery_Click);
-            ListView.ColumnHeaderCollection values2 = this.lvCardNo.Columns;
-            ColumnHeader[] headerArray2 = new ColumnHeader[] { this.columnHeader3, this.columnHeader4 };
-            values2.AddRange(headerArray2);
+            this.lvCardNo.Columns.AddRange(new ColumnHeader[] { this.columnHeader3, this.columnHeader4 });
             this.lvCardNo.FullRowSelect = true;
             this.lvCardNo.GridLines = true;
             this.lvCardNo.Location = new Point(0x12, 0x125);
@@ -302,9 +297,7 @@ namespace dranevan
             this.columnHeader4.Text = "卡号";
             this.columnHeader4.Width = 100;
             this.cbExpress.FormattingEnabled = true;
-            ComboBox.ObjectCollection items = this.cbExpress.Items;
-            object[] objArray3 = new object[] { "圆通快递", "申通快递", "中通快递" };
-            items.AddRange(objArray3);
+            this.cbExpress.Items.AddRange(new object[] { "圆通快递", "申通快递", "中通快递" });
             this.cbExpress.Location = new Point(0xc6, 0x13f);
             this.cbExpress.Name = "cbExpress";
             this.cbExpress.Size = new Size(0x87, 20);
@@ -440,7 +433,7 @@ namespace dranevan
             else
             {
                 string access_token = jdSetting.access_token;
-                string text = this.txtSeedExpressCode.Text;
+                string nextExpressCode = this.txtSeedExpressCode.Text;
                 string token_id = "";
                 string appKey = jdSetting.app_key;
                 string appSecret = jdSetting.app_secret;
@@ -461,10 +454,10 @@ namespace dranevan
                     }
                     string cardNum = this.lvCardNo.Items[i].SubItems[1].Text.ToString();
                     string expressName = this.cbExpress.Text;
-                    string expressCode = text;
+                    string expressCode = nextExpressCode;
                     // The current number is used first, then advanced, so the first card gets the
                     // seed itself.
-                    text = Gen_Next_Define_ExpressNumber(text);
+                    nextExpressCode = Gen_Next_Define_ExpressNumber(nextExpressCode);
                     string outTradeNo = DateTime.Now.ToString("yyyyMMddHHmmssffff");
                     string sign = "YOUR_SIGN";
                     string remark = "";
@@ -523,27 +516,27 @@ namespace dranevan
         {
             // Only shops with a type above 0 are listed. Type 1 shows as POP, type 2 as 自营, and
             // any other value as 未知.
-            string cmdText = string.Format("select * from zentelix_jxs where jxs_which_jd_type>0", new object[0]);
+            string cmdText = string.Format("select * from zentelix_jxs where jxs_which_jd_type>0");
             DataSet dataSet = ForDbHelper.getDataSet(cmdText);
             if ((dataSet != null) && (dataSet.Tables[0].Rows.Count != 0))
             {
                 index = 0;
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
-                    string str = dataSet.Tables[0].Rows[i]["jxs_which_jd_type"].ToString();
-                    if (str == "1")
+                    string jdType = dataSet.Tables[0].Rows[i]["jxs_which_jd_type"].ToString();
+                    if (jdType == "1")
                     {
-                        str = "POP";
+                        jdType = "POP";
                     }
-                    else if (str == "2")
+                    else if (jdType == "2")
                     {
-                        str = "自营";
+                        jdType = "自营";
                     }
                     else
                     {
-                        str = "未知";
+                        jdType = "未知";
                     }
-                    this.fillLv(str, dataSet.Tables[0].Rows[i]["jxs_jd_sjid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpname"].ToString());
+                    this.fillLv(jdType, dataSet.Tables[0].Rows[i]["jxs_jd_sjid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpid"].ToString(), dataSet.Tables[0].Rows[i]["jxs_jd_dpname"].ToString());
                 }
             }
         }
