@@ -28,9 +28,7 @@ namespace dranevan
         }
         private string GetTomorrow()
         {
-            string tomorrow;
-            tomorrow = DateTime.Now.AddDays(2).ToString(ForSetting.datefmt);
-            return tomorrow;
+            return DateTime.Now.AddDays(2).ToString(ForSetting.datefmt);
         }
 
         #region 取得发件人信息
